@@ -1,0 +1,86 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Assets.UI.Button;
+using System.Collections.Generic;
+using Assets.Game.Common;
+using Realize.Net.Api;
+using Realize.Net.Model;
+
+namespace Assets.Game.Guild
+{
+    /// <summary>
+    /// Detail panel for another guild: leader, age, style, average level, approval setting and
+    /// facility effects.
+    /// </summary>
+    public class GuildDetailOtherMenu : MonoBehaviour
+    {
+        #region inspector
+        [SerializeField] private GuildBasicData guildBasicData;
+
+        [SerializeField] private Text guildMasterNameText = null;
+        [SerializeField] private Text formationDateText = null;
+        [SerializeField] private Text styleText = null;
+        [SerializeField] private Text guildRankText = null;
+        [SerializeField] private Text commentText = null;
+        [SerializeField] private Text facilityEffectText = null;
+
+        [SerializeField] private GameObject approval = null;
+        #endregion
+
+        #region publics
+        private TGuild tGuild;
+        private bool buttonInviteFlg = true;
+        public void Setup(TGuild tGuild)
+        {
+            // A null guild leaves every field showing its previous contents.
+            if (tGuild == null)
+            {
+                return;
+            }
+
+            this.tGuild = tGuild;
+
+            // The guild must contain a member in the GUILD_MASTER position. Find returns null
+            // otherwise, and reading the name below then fails.
+            var masterMember = tGuild.TGuildMembers.Find(x => x.GuildPositionType == (int)eGuildPositionType.GUILD_MASTER);
+            //サーバーとの時差取得
+            var span = ApiClient.ServerTime - tGuild.GuildCreateDate.Value;
+
+            guildBasicData.Setup(tGuild);
+            guildMasterNameText.text = masterMember.TPublicInfo.Name;
+            formationDateText.text = span.Days + "日";
+            commentText.text = tGuild.Comment;
+            guildRankText.text = SingletonMonoBehaviour<GuildTop>.Instance.GetTGuildMemberAverageLv(tGuild).ToString();
+            // A missing approval setting hides the marker.
+            approval.SetActive(tGuild.IsManualApproval.GetValueOrDefault());
+
+            styleText.text = GetStyleText(tGuild.GuildStyleType);
+            facilityEffectText.text = SingletonMonoBehaviour<GuildTop>.Instance.GetFacilityEffect(tGuild);
+        }
+
+        /// <summary>
+        /// A null style throws through .Value. NONE and any unknown value show "未設定".
+        /// </summary>
+        private string GetStyleText(int? tGuildStyleType)
+        {
+            switch (tGuildStyleType.Value)
+            {
+                case (int)GuildStyleType.NONE:
+                default: return "未設定";
+                case (int)GuildStyleType.ARENA: return "アリーナ優先";
+                case (int)GuildStyleType.RAID: return "共闘優先";
+                case (int)GuildStyleType.MULTI: return "マルチ優先";
+                case (int)GuildStyleType.TIME_INTENSE: return "ガッツリ";
+                case (int)GuildStyleType.TIME_RELAX: return "マッタリ";
+                case (int)GuildStyleType.TYPE_CHAT: return "トーク多め";
+                case (int)GuildStyleType.TIME_MORNING: return "朝中心";
+                case (int)GuildStyleType.TIME_NOON: return "昼中心";
+                case (int)GuildStyleType.TIME_NIGHT: return "夜中心";
+            }
+        }
+        #endregion;
+
+        #region privates
+        #endregion
+    }
+}
