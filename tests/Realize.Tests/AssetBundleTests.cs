@@ -1,0 +1,540 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AssetBundles;
+using AssetImport;
+using Realize.MapChip;
+using Realize.UI.Banner;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Realize.Tests
+{
+    /// <summary>Jobs K1-K7: bundles are files in a temporary folder that ABLoader.bundleBaseURL names.</summary>
+    [Collection("Engine")]
+    public class AssetBundleTests : IDisposable
+    {
+        public class Host : MonoBehaviour { }
+
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ab_" + Guid.NewGuid().ToString("N")) + "/";
+        readonly List<string> manifest = new List<string>();
+
+        public AssetBundleTests()
+        {
+            EngineHost.Reset();
+            Directory.CreateDirectory(dir);
+            ABLoader.bundleBaseURL = dir;
+            File.WriteAllText(dir + Utility.GetPlatformName(), "");
+        }
+
+        public void Dispose()
+        {
+            ABLoader.bundleBaseURL = null;
+            AssetBundleManager.isDisplayRetryPop = false;
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Each line ("asset.ext [types] [| text]") is a bundle of its own, named by ABNameRules, listed in the manifest.</summary>
+        void Bundles(params string[] lines)
+        {
+            foreach (var line in lines)
+            {
+                var bundle = ABNameRules.BundleName(line.Split(' ')[0]);
+                Directory.CreateDirectory(Path.GetDirectoryName(dir + bundle));
+                File.WriteAllText(dir + bundle, line);
+                manifest.Add(bundle);
+            }
+            File.WriteAllLines(dir + Utility.GetPlatformName(), manifest);
+        }
+
+        static void Run(IEnumerator routine, int maxFrames = 3000)
+        {
+            bool done = false;
+            new GameObject("host").AddComponent<Host>().StartCoroutine(Then(routine, () => done = true));
+            Assert.True(EngineHost.RunUntil(() => done, maxFrames));
+        }
+
+        static IEnumerator Then(IEnumerator routine, Action end)
+        {
+            yield return routine;
+            end();
+        }
+
+        void Init(params string[] bundles)
+        {
+            Bundles(bundles);
+            Run(ABLoader.Init());
+        }
+
+        static T Example<T>(Action<T> setup) where T : MonoBehaviour
+        {
+            var c = new GameObject(typeof(T).Name).AddComponent<T>();
+            setup(c);
+            return c;
+        }
+
+        const string Char = "ply0001_a00_body00_mdl.prefab AssetImport.ImportDataChar";
+
+        // K1
+        [Theory]
+        [InlineData("ply0001_a00_body00_mdl.prefab", "ply/ply0001_a00_body00_mdl.assetbundle.linux")]
+        [InlineData("mot_a.wav", "mot/mot_a.assetbundle.linux")]
+        [InlineData("Voice_A.wav", "snd/snd_voice_a.assetbundle.linux")]
+        [InlineData("wpn_1hs_3001_a00_mdl", "wpn/wpn_1hs_3001_a00_mdl.assetbundle.linux")]
+        public void BundleNameHasFolderAndPlatform(string asset, string bundle)
+        {
+            Assert.Equal(bundle, ABNameRules.BundleName(asset));
+        }
+
+        [Theory]
+        [InlineData("mot_ply_tex", typeof(AnimationClip))]
+        [InlineData("a/material/ply001", typeof(Material))]
+        [InlineData("ply001_tex", typeof(Texture2D))]
+        [InlineData("ply001_mdl", typeof(GameObject))]
+        [InlineData("herosetting_ply001", typeof(ScriptableObject))]
+        [InlineData("scechap_01", typeof(ScriptableObject))]
+        [InlineData("ui_icon_1", typeof(Sprite))]
+        [InlineData("areamap_1", typeof(Sprite))]
+        [InlineData("wpn_1hs_3001_a00_mdl", typeof(UnityEngine.Object))]
+        public void AssetTypeByName(string path, Type type)
+        {
+            Assert.Equal(type, ABNameRules.GetAssetType(path));
+        }
+
+        [Fact]
+        public void PathUtilNormalizesAndRemovesExtension()
+        {
+            Assert.Equal("a/b/c", AssetPathUtil.RemoveExtension("a\\b\\c.png"));
+            Assert.Equal("c.png", AssetPathUtil.FileName("a\\b\\c.png"));
+            Assert.Equal("ply001_mdl", ABNameRules.RemoveBundleExtensions("dir/ply001_mdl.assetbundle.android"));
+        }
+
+        [Fact]
+        public void LabelSettingExcludesByPathAndMatchesPrefixAndExactExtension()
+        {
+            foreach (var f in new[] { "Test/ply_a.prefab", "x/ply_b.prefab", "x/ply_c.mat", "x/acc_d.prefab", "x/ply_e.PREFAB" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(dir + f));
+                File.WriteAllText(dir + f, "");
+            }
+            var label = new LabelSetting { folderPath = dir, prefix = "ply", extension = ".prefab", excludeString = "Test" };
+            Assert.True(label.isValid);
+            Assert.Equal(new[] { dir + "x/ply_b.prefab" }, label.GetMatchFiles());
+        }
+
+        [Theory]
+        [InlineData("", 0)]
+        [InlineData("_old", 1)]
+        public void InternalAssetSettingEmptyExcludeMatchesEverything(string exclude, int count)
+        {
+            File.WriteAllText(dir + "ui_a.png", "");
+            File.WriteAllText(dir + "ui_a_old.png", "");
+            File.WriteAllText(dir + "ui_a.png.meta", "");
+            var setting = new LabelInternalAssetSetting();
+            foreach (var (field, value) in new[] { ("folderPath", dir), ("includePattern", "ui_.*\\.png"), ("excludePattern", exclude), ("format", "{0}") })
+                typeof(LabelInternalAssetSetting).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(setting, value);
+            Assert.Equal(count, setting.GetMatchFiles().Length);
+        }
+
+        [Theory]
+        [InlineData("wpn_1hs_3001_a00_mdl", WeaponHoldType.Single)]
+        [InlineData("wpn_dsw_0001_a00_mdl", WeaponHoldType.TwoSword)]
+        [InlineData("wpn_glv_0001_a00_mdl", WeaponHoldType.Grove)]
+        [InlineData("wpn_shd_0001_a00_mdl", WeaponHoldType.LeftHand)]
+        [InlineData("acc0001_00_mdl", WeaponHoldType.Unknown)]
+        public void WeaponHoldTypeByStyle(string name, WeaponHoldType type)
+        {
+            Assert.Equal(type, AssetNameRules.GetWeaponHoldType(name));
+        }
+
+        // K2
+        [Fact]
+        public void CacheEvictsTheLeastRecentlyFetched()
+        {
+            var cache = new ABLoaderCache();
+            for (int i = 0; i < 8; i++)
+            {
+                cache.Entry(string.Format("ply{0:0000}_a00_body00_mdl", i), new GameObject());
+                EngineHost.Step();
+            }
+            Assert.NotNull(cache.FetchCache("ply0000_a00_body00_mdl"));
+            EngineHost.Step();
+            cache.Entry("ply0008_a00_body00_mdl", new GameObject());
+            Assert.True(cache.HasCache("ply0000_a00_body00_mdl"));
+            Assert.False(cache.HasCache("ply0001_a00_body00_mdl"));
+            Assert.True(cache.HasCache("ply0008_a00_body00_mdl"));
+        }
+
+        [Fact]
+        public void QuestPolicyCachesEverythingDefaultOnlyItsGroups()
+        {
+            var cache = new ABLoaderCache();
+            cache.Entry("stage_object_a", new GameObject());
+            Assert.False(cache.HasCache("stage_object_a"));
+            cache.SetInQuestPolicy();
+            cache.Entry("stage_object_a", new GameObject());
+            Assert.True(cache.HasCache("dir/stage_object_a"));
+            cache.SetDefaultPolicy();
+            Assert.False(cache.HasCache("stage_object_a"));
+        }
+
+        [Fact]
+        public void DestroyedAssetsMissInBothCaches()
+        {
+            var cache = new ABLoaderCache();
+            var go = new GameObject();
+            cache.Entry("ui_icon_1", go);
+            var first = new Sprite();
+            BannerCache.instance.Entry("banner", first);
+            BannerCache.instance.Entry("banner", new Sprite());
+            Assert.Same(first, BannerCache.instance.Get("banner"));
+            UnityEngine.Object.Destroy(go);
+            UnityEngine.Object.Destroy(first);
+            EngineHost.Step();
+            Assert.False(cache.HasCache("ui_icon_1"));
+            Assert.False(BannerCache.instance.HasCache("banner"));
+        }
+
+        // K3
+        [Fact]
+        public void LoadInstantiatesFromTheBundleFolder()
+        {
+            Init(Char);
+            var op = ABLoader.instance.LoadAndInstantiateAsset("ply0001_a00_body00_mdl.prefab", new Vector3(1, 2, 3), Quaternion.identity);
+            Assert.False(op.IsDone());
+            Run(op);
+            var go = op.GetAsset<GameObject>();
+            Assert.Equal("ply0001_a00_body00_mdl", go.name);
+            Assert.NotNull(go.GetComponent<ImportDataChar>());
+            Assert.Equal(new Vector3(1, 2, 3), go.transform.position);
+            Assert.Null(op.ErrorMessage());
+        }
+
+        [Fact]
+        public void CachedAssetFinishesAtOnceAndMissingBundleGivesNull()
+        {
+            Init("ui_icon_1.png");
+            var first = ABLoader.instance.LoadAsset("ui_icon_1.png");
+            Run(first);
+            var again = ABLoader.instance.LoadAsset("ui_icon_1.png");
+            Assert.True(again.IsDone());
+            Assert.Same(first.GetAsset<Sprite>(), again.GetAsset<Sprite>());
+
+            UnityEngine.Object received = new GameObject();
+            var missing = new ABOperationLoadAsset("nothing.prefab");
+            missing.onAbLoaderEvent.AddListener(o => received = o);
+            missing.Exec();
+            Assert.True(missing.IsDone());
+            Assert.Null(received);
+        }
+
+        [Fact]
+        public void SceneLoadsFromItsBundle()
+        {
+            EngineHost.RegisterScene("stage01", () => new GameObject("stage01_root"));
+            Init("stage01.unity");
+            var op = ABLoader.instance.LoadScene("stage01", true);
+            Run(op);
+            Assert.Null(op.ErrorMessage());
+            Assert.NotNull(GameObject.Find("stage01_root"));
+        }
+
+        [Fact]
+        public void DownloaderRetriesUntilTheFileIsThere()
+        {
+            AssetBundleManager.isDisplayRetryPop = true;
+            var d = Downloader.Download(dir + "late");
+            d.Update();
+            d.Update();
+            Assert.Equal(2, d.retryCount);
+            Assert.False(d.isDone);
+            File.WriteAllText(dir + "late", "x");
+            d.Update();
+            d.Update();
+            Assert.True(d.isDone);
+            Assert.Null(d.error);
+            Assert.Equal(3, d.retryCount);
+        }
+
+        [Fact]
+        public void StatisticsSumTimesByGroupAndAsset()
+        {
+            var s = new ABStatistics();
+            s.Add("ply0001_mdl", new[] { 1f, 2f }, new[] { 1, 1 });
+            s.Add("ply0002_mdl", new[] { 1f, 2f, 4f }, new[] { 1, 2, 3 });
+            Assert.Equal(new[] { 2f, 4f, 4f }, s.allData["ply"].time);
+            Assert.Equal(2, s.allData["ply"].count);
+            Assert.Equal(2, s.allAssetData.Count);
+            Assert.Equal(2f, s.allData["ply"].GetTime(1));
+        }
+
+        // K4
+        [Fact]
+        public void WeaponLoaderCopiesTwoSwordsAndLoadsTheGloveLeftHand()
+        {
+            Init("wpn_dsw_0001_a00_mdl.prefab AssetImport.ImportDataWeapon",
+                "wpn_glv_0002_a00_mdl.prefab AssetImport.ImportDataWeapon",
+                "wpn_glv_0002_a00_l_mdl.prefab AssetImport.ImportDataWeapon");
+            var loader = new ABWeaponLoader();
+            Run(loader.Load("wpn_dsw_0001_a00_mdl", 0));
+            Assert.Equal(2, loader.weapons.Length);
+            Assert.Equal(WeaponHoldType.TwoSword, loader.loadWeaponHoldType);
+            loader.Dispose();
+            Run(loader.Load("wpn_glv_0002_a00_mdl", 0));
+            Assert.Equal(new[] { "wpn_glv_0002_a00_mdl", "wpn_glv_0002_a00_l_mdl" }, loader.weapons.Select(w => w.name));
+        }
+
+        [Fact]
+        public void AccessoryLoaderLoadsByNumberAndVariation()
+        {
+            Init("acc0001_00_mdl.prefab AssetImport.ImportDataAccessory", "acc0003_02_mdl.prefab AssetImport.ImportDataAccessory");
+            var loader = new ABAccessoryLoader();
+            Run(loader.Load(new[] { 1, 3, 4 }, new[] { 0, 2, 0 }));
+            Assert.Equal(new[] { "acc0001_00_mdl", "acc0003_02_mdl" }, loader.accessories.Select(a => a.name));
+        }
+
+        [Fact]
+        public void PrefabLoaderLoadsAVariationThroughItsBaseModel()
+        {
+            Init(Char, "ply0001_b01_body00_tex.png");
+            Assert.True(ABPrefabLoader.CanLoad("ply0001_b01_body00_mdl"));
+            Assert.False(ABPrefabLoader.CanLoad("ply0001_c02_body00_mdl"));
+            var loader = new ABPrefabLoader();
+            Run(loader.LoadAndInstantiateAsset("ply0001_b01_body00_mdl"));
+            Assert.Equal("b01", loader.requestedVariationName);
+            Assert.Equal("ply0001_a00_body00_mdl", loader.DequeuePrefab().name);
+        }
+
+        [Fact]
+        public void MaskLoaderLoadsTheCharactersMasksHidden()
+        {
+            Init(Char, "ply0001_eye04_mdl.prefab", "ply0001_mouth05_mdl.prefab", "ply0002_eye01_mdl.prefab");
+            var masks = new ABMaskModelLoader();
+            Run(masks.LoadAllMask("ply0001_a00_body00_mdl"));
+            Assert.True(masks.isDone);
+            Assert.Equal(2, masks.allChachedObjects.Count());
+            Assert.False(masks.GetEyeModel(4).activeSelf);
+            Assert.NotNull(masks.GetMouthModel(5));
+            Assert.Null(masks.GetMouthModel(1));
+        }
+
+        [Fact]
+        public void VoiceLoaderFillsTheClipsThatExist()
+        {
+            Init("vo_ply0001_atk.wav");
+            var voices = new List<HeroSetting.VoiceData> { new HeroSetting.VoiceData { name = "vo_ply0001_atk" }, new HeroSetting.VoiceData { name = "vo_none" } };
+            var loader = new ABVoiceLoader();
+            Run(loader.Load(voices));
+            Assert.NotNull(voices[0].clip);
+            Assert.Null(voices[1].clip);
+            voices[0].clip = null;
+            Run(loader.LoadSlow());
+            Assert.NotNull(voices[0].clip);
+        }
+
+        // K5
+        [Fact]
+        public void StageLoadsASceneAndUnloadRemovesItsEffects()
+        {
+            EngineHost.RegisterScene("field01", () => new GameObject("field01_root"));
+            Init();
+            Run(ABStageLoader.Load("field01"));
+            Assert.Equal("field01", ABStageLoader.lastLoadedEnvName);
+            Assert.Equal("field01", SceneManager.GetActiveScene().name);
+            var effect = new GameObject("fx").AddComponent<ABStageEffect>();
+            Run(ABStageLoader.Unload());
+            EngineHost.Step();
+            Assert.Equal(string.Empty, ABStageLoader.lastLoadedEnvName);
+            Assert.True(effect == null);
+        }
+
+        [Fact]
+        public void MapChipTableBuildsChipsOnTheNavMeshPlane()
+        {
+            EngineHost.RegisterScene(ABStageLoader.navMeshBaseScene, () => new GameObject("navmesh"));
+            Init("map0001_01_chip.txt | 0,1\\n-1,4");
+            Run(ABStageLoader.Load("map0001_01_chip"));
+            var builder = ABStageLoader.lastMapchipBuilder;
+            Assert.True(ABStageLoader.isMapchipBuilding);
+            Assert.Equal(3, builder.transform.childCount);
+            Assert.Equal(new Vector3(2, 0, 2), builder.transform.Find("chip_1_1_HalfHalf").localPosition);
+            Run(ABStageLoader.Unload());
+            EngineHost.Step();
+            Assert.False(ABStageLoader.isMapchipBuilding);
+            Assert.True(builder == null);
+            Assert.False(SceneManager.GetSceneByName(ABStageLoader.navMeshBaseScene).isLoaded);
+        }
+
+        // K6
+        static ImportDataWeapon Weapon(WeaponHoldType type = WeaponHoldType.Single)
+        {
+            var w = new GameObject("w").AddComponent<ImportDataWeapon>();
+            w.weaponHoldType = type;
+            return w;
+        }
+
+        [Fact]
+        public void AttacherEquipsTwoWeaponsAtMostRightThenLeft()
+        {
+            var ch = new GameObject("char").AddComponent<ImportDataChar>();
+            ch.GetConfig().weaponEquipCorrect = new Vector3(0, 1, 0);
+            ch.GetConfig().weaponScale = 0.5f;
+            var ws = new[] { Weapon(), Weapon(), Weapon() };
+            var attacher = new CharacterAttacher(ch);
+            attacher.EquipWeapon(ws);
+            Assert.Same(ch.rightWeapon, ws[0].transform.parent);
+            Assert.Same(ch.leftWeapon, ws[1].transform.parent);
+            Assert.Null(ws[2].transform.parent);
+            Assert.Equal(new Vector3(0, 1, 0), ws[0].transform.localPosition);
+            Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), ws[1].transform.localScale);
+            Assert.Equal(2, attacher.UnequipWeapon().Length);
+            Assert.Null(ws[0].transform.parent);
+        }
+
+        [Fact]
+        public void LeftHandWeaponGoesToTheLeftHandFirst()
+        {
+            var ch = new GameObject("char").AddComponent<ImportDataChar>();
+            var ws = new[] { Weapon(WeaponHoldType.LeftHand), Weapon() };
+            new CharacterAttacher(ch).EquipWeapon(ws);
+            Assert.Same(ch.leftWeapon, ws[0].transform.parent);
+            Assert.Same(ch.rightWeapon, ws[1].transform.parent);
+        }
+
+        [Fact]
+        public void AccessoryScaleIsCharScaleTimesAttachScale()
+        {
+            var ch = new GameObject("char").AddComponent<ImportDataChar>();
+            ch.GetConfig().accessoryScale = 1.2f;
+            ch.GetConfig().bodyScaleType = BodySizeType.L;
+            var acc = new GameObject("acc").AddComponent<ImportDataAccessory>();
+            acc.GetConfig().position = AccessoryPosition.acc_c_head_top;
+            acc.GetConfig().attachScales[(int)BodySizeType.L] = 0.5f;
+            new CharacterAttacher(ch).AttachAccessory(acc);
+            Assert.Equal("acc_c_head_top", acc.transform.parent.name);
+            Assert.Equal(0.6f, acc.transform.localScale.x, 4);
+        }
+
+        [Theory]
+        [InlineData(AccessoryCategory.dont_hide, AccessoryPosition.acc_c_head_top, AccessoryCategory.dont_hide, AccessoryPosition.acc_c_head_top, false)]
+        [InlineData(AccessoryCategory.acc_point, AccessoryPosition.acc_c_head_top, AccessoryCategory.hat, AccessoryPosition.acc_c_head_top, true)]
+        [InlineData(AccessoryCategory.acc_point, AccessoryPosition.acc_c_head_top, AccessoryCategory.acc_point, AccessoryPosition.acc_c_hip_b, false)]
+        [InlineData(AccessoryCategory.hat, AccessoryPosition.acc_c_head_top, AccessoryCategory.hat, AccessoryPosition.acc_c_hip_b, true)]
+        [InlineData(AccessoryCategory.hat, AccessoryPosition.acc_c_head_top, AccessoryCategory.mask, AccessoryPosition.acc_c_head_top, false)]
+        public void AccessoryConflicts(AccessoryCategory c, AccessoryPosition p, AccessoryCategory bc, AccessoryPosition bp, bool conflict)
+        {
+            Assert.Equal(conflict, CharacterAttacher.IsConflict(c, p, bc, bp));
+        }
+
+        // K7
+        [Fact]
+        public void LoadExamplePlacesTheModelAtItsPosition()
+        {
+            Init(Char);
+            var ex = Example<AssetBundleLoadExample>(e => e.assetName = "ply0001_a00_body00_mdl.prefab");
+            ex.transform.position = new Vector3(4, 0, 0);
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("ply0001_a00_body00_mdl") != null, 300));
+            Assert.Equal(new Vector3(4, 0, 0), GameObject.Find("ply0001_a00_body00_mdl").transform.position);
+        }
+
+        [Fact]
+        public void ProxyExampleGetsTheInstanceUnderItsProxy()
+        {
+            Init(Char);
+            Example<AssetBundleProxyExample>(e => e.assetName = "ply0001_a00_body00_mdl.prefab");
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("ply0001_a00_body00_mdl") != null, 300));
+            Assert.Equal("ply0001_a00_body00_mdl(Proxy)", GameObject.Find("ply0001_a00_body00_mdl").transform.parent.name);
+        }
+
+        [Fact]
+        public void SceneExampleLoadsTheScene()
+        {
+            EngineHost.RegisterScene("stage02", () => new GameObject("stage02_root"));
+            Init("stage02.unity");
+            Example<AssetBundleSceneExample>(e => { e.sceneName = "stage02"; e.isAdditive = true; });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("stage02_root") != null, 300));
+        }
+
+        [Fact]
+        public void IconExampleSetsTheSprite()
+        {
+            Init("ui_icon_hero_1.png");
+            var ex = Example<LoadIconExample>(e => e.spriteAssetName = "ui_icon_hero_1.png");
+            Assert.True(EngineHost.RunUntil(() => ex.image.sprite != null, 300));
+            Assert.Equal("ui_icon_hero_1", ex.image.sprite.name);
+        }
+
+        [Fact]
+        public void VariationExampleLinesModelsUpByXStep()
+        {
+            Init(Char, "ply0001_b01_body00_tex.png");
+            var ex = Example<ModelVariationExample>(e => e.prefabNameList = new[] { "ply0001_a00_body00_mdl", "ply0001_b01_body00_mdl" });
+            Assert.True(EngineHost.RunUntil(() => ex.transform.childCount == 2, 300));
+            Assert.Equal(new Vector3(0.5f, 0, 0), ex.transform.GetChild(1).localPosition);
+        }
+
+        [Fact]
+        public void EquipExampleHoldsTheWeaponInTheRightHand()
+        {
+            Init(Char, "wpn_1hs_3001_a00_mdl.prefab AssetImport.ImportDataWeapon");
+            Example<LoadAndEquipExample>(e => { e.charAssetName = "ply0001_a00_body00_mdl"; e.weaponAssetName = "wpn_1hs_3001_a00_mdl"; });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("wpn_1hs_3001_a00_mdl")?.transform.parent != null, 300));
+            var ch = GameObject.Find("ply0001_a00_body00_mdl").GetComponent<ImportDataChar>();
+            Assert.Same(ch.rightWeapon, GameObject.Find("wpn_1hs_3001_a00_mdl").transform.parent);
+        }
+
+        [Fact]
+        public void AttachExamplePutsAccessoriesOnTheirPoints()
+        {
+            Init(Char, "acc0001_00_mdl.prefab AssetImport.ImportDataAccessory");
+            Example<LoadAndAttachAccessoryExample>(e => { e.charAssetName = "ply0001_a00_body00_mdl"; e.loadAccessoryNumbers = new[] { 1 }; });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("acc0001_00_mdl")?.transform.parent != null, 300));
+            Assert.Equal("acc_c_head_b", GameObject.Find("acc0001_00_mdl").transform.parent.name);
+        }
+
+        [Fact]
+        public void MaskExamplesShowTheChosenMasksThenHideThem()
+        {
+            Init(Char, "ply0001_eye04_mdl.prefab", "ply0001_eye05_mdl.prefab", "ply0001_mouth05_mdl.prefab");
+            Example<LoadMaskModelExample>(e => e.characterAssetName = "ply0001_a00_body00_mdl");
+            Assert.True(EngineHost.RunUntil(() => GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_mouth05")) == 1, 300));
+            var more = Example<LoadMaskModelMoreExample>(e => { e.characterAssetName = "ply0001_a00_body00_mdl"; e.eyeIdList = new[] { 4, 5 }; e.mouthIdList = new[] { 5 }; });
+            EngineHost.Run(30);
+            Assert.Equal(3, GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_eye") || t.name.StartsWith("ply0001_mouth")));
+            EngineHost.Run(400);
+            Assert.Equal(2, GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_eye") || t.name.StartsWith("ply0001_mouth")));
+        }
+
+        [Fact]
+        public void MapChipExampleBuildsThenDestroysAfterFiveSeconds()
+        {
+            Init("map0002_01_chip.txt | 1,1");
+            Example<LoadMapChipTableExample>(e => e.loadMapChipTableName = "map0002_01_chip");
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("chip_1_0_Floor2x2") != null, 300));
+            EngineHost.Run(160);
+            Assert.Null(GameObject.Find("chip_1_0_Floor2x2"));
+        }
+
+        [Fact]
+        public void StageExampleCyclesTheStages()
+        {
+            EngineHost.RegisterScene("field02", () => new GameObject("field02_root"));
+            Init();
+            Example<StageLoaderExample>(e => { e.envNames = new[] { "field02" }; e.intervalSec = 1; });
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == "field02", 300));
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == string.Empty, 300));
+        }
+
+        [Fact]
+        public void ExhibitionExampleParentsTheWeapon()
+        {
+            Init("wpn_1hs_3001_a00_mdl.prefab AssetImport.ImportDataWeapon");
+            var ex = Example<ExhibitionFactoryExample>(e => e.accOrWpnModelName = "wpn_1hs_3001_a00_mdl");
+            Assert.True(EngineHost.RunUntil(() => ex.transform.childCount == 1, 300));
+            Assert.Equal("wpn_1hs_3001_a00_mdl", ex.transform.GetChild(0).name);
+        }
+    }
+}
