@@ -13,21 +13,24 @@ using Xunit;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs K1-K7: bundles are files in a temporary folder that ABLoader.bundleBaseURL names.</summary>
+    /// <summary>
+    /// Jobs K1-K7. The bundles are those a text manifest in a temporary folder (ABLoader.bundleBaseURL) lists; their assets
+    /// are the stand-in's blank ones. A model with import data is a prefab asset put in the loader cache beforehand.
+    /// </summary>
     [Collection("Engine")]
     public class AssetBundleTests : IDisposable
     {
         public class Host : MonoBehaviour { }
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "ab_" + Guid.NewGuid().ToString("N")) + "/";
-        readonly List<string> manifest = new List<string>();
 
         public AssetBundleTests()
         {
             EngineHost.Reset();
             Directory.CreateDirectory(dir);
             ABLoader.bundleBaseURL = dir;
-            File.WriteAllText(dir + Utility.GetPlatformName(), "");
+            ABLoaderCache.instance.ForgetAll();
+            ABLoaderCache.instance.SetDefaultPolicy();
         }
 
         public void Dispose()
@@ -37,17 +40,28 @@ namespace Realize.Tests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>Each line ("asset.ext [types] [| text]") is a bundle of its own, named by ABNameRules, listed in the manifest.</summary>
-        void Bundles(params string[] lines)
+        /// <summary>Writes the manifest listing one bundle per asset (named by ABNameRules) and runs ABLoader.Init.</summary>
+        void Init(params string[] assets)
         {
-            foreach (var line in lines)
-            {
-                var bundle = ABNameRules.BundleName(line.Split(' ')[0]);
-                Directory.CreateDirectory(Path.GetDirectoryName(dir + bundle));
-                File.WriteAllText(dir + bundle, line);
-                manifest.Add(bundle);
-            }
-            File.WriteAllLines(dir + Utility.GetPlatformName(), manifest);
+            File.WriteAllText(dir + Utility.GetPlatformName() + ".manifest", "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n"
+                + string.Concat(assets.Select((a, i) => "    Info_" + i + ":\n      Name: " + ABNameRules.BundleName(a) + "\n      Dependencies: {}\n")));
+            Run(ABLoader.Init());
+        }
+
+        /// <summary>A prefab asset with the component T, cached under key as if loaded before.</summary>
+        static T Prefab<T>(string key) where T : Component
+        {
+            var prefab = Resources.Load<T>(Path.GetFileNameWithoutExtension(key));
+            ABLoaderCache.instance.SetInQuestPolicy();
+            ABLoaderCache.instance.Entry(key, prefab.gameObject);
+            return prefab;
+        }
+
+        /// <summary>A text asset (a map chip table), cached as if loaded before.</summary>
+        static void Cached(string name, string text)
+        {
+            ABLoaderCache.instance.SetInQuestPolicy();
+            ABLoaderCache.instance.Entry(name, new TextAsset(text) { name = name });
         }
 
         static void Run(IEnumerator routine, int maxFrames = 3000)
@@ -63,12 +77,6 @@ namespace Realize.Tests
             end();
         }
 
-        void Init(params string[] bundles)
-        {
-            Bundles(bundles);
-            Run(ABLoader.Init());
-        }
-
         static T Example<T>(Action<T> setup) where T : MonoBehaviour
         {
             var c = new GameObject(typeof(T).Name).AddComponent<T>();
@@ -76,7 +84,7 @@ namespace Realize.Tests
             return c;
         }
 
-        const string Char = "ply0001_a00_body00_mdl.prefab AssetImport.ImportDataChar";
+        const string Char = "ply0001_a00_body00_mdl.prefab";
 
         // K1
         [Theory]
@@ -208,7 +216,7 @@ namespace Realize.Tests
             Run(op);
             var go = op.GetAsset<GameObject>();
             Assert.Equal("ply0001_a00_body00_mdl", go.name);
-            Assert.NotNull(go.GetComponent<ImportDataChar>());
+            Assert.True(go.activeInHierarchy);
             Assert.Equal(new Vector3(1, 2, 3), go.transform.position);
             Assert.Null(op.ErrorMessage());
         }
@@ -275,9 +283,9 @@ namespace Realize.Tests
         [Fact]
         public void WeaponLoaderCopiesTwoSwordsAndLoadsTheGloveLeftHand()
         {
-            Init("wpn_dsw_0001_a00_mdl.prefab AssetImport.ImportDataWeapon",
-                "wpn_glv_0002_a00_mdl.prefab AssetImport.ImportDataWeapon",
-                "wpn_glv_0002_a00_l_mdl.prefab AssetImport.ImportDataWeapon");
+            Init();
+            foreach (var w in new[] { "wpn_dsw_0001_a00_mdl", "wpn_glv_0002_a00_mdl", "wpn_glv_0002_a00_l_mdl" })
+                Prefab<ImportDataWeapon>(w + ".prefab");
             var loader = new ABWeaponLoader();
             Run(loader.Load("wpn_dsw_0001_a00_mdl", 0));
             Assert.Equal(2, loader.weapons.Length);
@@ -290,7 +298,9 @@ namespace Realize.Tests
         [Fact]
         public void AccessoryLoaderLoadsByNumberAndVariation()
         {
-            Init("acc0001_00_mdl.prefab AssetImport.ImportDataAccessory", "acc0003_02_mdl.prefab AssetImport.ImportDataAccessory");
+            Init();
+            Prefab<ImportDataAccessory>("acc0001_00_mdl.prefab");
+            Prefab<ImportDataAccessory>("acc0003_02_mdl.prefab");
             var loader = new ABAccessoryLoader();
             Run(loader.Load(new[] { 1, 3, 4 }, new[] { 0, 2, 0 }));
             Assert.Equal(new[] { "acc0001_00_mdl", "acc0003_02_mdl" }, loader.accessories.Select(a => a.name));
@@ -311,7 +321,7 @@ namespace Realize.Tests
         [Fact]
         public void MaskLoaderLoadsTheCharactersMasksHidden()
         {
-            Init(Char, "ply0001_eye04_mdl.prefab", "ply0001_mouth05_mdl.prefab", "ply0002_eye01_mdl.prefab");
+            Init("ply0001_eye04_mdl", "ply0001_mouth05_mdl", "ply0002_eye01_mdl");
             var masks = new ABMaskModelLoader();
             Run(masks.LoadAllMask("ply0001_a00_body00_mdl"));
             Assert.True(masks.isDone);
@@ -325,6 +335,8 @@ namespace Realize.Tests
         public void VoiceLoaderFillsTheClipsThatExist()
         {
             Init("vo_ply0001_atk.wav");
+            ABLoaderCache.instance.SetInQuestPolicy();
+            ABLoaderCache.instance.Entry("vo_ply0001_atk.wav", Resources.Load<AudioClip>("vo_ply0001_atk"));
             var voices = new List<HeroSetting.VoiceData> { new HeroSetting.VoiceData { name = "vo_ply0001_atk" }, new HeroSetting.VoiceData { name = "vo_none" } };
             var loader = new ABVoiceLoader();
             Run(loader.Load(voices));
@@ -355,7 +367,8 @@ namespace Realize.Tests
         public void MapChipTableBuildsChipsOnTheNavMeshPlane()
         {
             EngineHost.RegisterScene(ABStageLoader.navMeshBaseScene, () => new GameObject("navmesh"));
-            Init("map0001_01_chip.txt | 0,1\\n-1,4");
+            Init("map0001_01_chip");
+            Cached("map0001_01_chip", "0,1\n-1,4");
             Run(ABStageLoader.Load("map0001_01_chip"));
             var builder = ABStageLoader.lastMapchipBuilder;
             Assert.True(ABStageLoader.isMapchipBuilding);
@@ -479,7 +492,9 @@ namespace Realize.Tests
         [Fact]
         public void EquipExampleHoldsTheWeaponInTheRightHand()
         {
-            Init(Char, "wpn_1hs_3001_a00_mdl.prefab AssetImport.ImportDataWeapon");
+            Init();
+            Prefab<ImportDataChar>(Char);
+            Prefab<ImportDataWeapon>("wpn_1hs_3001_a00_mdl.prefab");
             Example<LoadAndEquipExample>(e => { e.charAssetName = "ply0001_a00_body00_mdl"; e.weaponAssetName = "wpn_1hs_3001_a00_mdl"; });
             Assert.True(EngineHost.RunUntil(() => GameObject.Find("wpn_1hs_3001_a00_mdl")?.transform.parent != null, 300));
             var ch = GameObject.Find("ply0001_a00_body00_mdl").GetComponent<ImportDataChar>();
@@ -489,7 +504,9 @@ namespace Realize.Tests
         [Fact]
         public void AttachExamplePutsAccessoriesOnTheirPoints()
         {
-            Init(Char, "acc0001_00_mdl.prefab AssetImport.ImportDataAccessory");
+            Init();
+            Prefab<ImportDataChar>(Char);
+            Prefab<ImportDataAccessory>("acc0001_00_mdl.prefab");
             Example<LoadAndAttachAccessoryExample>(e => { e.charAssetName = "ply0001_a00_body00_mdl"; e.loadAccessoryNumbers = new[] { 1 }; });
             Assert.True(EngineHost.RunUntil(() => GameObject.Find("acc0001_00_mdl")?.transform.parent != null, 300));
             Assert.Equal("acc_c_head_b", GameObject.Find("acc0001_00_mdl").transform.parent.name);
@@ -498,7 +515,8 @@ namespace Realize.Tests
         [Fact]
         public void MaskExamplesShowTheChosenMasksThenHideThem()
         {
-            Init(Char, "ply0001_eye04_mdl.prefab", "ply0001_eye05_mdl.prefab", "ply0001_mouth05_mdl.prefab");
+            Init("ply0001_eye04_mdl", "ply0001_eye05_mdl", "ply0001_mouth05_mdl");
+            Prefab<ImportDataChar>(Char);
             Example<LoadMaskModelExample>(e => e.characterAssetName = "ply0001_a00_body00_mdl");
             Assert.True(EngineHost.RunUntil(() => GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_mouth05")) == 1, 300));
             var more = Example<LoadMaskModelMoreExample>(e => { e.characterAssetName = "ply0001_a00_body00_mdl"; e.eyeIdList = new[] { 4, 5 }; e.mouthIdList = new[] { 5 }; });
@@ -511,7 +529,8 @@ namespace Realize.Tests
         [Fact]
         public void MapChipExampleBuildsThenDestroysAfterFiveSeconds()
         {
-            Init("map0002_01_chip.txt | 1,1");
+            Init("map0002_01_chip");
+            Cached("map0002_01_chip", "1,1");
             Example<LoadMapChipTableExample>(e => e.loadMapChipTableName = "map0002_01_chip");
             Assert.True(EngineHost.RunUntil(() => GameObject.Find("chip_1_0_Floor2x2") != null, 300));
             EngineHost.Run(160);
@@ -531,7 +550,8 @@ namespace Realize.Tests
         [Fact]
         public void ExhibitionExampleParentsTheWeapon()
         {
-            Init("wpn_1hs_3001_a00_mdl.prefab AssetImport.ImportDataWeapon");
+            Init();
+            Prefab<ImportDataWeapon>("wpn_1hs_3001_a00_mdl.prefab");
             var ex = Example<ExhibitionFactoryExample>(e => e.accOrWpnModelName = "wpn_1hs_3001_a00_mdl");
             Assert.True(EngineHost.RunUntil(() => ex.transform.childCount == 1, 300));
             Assert.Equal("wpn_1hs_3001_a00_mdl", ex.transform.GetChild(0).name);

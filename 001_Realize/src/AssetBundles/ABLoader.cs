@@ -9,11 +9,11 @@ namespace AssetBundles
 {
 	/// <summary>
 	/// Entry point of asset loading: asset names to bundles (ABNameRules), the bundle table of the manifest, and the
-	/// queue of load operations, run once a frame. Bundles come from bundleBaseURL (see DefaultBundleBaseURL).
+	/// queue of load operations, run once a frame. Bundles come from bundleBaseURL, else DefaultBundleBaseURL().
 	/// </summary>
 	public class ABLoader
 	{
-		/// <summary>Setting that names the bundle folder or server (e.g. http://127.0.0.1:8080/bundles/).</summary>
+		/// <summary>Setting that names the bundle folder (a path or file:// URL).</summary>
 		public const string bundleURLSetting = "REALIZE_AB_URL";
 
 		public static ABLoader instance { get; private set; }
@@ -49,7 +49,8 @@ namespace AssetBundles
 		}
 
 		/// <summary>
-		/// Loads the manifest once; later calls wait for the first one. A folder without a manifest gives an empty table.
+		/// Reads the manifest once (later calls wait for the first one): the bundles there are and what they depend on.
+		/// Without a manifest no bundle exists.
 		/// </summary>
 		public static IEnumerator Init()
 		{
@@ -65,25 +66,37 @@ namespace AssetBundles
 			loader.runner.loader = loader;
 
 			var baseURL = bundleBaseURL ?? DefaultBundleBaseURL();
-			var manifestName = Utility.GetPlatformName();
-			AssetBundleManager.baseDownloadingURL = baseURL;
-			if (!baseURL.Contains("://") && !File.Exists(baseURL + manifestName)) {
-				Debug.LogWarning("[ABLoader] no asset bundle manifest at " + baseURL + manifestName);
+			var manifestURL = baseURL + Utility.GetPlatformName() + ".manifest";
+			var www = new WWW(manifestURL);
+			yield return new WaitUntil(() => www.isDone);
+			var table = new Dictionary<string, string[]>();
+			if (string.IsNullOrEmpty(www.error)) {
+				table = ParseManifest(www.text);
 			} else {
-				yield return AssetBundleManager.Initialize(manifestName);
-				loader.SetManifest(AssetBundleManager.assetBundleManifestObject);
+				Debug.LogWarning("[ABLoader] no asset bundle manifest " + manifestURL + ": " + www.error);
 			}
+			www.Dispose();
+			AssetBundleManager.Initialize(baseURL, table);
+			loader.bundleNames = new HashSet<string>(table.Keys);
+			loader.assetNames = table.Keys.Select(ABNameRules.RemoveBundleExtensions).Distinct().OrderBy(n => n).ToArray();
 			loader.initialized = true;
 		}
 
-		void SetManifest(AssetBundleManifest manifest)
+		/// <summary>Unity's text manifest: "Name: &lt;bundle&gt;" for each bundle, then its "Dependency_&lt;n&gt;: &lt;bundle&gt;" lines.</summary>
+		static Dictionary<string, string[]> ParseManifest(string text)
 		{
-			if (manifest == null) {
-				Debug.LogError("[ABLoader] could not load the asset bundle manifest");
-				return;
+			var table = new Dictionary<string, List<string>>();
+			List<string> current = null;
+			foreach (var raw in text.Split('\n')) {
+				var line = raw.Trim();
+				if (line.StartsWith("Name:")) {
+					current = new List<string>();
+					table[line.Substring(5).Trim()] = current;
+				} else if (line.StartsWith("Dependency_") && current != null) {
+					current.Add(line.Substring(line.IndexOf(':') + 1).Trim());
+				}
 			}
-			bundleNames = new HashSet<string>(manifest.GetAllAssetBundles());
-			assetNames = bundleNames.Select(ABNameRules.RemoveBundleExtensions).Distinct().OrderBy(n => n).ToArray();
+			return table.ToDictionary(p => p.Key, p => p.Value.ToArray());
 		}
 
 		public bool isLoadingAnything {

@@ -6,8 +6,8 @@ using UnityEngine;
 namespace AssetBundles
 {
 	/// <summary>
-	/// Downloads bundles from baseDownloadingURL (a folder or a server), keeps them loaded while referenced, and runs
-	/// the load operations once a frame (Update of its hidden GameObject).
+	/// Downloads bundles from baseDownloadingURL, keeps them loaded while referenced, and runs the load operations once
+	/// a frame (Update of its hidden GameObject).
 	/// </summary>
 	public class AssetBundleManager : MonoBehaviour
 	{
@@ -17,15 +17,18 @@ namespace AssetBundles
 
 		static Dictionary<string, LoadedAssetBundle> loadedAssetBundles = new Dictionary<string, LoadedAssetBundle>();
 		static Dictionary<string, Downloader> downloadingBundles = new Dictionary<string, Downloader>();
+		static Dictionary<string, int> downloadingReferences = new Dictionary<string, int>();
 		static Dictionary<string, string> downloadingErrors = new Dictionary<string, string>();
 		static List<AssetBundleLoadOperation> inProgressOperations = new List<AssetBundleLoadOperation>();
 		static Dictionary<string, string[]> dependencies = new Dictionary<string, string[]>();
+		static Dictionary<string, string[]> allDependencies = new Dictionary<string, string[]>();
 		static AssetBundleManager runner;
 
 		/// <summary>
-		/// Starts over: forgets every bundle and operation and starts loading the manifest bundle (named after the platform).
+		/// Starts over from the bundles at baseURL: forgets every bundle and operation. dependencyTable lists the bundles
+		/// each bundle needs (from the manifest).
 		/// </summary>
-		public static AssetBundleLoadManifestOperation Initialize(string manifestAssetBundleName)
+		public static void Initialize(string baseURL, Dictionary<string, string[]> dependencyTable)
 		{
 			foreach (var b in loadedAssetBundles.Values) {
 				b.Unload(false);
@@ -35,19 +38,17 @@ namespace AssetBundles
 			}
 			loadedAssetBundles.Clear();
 			downloadingBundles.Clear();
+			downloadingReferences.Clear();
 			downloadingErrors.Clear();
 			inProgressOperations.Clear();
 			dependencies.Clear();
-			assetBundleManifestObject = null;
+			allDependencies = dependencyTable;
+			baseDownloadingURL = baseURL;
 			if (runner == null) {
 				var go = new GameObject("AssetBundleManager");
 				DontDestroyOnLoad(go);
 				runner = go.AddComponent<AssetBundleManager>();
 			}
-			LoadAssetBundleInternal(manifestAssetBundleName, true);
-			var operation = new AssetBundleLoadManifestOperation(manifestAssetBundleName, "AssetBundleManifest", typeof(AssetBundleManifest));
-			inProgressOperations.Add(operation);
-			return operation;
 		}
 
 		/// <summary>
@@ -110,19 +111,17 @@ namespace AssetBundles
 
 		static void LoadAssetBundle(string assetBundleName)
 		{
-			if (!LoadAssetBundleInternal(assetBundleName, false) && assetBundleManifestObject != null) {
-				var deps = assetBundleManifestObject.GetAllDependencies(assetBundleName);
-				if (deps.Length > 0) {
-					dependencies[assetBundleName] = deps;
-					foreach (var dep in deps) {
-						LoadAssetBundleInternal(dep, false);
-					}
+			string[] deps;
+			if (!LoadAssetBundleInternal(assetBundleName) && allDependencies.TryGetValue(assetBundleName, out deps) && deps.Length > 0) {
+				dependencies[assetBundleName] = deps;
+				foreach (var dep in deps) {
+					LoadAssetBundleInternal(dep);
 				}
 			}
 		}
 
 		/// <summary>True when the bundle was loaded or downloading already (one more reference).</summary>
-		static bool LoadAssetBundleInternal(string assetBundleName, bool isManifest)
+		static bool LoadAssetBundleInternal(string assetBundleName)
 		{
 			LoadedAssetBundle bundle;
 			if (loadedAssetBundles.TryGetValue(assetBundleName, out bundle)) {
@@ -130,13 +129,13 @@ namespace AssetBundles
 				return true;
 			}
 			if (downloadingBundles.ContainsKey(assetBundleName)) {
+				downloadingReferences[assetBundleName]++;
 				return true;
 			}
 			downloadingErrors.Remove(assetBundleName);
-			var url = baseDownloadingURL + assetBundleName;
-			downloadingBundles[assetBundleName] = isManifest
-				? Downloader.Download(url)
-				: Downloader.DownloadBundle(url, assetBundleManifestObject.GetAssetBundleHash(assetBundleName), 0);
+			downloadingReferences[assetBundleName] = 1;
+			var hash = assetBundleManifestObject != null ? assetBundleManifestObject.GetAssetBundleHash(assetBundleName) : default(Hash128);
+			downloadingBundles[assetBundleName] = Downloader.DownloadBundle(baseDownloadingURL + assetBundleName, hash, 0);
 			return false;
 		}
 
@@ -163,12 +162,13 @@ namespace AssetBundles
 					if (ab == null) {
 						downloadingErrors[pair.Key] = pair.Key + " is not a valid asset bundle.";
 					} else {
-						loadedAssetBundles[pair.Key] = new LoadedAssetBundle(ab);
+						loadedAssetBundles[pair.Key] = new LoadedAssetBundle(ab) { mReferencedCount = downloadingReferences[pair.Key] };
 					}
 				} else {
 					continue;
 				}
 				downloadingBundles.Remove(pair.Key);
+				downloadingReferences.Remove(pair.Key);
 				d.Dispose();
 			}
 
