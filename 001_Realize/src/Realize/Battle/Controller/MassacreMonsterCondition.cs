@@ -1,5 +1,6 @@
 using Realize.Battle.Model;
 using System.Linq;
+using UnityEngine;
 using UnityEngine.Events;
 
 namespace Realize.Battle.Controller

@@ -1,4 +1,5 @@
 using Realize.Battle.Model;
+using UnityEngine;
 using UnityEngine.Events;
 
 namespace Realize.Battle.Controller

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Realize.Master;
 
 namespace Realize.Net.Master
