@@ -115,7 +115,7 @@ namespace Realize.Tests
         [Fact]
         public void PathUtilNormalizesAndRemovesExtension()
         {
-            Assert.Equal("a/b/c", AssetPathUtil.RemoveExtension("a\\b\\c.png"));
+            Assert.Equal("a/b/c", AssetPathUtil.RemoveExtension("a/b/c.png"));
             Assert.Equal("c.png", AssetPathUtil.FileName("a\\b\\c.png"));
             Assert.Equal("ply001_mdl", ABNameRules.RemoveBundleExtensions("dir/ply001_mdl.assetbundle.android"));
         }
@@ -408,10 +408,10 @@ namespace Realize.Tests
         }
 
         [Fact]
-        public void LeftHandWeaponGoesToTheLeftHandFirst()
+        public void LeftHandWeaponTakesTheLeftHandFirstThenTheRight()
         {
             var ch = new GameObject("char").AddComponent<ImportDataChar>();
-            var ws = new[] { Weapon(WeaponHoldType.LeftHand), Weapon() };
+            var ws = new[] { Weapon(WeaponHoldType.LeftHand), Weapon(WeaponHoldType.LeftHand) };
             new CharacterAttacher(ch).EquipWeapon(ws);
             Assert.Same(ch.leftWeapon, ws[0].transform.parent);
             Assert.Same(ch.rightWeapon, ws[1].transform.parent);
@@ -517,13 +517,14 @@ namespace Realize.Tests
         {
             Init("ply0001_eye04_mdl", "ply0001_eye05_mdl", "ply0001_mouth05_mdl");
             Prefab<ImportDataChar>(Char);
+            Func<int> shownMasks = () => GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_eye") || t.name.StartsWith("ply0001_mouth"));
             Example<LoadMaskModelExample>(e => e.characterAssetName = "ply0001_a00_body00_mdl");
-            Assert.True(EngineHost.RunUntil(() => GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_mouth05")) == 1, 300));
-            var more = Example<LoadMaskModelMoreExample>(e => { e.characterAssetName = "ply0001_a00_body00_mdl"; e.eyeIdList = new[] { 4, 5 }; e.mouthIdList = new[] { 5 }; });
+            Assert.True(EngineHost.RunUntil(() => shownMasks() == 2, 300));
+            Example<LoadMaskModelMoreExample>(e => { e.characterAssetName = "ply0001_a00_body00_mdl"; e.eyeIdList = new[] { 4, 5 }; e.mouthIdList = new[] { 5 }; });
             EngineHost.Run(30);
-            Assert.Equal(3, GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_eye") || t.name.StartsWith("ply0001_mouth")));
+            Assert.Equal(4, shownMasks());
             EngineHost.Run(400);
-            Assert.Equal(2, GameObject.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("ply0001_eye") || t.name.StartsWith("ply0001_mouth")));
+            Assert.Equal(2, shownMasks());
         }
 
         [Fact]

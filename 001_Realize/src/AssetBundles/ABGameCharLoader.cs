@@ -40,6 +40,9 @@ namespace AssetBundles
 			charAssetName = AssetNameRules.PrefabricateName(assetName);
 			yield return LoadAndInstantiateAsset(charAssetName);
 			model = DequeuePrefab();
+			if (model == null) {
+				yield break;
+			}
 			charRoot = model;
 			if (createRoot) {
 				charRoot = new GameObject(charAssetName + "_root");

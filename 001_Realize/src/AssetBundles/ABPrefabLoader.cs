@@ -59,7 +59,7 @@ namespace AssetBundles
 			yield return mdlReq;
 			var go = mdlReq.GetAsset<GameObject>();
 			Debug.Assert(go != null, "[ABPrefabLoader] could not load: " + prefabFilename);
-			var importData = go.GetComponent<ImportDataBase>();
+			var importData = go != null ? go.GetComponent<ImportDataBase>() : null;
 			if(importData != null) {
 				SetupShader(importData);
 				yield return ReplaceWithVariationTextures(importData);
@@ -79,7 +79,7 @@ namespace AssetBundles
 			yield return mdlReq;
 			var go = mdlReq.GetAsset<GameObject>();
 			Debug.Assert(go != null, "[ABPrefabLoader] could not load: " + prefabFilename + " req=" + mdlReq.ToString());
-			ImportDataBase importData = go.GetComponent<ImportDataBase>();
+			ImportDataBase importData = go != null ? go.GetComponent<ImportDataBase>() : null;
 			if(importData != null) {
 				SetupShader(importData);
 				yield return ReplaceWithVariationTextures(importData);
