@@ -268,6 +268,19 @@ namespace Realize.Tests
         }
 
         [Fact]
+        public void UtilityGetsByTheExactNameAndDequeuesInOrder()
+        {
+            Init("ui_icon_1.png", "ui_icon_2.png");
+            var utility = new ABLoaderUtility();
+            utility.Enqueue("ui_icon_1.png");
+            utility.Enqueue("ui_icon_2.png");
+            Run(utility.Sync());
+            Assert.Equal("ui_icon_2", utility.Get<Sprite>("ui_icon_2.png").name);
+            Assert.Null(utility.Get<Sprite>("ui_icon_2"));
+            Assert.Equal("ui_icon_1", utility.Dequeue<Sprite>().name);
+        }
+
+        [Fact]
         public void StatisticsSumTimesByGroupAndAsset()
         {
             var s = new ABStatistics();
@@ -442,6 +455,30 @@ namespace Realize.Tests
             Assert.Equal(conflict, CharacterAttacher.IsConflict(c, p, bc, bp));
         }
 
+        [Fact]
+        public void SequenceStatesGoFromStartToLoopAndTheEndClearsThem()
+        {
+            var animator = new GameObject("a").AddComponent<Animator>();
+            animator.Play("seq", 0, 0f);
+            animator.SetBool("gotoSeqLoop", true);
+            var start = ScriptableObject.CreateInstance<BaseAnimatorEventCharSeqStart>();
+            start.OnStateEnter(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            start.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.False(animator.GetBool("gotoSeqLoop"));
+            EngineHost.Run(31);
+            start.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.True(animator.GetBool("gotoSeqLoop"));
+
+            animator.SetInteger("transitTo", 2);
+            animator.SetBool("gotoSeqEnd", true);
+            ScriptableObject.CreateInstance<BaseAnimatorEventCharSeqEnd>().OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.Equal(0, animator.GetInteger("transitTo"));
+            Assert.False(animator.GetBool("gotoSeqLoop") || animator.GetBool("gotoSeqEnd"));
+
+            ScriptableObject.CreateInstance<BaseAnimatorEventCharLoopState>().OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+            Assert.True(animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f);
+        }
+
         // K7
         [Fact]
         public void LoadExamplePlacesTheModelAtItsPosition()
@@ -525,6 +562,39 @@ namespace Realize.Tests
             Assert.Equal(4, shownMasks());
             EngineHost.Run(400);
             Assert.Equal(2, shownMasks());
+        }
+
+        [Fact]
+        public void NpcExampleAlternatesTalkAndIdle()
+        {
+            Init("npc0000_a00_body00_mdl.prefab", "mot_npc0000_ev_idle", "mot_npc0000_ev_talk_loop");
+            Example<Npc0000Example>(e => { });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("npc0000_a00_body00_mdl") != null, 300));
+            var animator = GameObject.Find("npc0000_a00_body00_mdl").GetComponent<Animator>();
+            Assert.True(EngineHost.RunUntil(() => animator.GetInteger("transitTo") == AnimatorEventChar.transitTalk, 300));
+            Assert.Equal("mot_npc0000_ev_talk_loop", ((AnimatorOverrideController)animator.runtimeAnimatorController)["stub_talk"].name);
+            Assert.True(EngineHost.RunUntil(() => animator.GetBool("gotoSeqEnd"), 300));
+        }
+
+        [Fact]
+        public void CharacterFactoryExampleShowsWeaponsInTurnThenDisposes()
+        {
+            Init("mot_1hs_fm_cute_bt_idle", "mot_common_both_ev_talk_loop");
+            Prefab<ImportDataChar>(Char);
+            foreach (var w in new[] { "wpn_1hs_3001_a00_mdl", "wpn_1hs_3002_a00_mdl", "wpn_1hs_3004_a00_mdl", "wpn_bow_0000_a00_mdl" })
+                Prefab<ImportDataWeapon>(w + ".prefab");
+            foreach (var a in new[] { "acc0001_00_mdl", "acc0003_00_mdl", "acc0004_00_mdl" })
+                Prefab<ImportDataAccessory>(a + ".prefab");
+            Example<CharacterFactoryExample>(e => { });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("wpn_1hs_3001_a00_mdl") != null, 300));
+            Assert.NotNull(GameObject.Find("ply0001_a00_body00_mdl_root"));
+            Assert.Null(GameObject.Find("wpn_1hs_3002_a00_mdl"));
+            Assert.Equal("acc_c_head_b", GameObject.Find("acc0001_00_mdl").transform.parent.name);
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("wpn_bow_0000_a00_mdl") != null, 600));
+            var animator = GameObject.Find("ply0001_a00_body00_mdl").GetComponent<Animator>();
+            Assert.True(EngineHost.RunUntil(() => animator.GetInteger("transitTo") == AnimatorEventChar.transitTalk, 60));
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("ply0001_a00_body00_mdl_root") == null, 600));
+            Assert.Null(GameObject.Find("acc0004_00_mdl"));
         }
 
         [Fact]
