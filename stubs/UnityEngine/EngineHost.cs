@@ -218,7 +218,8 @@ namespace UnityEngine
             objects.Add(g);
             foreach (var c in src.components)
             {
-                var k = (Component)CloneFields(c);
+                var k = c is Transform ? (Component)CloneFields(c) : (Component)Activator.CreateInstance(c.GetType(), true);
+                if (!(c is Transform)) CopyState(c, k);
                 k.go = g; k.awoken = false; k.NewId();
                 if (k is MonoBehaviour m) m.started = false;
                 if (k is Transform t) { t.children = new List<Transform>(); t.parentValue = null; g.transform = t; }
@@ -239,13 +240,40 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) yield return f;
         }
 
-        static void Remap(Component c, Dictionary<Object, Object> map)
+        /// <summary>Fields a clone takes over: the serialized ones of project classes and the state of stand-in classes; runtime UnityEvent listeners stay behind, as in Unity.</summary>
+        static IEnumerable<FieldInfo> Copied(Type type)
         {
-            foreach (var f in Fields(c.GetType()))
-                if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) is Object v && map.TryGetValue(v, out var n)) f.SetValue(c, n);
+            for (var t = type; t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (t.Assembly == typeof(EngineHost).Assembly ? !f.IsInitOnly && f.Name != "started" : Serialized(f)) yield return f;
         }
 
-        static bool Serialized(FieldInfo f) => !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+        static void CopyState(Component from, Component to)
+        {
+            foreach (var f in Copied(from.GetType()))
+            {
+                var v = f.GetValue(from);
+                if (v is Events.UnityEventBase) continue;
+                if (v is Array a) v = a.Clone();
+                else if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(v.GetType(), l);
+                else if (v != null && !(v is Object) && v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && v.GetType().Assembly != typeof(object).Assembly) v = CloneFields(v);
+                f.SetValue(to, v);
+            }
+        }
+
+        /// <summary>Points a clone's references to objects inside the cloned tree at their clones.</summary>
+        static void Remap(Component c, Dictionary<Object, Object> map)
+        {
+            foreach (var f in Copied(c.GetType()))
+            {
+                var v = f.GetValue(c);
+                if (v is Object o && map.TryGetValue(o, out var n)) f.SetValue(c, n);
+                else if (v is IList l && !(v is Array arr && !typeof(Object).IsAssignableFrom(arr.GetType().GetElementType())))
+                    for (int i = 0; i < l.Count; i++) if (l[i] is Object e && map.TryGetValue(e, out var ne)) l[i] = ne;
+            }
+        }
+
+        static bool Serialized(FieldInfo f) => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
 
         /// <summary>Gives null serialized fields what a scene would have set: blank Objects (to PlaceholderDepth), "" strings, empty arrays and lists, new [Serializable] objects.</summary>
         static void Fill(object target, int depth)
@@ -280,7 +308,7 @@ namespace UnityEngine
                 }
                 return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null ? null : NewAsset(t, name, depth + 1);
             }
-            if (t.IsClass && t.IsSerializable && depth < PlaceholderDepth + 3 && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
+            if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && depth < PlaceholderDepth + 3 && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
             {
                 var o = Activator.CreateInstance(t);
                 Fill(o, depth + 1);

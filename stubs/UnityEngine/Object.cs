@@ -89,7 +89,7 @@ namespace UnityEngine
         }
 
         public bool activeSelf => activeSelfValue;
-        public bool activeInHierarchy => !destroyed && !isPrefab && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !destroyed && !isPrefab && activeSelfValue && (transform?.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool active { get => activeInHierarchy; set => SetActive(value); }
         public void SetActive(bool value)
         {
