@@ -15,6 +15,8 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object wait;
         double waitUntil;
+        int waitFrame;
+        bool waitInEnd;
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
@@ -28,14 +30,15 @@ namespace UnityEngine
         /// <summary>Whether the coroutine may resume now (in the frame's coroutine phase, or at its end for WaitForEndOfFrame).</summary>
         internal bool Ready(bool endOfFrame)
         {
+            if (wait is WaitForEndOfFrame) return endOfFrame && (Time.frameCount > waitFrame || !waitInEnd);
+            if (endOfFrame || Time.frameCount <= waitFrame) return false;
             switch (wait)
             {
-                case WaitForEndOfFrame _: return endOfFrame;
-                case WaitForSeconds _: return !endOfFrame && Time.timeAsDouble >= waitUntil - 1e-9;
-                case CustomYieldInstruction y: return !endOfFrame && !y.keepWaiting;
-                case AsyncOperation op: return !endOfFrame && op.isDone;
-                case Coroutine c: return !endOfFrame && (c.done || !EngineHost.coroutines.Contains(c));
-                default: return !endOfFrame;
+                case WaitForSeconds _: return Time.timeAsDouble >= waitUntil - 1e-9;
+                case CustomYieldInstruction y: return !y.keepWaiting;
+                case AsyncOperation op: return op.isDone;
+                case Coroutine c: return c.done || !EngineHost.coroutines.Contains(c);
+                default: return true;
             }
         }
 
@@ -52,6 +55,8 @@ namespace UnityEngine
                 var cur = e.Current;
                 if (cur is IEnumerator inner) { stack.Push(inner); continue; }
                 wait = cur;
+                waitFrame = Time.frameCount;
+                waitInEnd = EngineHost.inEndOfFrame;
                 if (cur is WaitForSeconds w) waitUntil = Time.timeAsDouble + w.seconds;
                 if (cur is Coroutine c && c.done) continue;
                 return;

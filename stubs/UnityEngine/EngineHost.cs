@@ -62,12 +62,15 @@ namespace UnityEngine
             foreach (var d in destroyQueue.Where(d => d.at <= Time.timeAsDouble).ToList()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
         }
 
+        internal static bool inEndOfFrame;
         static void RunCoroutines(bool endOfFrame)
         {
+            inEndOfFrame = endOfFrame;
             foreach (var c in coroutines.ToList())
                 if (!c.done && c.owner && c.owner.gameObject.activeInHierarchy) { if (c.Ready(endOfFrame)) c.Advance(); }
                 else c.done = true;
             coroutines.RemoveAll(c => c.done);
+            inEndOfFrame = false;
         }
 
         /// <summary>Calls a Unity message (Awake, Start, Update ...) declared on the object's class or a base class below MonoBehaviour.</summary>
@@ -118,14 +121,14 @@ namespace UnityEngine
         }
 
         /// <summary>A blank asset of a type: a prefab (outside every scene, never awake) for GameObject and Component types, else a new object; null when it can't be made.</summary>
-        internal static Object BlankAsset(Type type, string name)
+        internal static Object BlankAsset(Type type, string name, int depth = 0)
         {
             if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
-            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return NewAsset(type, name, 0);
+            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return NewAsset(type, name, depth);
             var g = new GameObject(name) { isPrefab = true };
             objects.Remove(g);
             if (type == typeof(GameObject)) return g;
-            return Attach(g, type, 0);
+            return Attach(g, type, depth);
         }
 
         internal static Object NewAsset(Type type, string name, int depth)
@@ -296,6 +299,7 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(t))
             {
                 if (depth >= PlaceholderDepth) return null;
+                if (owner == null && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) return BlankAsset(t, name, depth + 1);
                 if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
                 {
                     if (IsSingleton(t) && Object.FindObjectOfType(t) is Object existing) return existing;
