@@ -79,7 +79,7 @@ namespace UnityEngine
             var type = target.GetType();
             if (!messages.TryGetValue((type, message), out var m))
             {
-                for (var t = type; m == null && t != null && t.Assembly != typeof(EngineHost).Assembly; t = t.BaseType)
+                for (var t = type; m == null && t != typeof(Object); t = t.BaseType)
                     m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 messages[(type, message)] = m;
             }
@@ -203,7 +203,7 @@ namespace UnityEngine
             var copy = CloneTree(src, map, parent);
             copy.name = src.name + "(Clone)";
             foreach (var c in map.Values.OfType<Component>()) Remap(c, map);
-            if (parent != null && worldPositionStays) { copy.transform.position = src.transform.position; copy.transform.rotation = src.transform.rotation; }
+            if (parent == null || worldPositionStays) { copy.transform.position = src.transform.position; copy.transform.rotation = src.transform.rotation; }
             foreach (var t in copy.transform.SelfAndDescendants().ToList())
                 if (t.gameObject.activeInHierarchy) foreach (var c in t.gameObject.components.ToList()) Wake(c);
             return map[original];
