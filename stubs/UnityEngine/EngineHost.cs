@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear();
-            Time.Reset(); PlayerPrefs.Clear(); SceneManager.Reset(); Resources.Clear();
+            Time.Reset(); PlayerPrefs.Clear(); SceneManager.Reset(); Resources.Clear(); Random.InitState(0);
             QuitRequested = false;
             Resetting?.Invoke();
         }
