@@ -132,8 +132,8 @@ public class EasySQLiteManager : MonoBehaviour {
     public void SetDatabaseFilename(string dbFileName) {
         Close();
         dataBaseFileName = dbFileName;
-        dataBasePath = GetDataBasePath();
         _masterPath = string.Empty;
+        dataBasePath = GetDataBasePath();
     }
 
     public bool ExecuteNonQuery(string query)

@@ -1,0 +1,16 @@
+namespace Realize.Net.Master {
+    /// <summary>
+    /// ヒーローアクティブスキルテーブルクラス.
+    /// </summary>
+    public class MHeroActiveSkills {
+        #region Accesser
+
+        [EasySQLiteManager.PrimaryKey]
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string IconName { get; set; }
+
+        #endregion Accesser
+    }
+}

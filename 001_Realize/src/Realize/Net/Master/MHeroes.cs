@@ -1,0 +1,21 @@
+namespace Realize.Net.Master {
+    /// <summary>
+    /// ヒーローテーブルクラス.
+    /// </summary>
+    public class MHeroes {
+        #region Accesser
+
+        [EasySQLiteManager.PrimaryKey]
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Cv { get; set; }
+        public int MRareId { get; set; }
+        public int MRoleId { get; set; }
+        public int MStyleId { get; set; }
+        public string ModelName { get; set; }
+        public string HeroSkillName { get; set; }
+        public string HeroSkillDescription { get; set; }
+
+        #endregion Accesser
+    }
+}
