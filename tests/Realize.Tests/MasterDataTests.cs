@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Realize.Api.Models.Enums;
+using Realize.Battle.Model.Passive;
+using Realize.Net.Master;
+using Realize.Net.Model;
+using UnityEngine;
+using Xunit;
+
+public class SqlRow {
+    [EasySQLiteManager.PrimaryKey]
+    public int Id { get; set; }
+    public string Name { get; set; }
+    public bool Flag { get; set; }
+    public long Big { get; set; }
+    public float F { get; set; }
+    public double D { get; set; }
+}
+
+public class SqlCode {
+    [EasySQLiteManager.PrimaryKey]
+    public string Code { get; set; }
+    public int Num { get; set; }
+}
+
+[Collection("Engine")]
+public class MasterDataTests : IDisposable {
+    readonly string dir = Path.Combine(Path.GetTempPath(), "masterdata-" + Guid.NewGuid().ToString("N"));
+
+    public MasterDataTests() {
+        Directory.CreateDirectory(dir);
+        EngineHost.Reset();
+    }
+
+    public void Dispose() {
+        EngineHost.Reset();
+        Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
+        Directory.Delete(dir, true);
+    }
+
+    EasySQLiteManager Open(string file) {
+        var go = new GameObject("db");
+        go.SetActive(false);
+        var db = go.AddComponent<EasySQLiteManager>();
+        db.dataBaseFileName = Path.Combine(dir, file);
+        go.SetActive(true);
+        return db;
+    }
+
+    /// <summary>CREATE TABLE from the class's properties (the table the manager maps), then the rows.</summary>
+    static void Create<T>(EasySQLiteManager db, params T[] rows) {
+        var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
+        Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
+        db.InsertAll(rows.ToList());
+    }
+
+    static MPassiveSkills Passive(int condition, int effect, string text) {
+        return new MPassiveSkills { Name = "p", Description = text, MaxLevel = 10, ConditionType = condition, ConditionValue_1 = 30, ConditionValue_2 = 5,
+            EffectType = effect, EffectMinValue_1 = 10, EffectMaxValue_1 = 100, EffectMinValue_3 = 5, EffectMaxValue_3 = 5 };
+    }
+
+    // D1
+    [Fact]
+    public void DescriptionGenerator_GivesEachKindsText() {
+        var passive = Passive((int)PassiveConditionType.HealthUnder, (int)PassiveEffectType.AttackUp, "HP{下限値(%)}%未満で攻撃{倍率(%)}%UP({効果時間}秒)");
+        Assert.Equal("HP30%未満で攻撃40%UP(5秒)", new DescriptionGenerator(passive).Description(4));
+        Assert.Equal("w", new DescriptionGenerator(new MWeaponActiveSkills { Description = "w" }).Description(1));
+        Assert.Equal("h", new DescriptionGenerator(new MHeroActiveSkills { Description = "h" }).Description(1));
+        Assert.Equal("hs", new DescriptionGenerator(new MHeroes { HeroSkillDescription = "hs", Name = "n" }).Description(1));
+        Assert.Equal("t", new DescriptionGenerator(new MTreasureHuntSkills { Description = "t" }).Description(1));
+        Assert.Null(new DescriptionGenerator((MHeroes)null).Description(1));
+        Assert.Throws<InvalidOperationException>(() => new DescriptionGenerator(passive).Description(null));
+    }
+
+    [Theory]
+    [InlineData(1, "10")]    // level 1 is the minimum
+    [InlineData(10, "100")]  // MaxLevel is the maximum
+    [InlineData(5, "50")]    // linear in between
+    public void PassiveDescription_ScalesEffectWithLevel(int level, string expected) {
+        Assert.Equal(expected, Passive(0, (int)PassiveEffectType.HpUp, "{倍率(%)}").GenerateDescription(level));
+    }
+
+    [Theory]
+    [InlineData(PassiveConditionType.TimeRestOver, PassiveEffectType.EnableTowerSight, "{時間(s)}", "5")] // a shared name shows the effect's value
+    [InlineData(PassiveConditionType.OnSkillExclusive, PassiveEffectType.None, "{発動スキル番号(0,1,2)} {} {効果制限時間(s)}", "30 {} 0")]
+    [InlineData(PassiveConditionType.OnSelfBuff, PassiveEffectType.Stealth, "{下限値(%)} {倍率(%)}", "{下限値(%)} {倍率(%)}")] // no names
+    public void PassiveDescription_FillsTheTypesParameterNames(PassiveConditionType condition, PassiveEffectType effect, string text, string expected) {
+        Assert.Equal(expected, Passive((int)condition, (int)effect, text).GenerateDescription(1));
+    }
+
+    // D2
+    [Fact]
+    public void EasySQLiteManager_RunsItsCallsOnAFile() {
+        var db = Open("t.db");
+        Assert.False(db.ExistTable<SqlRow>());
+        Create(db, new SqlRow { Id = 1, Name = "a", Big = 5000000000, F = 1.5f, D = 2.25 }, new SqlRow { Id = 2, Name = "b", Flag = true });
+        Assert.True(db.ExistTable<SqlRow>());
+        Assert.True(db.HasColumn<SqlRow>("Big"));
+        Assert.False(db.HasColumn<SqlRow>("Nope"));
+        db.Insert(new SqlRow { Id = 3, Name = "c" });
+        Assert.Equal(3, db.Count<SqlRow>());
+        Assert.Equal(6, db.SumField<SqlRow>("Id"));
+        var first = db.Select<SqlRow>("SELECT * FROM SqlRow WHERE Id = 1").Single();
+        Assert.Equal(("a", 5000000000L, 1.5f, 2.25), (first.Name, first.Big, first.F, first.D));
+        db.UpdateRecord(new SqlRow { Id = 1, Name = "z" });
+        db.Put(new SqlRow { Id = 4, Name = "d" });
+        db.Put(new SqlRow { Id = 2, Name = "y" });
+        db.Delete(new SqlRow { Id = 3 });
+        Assert.Equal(new[] { 1, 2, 4 }, db.ExecuteSelectInt("SELECT Id FROM SqlRow ORDER BY Id"));
+        Assert.Equal(new[] { "z", "y", "d" }, db.ExecuteSelectString("SELECT Name FROM SqlRow ORDER BY Id"));
+        Assert.Equal(new[] { "Id Name", "1 z ", "2 y ", "4 d " }, db.ExecuteQueryString("SELECT Id, Name FROM SqlRow ORDER BY Id"));
+        db.DeleteAll<SqlRow>();
+        Assert.Equal(0, db.Count<SqlRow>());
+    }
+
+    [Fact]
+    public void EasySQLiteManager_QuotesEscapesKeysByThePrimaryKeyAndWritesBoolsAs1Or0() {
+        var db = Open("t.db");
+        Create(db, new SqlCode { Code = "it's", Num = 1 }, new SqlCode { Code = "b", Num = 2 });
+        db.UpdateRecord(new SqlCode { Code = "it's", Num = 10 });
+        db.Put(new SqlCode { Code = "b", Num = 20 });
+        db.Put(new SqlCode { Code = "o'k", Num = 30 });
+        Assert.Equal(new[] { "b 20 ", "it's 10 ", "o'k 30 " }, db.ExecuteQueryString("SELECT Code, Num FROM SqlCode ORDER BY Code").Skip(1));
+
+        Create(db, new SqlRow { Id = 1, Flag = true }, new SqlRow { Id = 2 });
+        db.UpdateRecord(new SqlRow { Id = 2, Flag = true });
+        db.Put(new SqlRow { Id = 1, Flag = false });
+        Assert.Equal(new[] { 0, 1 }, db.ExecuteSelectInt("SELECT Flag FROM SqlRow ORDER BY Id"));
+        Assert.Equal(new[] { false, true }, db.Select<SqlRow>("SELECT * FROM SqlRow ORDER BY Id").Select(r => r.Flag));
+    }
+
+    [Fact]
+    public void EasySQLiteManager_LogsAndSkipsAnUnsupportedColumnType() {
+        var db = Open("t.db");
+        Assert.True(db.ExecuteNonQuery("CREATE TABLE MAccidentTimeTables (Id, Week, GenerationTime)"));
+        Assert.True(db.ExecuteNonQuery("INSERT INTO MAccidentTimeTables VALUES (1, 3, '10:00:00')"));
+        var logs = new List<string>();
+        Application.LogCallback log = (text, stack, type) => logs.Add(type + " " + text);
+        Application.logMessageReceived += log;
+        try {
+            var row = db.Select<MAccidentTimeTables>("SELECT * FROM MAccidentTimeTables").Single();
+            Assert.Equal((1, 3, TimeSpan.Zero), (row.Id, row.Week, row.GenerationTime));
+        } finally {
+            Application.logMessageReceived -= log;
+        }
+        Assert.Equal(new[] { "Error this type code not supported:Object" }, logs);
+    }
+
+    [Fact]
+    public void EasySQLiteManager_SetDatabaseFilenameSwitchesTheFile() {
+        var db = Open("a.db");
+        Create(db, new SqlRow { Id = 1 });
+        db.SetDatabaseFilename(Path.Combine(dir, "b.db"));
+        Assert.False(db.ExistTable<SqlRow>());
+        Assert.True(File.Exists(Path.Combine(dir, "b.db")));
+    }
+
+    [Fact]
+    public void MasterData_AndItsCache_ReadTheDbTheSettingNames() {
+        Environment.SetEnvironmentVariable(MasterData.DbSetting, Path.Combine(dir, "master.db"));
+        var db = Open("master.db");
+        Create(db, new MQuests { Id = 7, MQuestConditionGroupId = 3 }, new MQuests { Id = 8 });
+        Create(db, new MItems { Id = 5, IconName = "icon_5" });
+        Create(db, new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.GuildCreateArenaRank, Param = 2.5f });
+        Assert.Equal(3, MasterData.Select<MQuests>(7).Single().MQuestConditionGroupId);
+        Assert.Equal(2, MasterData.SelectAll<MQuests>().Count);
+        Assert.Equal("icon_5", new TInbox { ItemId = 5 }.IconName());
+        Assert.Null(new TInbox { ItemId = 6 }.IconName());
+        Assert.Same(MasterDataCache.Instance.Get<MItems>(), MasterDataCache.Instance.Get<MItems>());
+        Assert.Equal(2.5f, MasterDataCache.Instance.GetMGameParameterValue(GameParameterType.GuildCreateArenaRank));
+        Assert.Throws<KeyNotFoundException>(() => MasterDataCache.Instance.GetMGameParameterValue(GameParameterType.None));
+    }
+}
