@@ -2,7 +2,7 @@ namespace Realize.Net.Master {
     /// <summary>
     /// ヒーローテーブルクラス.
     /// </summary>
-    public class MHeroes {
+    public partial class MHeroes {
         #region Accesser
 
         [EasySQLiteManager.PrimaryKey]

@@ -2,7 +2,7 @@ namespace Realize.Net.Master {
     /// <summary>
     /// 武器アクティブスキルテーブルクラス.
     /// </summary>
-    public class MWeaponActiveSkills {
+    public partial class MWeaponActiveSkills {
         #region Accesser
 
         [EasySQLiteManager.PrimaryKey]
