@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Realize.Api.Models.Enums;
 using Realize.Battle.Model.Passive;
 using Realize.Net.Master;
@@ -10,24 +9,24 @@ using Realize.Net.Model;
 using UnityEngine;
 using Xunit;
 
-public class SqlRow {
-    [EasySQLiteManager.PrimaryKey]
-    public int Id { get; set; }
-    public string Name { get; set; }
-    public bool Flag { get; set; }
-    public long Big { get; set; }
-    public float F { get; set; }
-    public double D { get; set; }
-}
-
-public class SqlCode {
-    [EasySQLiteManager.PrimaryKey]
-    public string Code { get; set; }
-    public int Num { get; set; }
-}
-
 [Collection("Engine")]
 public class MasterDataTests : IDisposable {
+    public class SqlRow {
+        [EasySQLiteManager.PrimaryKey]
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public bool Flag { get; set; }
+        public long Big { get; set; }
+        public float F { get; set; }
+        public double D { get; set; }
+    }
+
+    public class SqlCode {
+        [EasySQLiteManager.PrimaryKey]
+        public string Code { get; set; }
+        public int Num { get; set; }
+    }
+
     readonly string dir = Path.Combine(Path.GetTempPath(), "masterdata-" + Guid.NewGuid().ToString("N"));
 
     public MasterDataTests() {
