@@ -5,17 +5,17 @@ using UnityEngine.UI;
 
 namespace Assets.Game.Common {
 	/// <summary>
-	/// The hero-get presentation: shows the hero item's name and closes itself on a tap.
+	/// The hero-get presentation: shows the hero item's icon and closes itself on a tap.
 	/// </summary>
 	public class HeroGetSpine : MonoBehaviour {
 		[SerializeField]
-		private Text	nameText;
+		private Image	iconImage;
 		[SerializeField]
 		private Button	closeButton;
 
 		public IEnumerator Setup( int itemId ){
 			MItems item = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MItems>( itemId );
-			nameText.text = ( item != null ) ? item.Name : string.Empty;
+			if( item != null ) iconImage.sprite = Resources.Load<Sprite>( item.IconName );
 			closeButton.onClick.AddListener( () => Destroy( gameObject ) );
 			gameObject.SetActive( true );
 			yield return null;

@@ -5,14 +5,16 @@ using UnityEngine.UI;
 
 namespace Assets.Game.Mission {
 	/// <summary>
-	/// A reward window: title, item with count and description. Hidden until Open; the close
+	/// A reward window: title, item icon and count and description. Hidden until Open; the close
 	/// button destroys it.
 	/// </summary>
 	public class RewardWindow : MonoBehaviour {
 		[SerializeField]
 		private Text	titleText;
 		[SerializeField]
-		private Text	itemText;
+		private Image	itemIcon;
+		[SerializeField]
+		private Text	itemCountText;
 		[SerializeField]
 		private Text	descriptionText;
 		[SerializeField]
@@ -21,7 +23,8 @@ namespace Assets.Game.Mission {
 		public IEnumerator SetupItem( int itemId, int itemCount ){
 			gameObject.SetActive( false );
 			MItems item = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MItems>( itemId );
-			itemText.text = ( ( item != null ) ? item.Name : string.Empty ) + " ×" + itemCount;
+			if( item != null ) itemIcon.sprite = Resources.Load<Sprite>( item.IconName );
+			itemCountText.text = "×" + itemCount;
 			closeButton.onClick.AddListener( () => Destroy( gameObject ) );
 			yield break;
 		}

@@ -1,0 +1,327 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Assets.Game.Common;
+using Assets.Game.Mission;
+using Realize.Effect;
+using Realize.Net.Master;
+using Realize.Scenario;
+using Realize.Scenario.Common;
+using Realize.Scenario.Data;
+using Realize.Scenario.Resource;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using ActionParam = Realize.Scenario.Data.ScenarioChapterData.ChapterActionParam;
+using Type_ = Realize.Scenario.Data.ScenarioChapterData.ActionType;
+
+namespace Realize.Tests {
+	[Collection("Engine")]
+	public class ScenarioTests {
+		const string Head = "<color=#ffd200>", Foot = "</color>";
+
+		static T S<T>() where T : SingletonMonoBehaviour<T> { return SingletonMonoBehaviour<T>.Instance; }
+
+		// A fresh scene with a balloon prefab, the given messages (ids 1..n) and actions, resources loaded.
+		static ScenarioChapterData Scene( string[] messages, params ActionParam[] actions ){
+			EngineHost.Reset();
+			var m = S<ScenarioSettings>().message;
+			m.balloonMoveSeconds = 0.1f;
+			m.balloonFadeinSeconds = 0.1f;
+			m.textCaptionWaitSeconds = 0f;
+			S<ScenarioResourceMessage>().balloonPrefab = new GameObject( "balloon", typeof( RectTransform ) ).AddComponent<ScenarioMessageSet>();
+			var chapter = new ScenarioChapterData();
+			for( int i = 0; i < messages.Length; i++ ){
+				chapter.messageList.Add( new ScenarioChapterData.MessageParam { messageId = i + 1, speaker = "S" + ( i + 1 ), message = messages[i] } );
+			}
+			chapter.actionList.AddRange( actions );
+			return chapter;
+		}
+
+		static ActionParam Act( int id, Type_ type, Action<ActionParam> set = null ){
+			var a = new ActionParam { actionId = id, actionType = type };
+			if( set != null ) set( a );
+			return a;
+		}
+
+		// Runs a routine on the manager until it ends; returns the game time it took.
+		static float Run( IEnumerator routine ){
+			bool done = false;
+			float start = Time.time;
+			S<ScenarioManager>().StartCoroutine( Then( routine, () => done = true ) );
+			Assert.True( EngineHost.RunUntil( () => done, 3000 ) );
+			return Time.time - start;
+		}
+
+		static IEnumerator Then( IEnumerator routine, Action end ){
+			yield return routine;
+			end();
+		}
+
+		static void Setup( ScenarioChapterData chapter ){
+			Run( S<ScenarioResourcesManager>().Load( chapter ) );
+			Run( S<ScenarioMessage>().Setup() );
+			Run( S<ScenarioEffect>().Setup() );
+			Run( S<ScenarioJumpAndSelector>().Setup() );
+		}
+
+		static List<ScenarioMessageSet> Balloons(){
+			return S<ScenarioResourceMessage>().balloonRoot.GetComponentsInChildren<ScenarioMessageSet>( true ).ToList();
+		}
+
+		// J1: the manager shows two messages; the first balloon moves up by the margin, the scroll field grows, clicks advance.
+		[Fact]
+		public void MessagesShowInBalloonsAndOlderOnesMove(){
+			var chapter = Scene( new[] { "Hi", "Yo" }, Act( 1, Type_.Message, a => a.messageId = 1 ), Act( 2, Type_.Message, a => a.messageId = 2 ) );
+			var manager = S<ScenarioManager>();
+			manager.StartCoroutine( manager.Play( chapter ) );
+
+			Assert.True( EngineHost.RunUntil( () => Balloons().Count == 1 && Balloons()[0].GetMessageText().text == "Hi" ) );
+			EngineHost.Run( 3 );
+			Assert.Equal( 0, manager.actionIndex );
+			manager.OnClickScreen();
+			Assert.True( EngineHost.RunUntil( () => Balloons().Count == 2 && Balloons()[1].GetMessageText().text == "Yo" ) );
+
+			var m = S<ScenarioSettings>().message;
+			Assert.Equal( m.balloonAddPosition + m.balloonMargin, Balloons()[0].rectT.anchoredPosition );
+			Assert.Equal( m.balloonAddPosition, Balloons()[1].rectT.anchoredPosition );
+			Assert.Equal( "S2", Balloons()[1].GetSpeakerText().text );
+			Assert.Equal( 2 * m.balloonMargin.y, S<ScenarioMessageScroll>().GetComponentInChildren<RectTransform>().sizeDelta.y );
+
+			S<ScenarioMessageScroll>().ScrollOnValueChanged( Vector2.one );
+			Assert.False( manager.clickLock.rollBack );
+			manager.clickLock.rollBack = true;
+			manager.OnClickScreen();
+			EngineHost.Run( 3 );
+			Assert.True( manager.isPlaying );
+			manager.clickLock.rollBack = false;
+			manager.OnClickScreen();
+			Assert.True( EngineHost.RunUntil( () => !manager.isPlaying, 10 ) );
+		}
+
+		// Typing keeps an open rich-text tag closed at every step; the callback waits for a skip.
+		[Fact]
+		public void TypewriterKeepsTagsClosedAndWaitsForSkip(){
+			Setup( Scene( new[] { "a<b>bc</b>d" } ) );
+			bool? result = null;
+			var seen = new List<string>();
+			S<ScenarioMessage>().StartCoroutine( S<ScenarioMessage>().ExecuteDispMessage( 1, r => result = r ) );
+			EngineHost.RunUntil( () => {
+				string t = Balloons()[0].GetMessageText().text;
+				if( seen.Count == 0 || seen[seen.Count - 1] != t ) seen.Add( t );
+				return t == "a<b>bc</b>d";
+			} );
+			Assert.Equal( new[] { "", "a<b></b>", "a<b>b</b>", "a<b>bc</b>", "a<b>bc</b>d" }, seen );
+			EngineHost.Run( 5 );
+			Assert.Null( result );
+			S<ScenarioMessage>().SkipAction();
+			EngineHost.Step();
+			Assert.True( result );
+		}
+
+		// A skip while typing shows the whole text at once; it does not also end the wait that follows.
+		[Fact]
+		public void SkipWhileTypingShowsAll(){
+			Setup( Scene( new[] { "0123456789abcdefghij" } ) );
+			bool? result = null;
+			S<ScenarioMessage>().StartCoroutine( S<ScenarioMessage>().ExecuteDispMessage( 1, r => result = r ) );
+			Text text = null;
+			EngineHost.RunUntil( () => ( text = Balloons()[0].GetMessageText() ).text.Length == 3 );
+			S<ScenarioMessage>().SkipAction();
+			EngineHost.Step();
+			Assert.Equal( "0123456789abcdefghij", text.text );
+			EngineHost.Run( 3 );
+			Assert.Null( result );
+			S<ScenarioMessage>().SkipAction();
+			EngineHost.Step();
+			Assert.True( result );
+		}
+
+		// The player markers become head tag + name + foot tag, with "プレイヤー" when there is no user.
+		[Theory]
+		[InlineData( "Alice", "Alice" )]
+		[InlineData( null, "プレイヤー" )]
+		public void PlayerNameMarkersAreReplaced( string userName, string shown ){
+			Setup( Scene( new string[0] ) );
+			SetUser( userName );
+			string mes = "＜プレイヤー＞と＜プレイヤー名＞";
+			S<ScenarioMessage>().ReplaceMessage( ref mes );
+			Assert.Equal( Head + shown + Foot + "と" + Head + shown + Foot, mes );
+		}
+
+		static void SetUser( string name ){
+			// TODO when ApiUser lands
+		}
+
+		// J2: fades go from the current alpha to 1 (out) or 0 (in) in the type's color over the given seconds, on a sine curve.
+		[Theory]
+		[InlineData( 1, 0f, 1f, false )]
+		[InlineData( 2, 1f, 0f, false )]
+		[InlineData( 3, 0f, 1f, true )]
+		[InlineData( 4, 1f, 0f, true )]
+		public void FadesOverTheGivenSeconds( int type, float from, float to, bool white ){
+			Setup( Scene( new string[0] ) );
+			var res = S<ScenarioResourceEffect>();
+			res.fadeImage.color = new Color( 0.3f, 0.3f, 0.3f, from );
+			bool? result = null;
+			S<ScenarioEffect>().StartCoroutine( S<ScenarioEffect>().ExecuteSystemEffect( type, 1f, r => result = r ) );
+			Color c = white ? res.whiteFadeColor : res.fadeColor;
+			Assert.Equal( new Color( c.r, c.g, c.b, from ), res.fadeImage.color );
+
+			EngineHost.Run( 16 );
+			Assert.InRange( res.fadeImage.color.a, from + ( to - from ) * 0.69f, from + ( to - from ) * 0.73f + 0.001f );
+			Assert.True( EngineHost.RunUntil( () => result == true, 20 ) );
+			Assert.Equal( to, res.fadeImage.color.a );
+			Assert.InRange( Time.time, 1f, 1.1f );
+		}
+
+		// Wait waits the seconds; a non-positive wait and an unknown type end at once; 99 runs the external routine.
+		[Theory]
+		[InlineData( 10, 0.5f, 0.5f )]
+		[InlineData( 10, 0f, 0f )]
+		[InlineData( 7, 3f, 0f )]
+		[InlineData( 99, 0f, 0.2f )]
+		public void WaitAndOtherSystemEffects( int type, float value, float seconds ){
+			Setup( Scene( new string[0] ) );
+			S<ScenarioEffect>().externalRoutine = () => Wait( 0.2f );
+			bool? result = null;
+			float took = Run( S<ScenarioEffect>().ExecuteSystemEffect( type, value, r => result = r ) );
+			Assert.True( result );
+			Assert.InRange( took, seconds - 0.001f, seconds + 0.07f );
+		}
+
+		static IEnumerator Wait( float seconds ){
+			yield return new WaitForSeconds( seconds );
+		}
+
+		// Effects are emitted by name, follow their actor, and stop by name (after their wind-down), at once (force) or all together.
+		[Fact]
+		public void EffectsPlayFollowAndStopByName(){
+			var chapter = Scene( new string[0],
+				Act( 1, Type_.Effect, a => { a.effect = new ScenarioChapterData.EffectParam { resourceName = "ef_a" }; a.effectPosition = new Vector3( 1, 0, 0 ); a.effectTarget = "hero"; } ),
+				Act( 2, Type_.Effect, a => a.effect = new ScenarioChapterData.EffectParam { resourceName = "ef_b" } ) );
+			var actor = new GameObject( "actor" ).AddComponent<ScenarioActorParam>();
+			actor.actorName = "hero";
+			actor.transform.SetParent( S<ScenarioResourceActor>().transform );
+			Setup( chapter );
+			var fx = S<ScenarioEffect>();
+			Action<bool> ok = r => Assert.True( r );
+			Run( fx.ExecuteEffect( chapter.actionList[0], ok ) );
+			Run( fx.ExecuteEffect( chapter.actionList[0], ok ) );
+			Run( fx.ExecuteEffect( chapter.actionList[1], ok ) );
+			var a = Active( "ef_a" );
+			Assert.Equal( 2, a.Count );
+			Assert.Single( Active( "ef_b" ) );
+
+			actor.transform.position = new Vector3( 0, 5, 0 );
+			EngineHost.Step();
+			Assert.Equal( new Vector3( 1, 5, 0 ), a[0].transform.position );
+
+			Run( fx.StopEffect( chapter.actionList[0].effect, ok ) );
+			Assert.Equal( 2, Active( "ef_a" ).Count );
+			EngineHost.Run( 20 );
+			Assert.Empty( Active( "ef_a" ) );
+			Assert.Single( Active( "ef_b" ) );
+
+			Run( fx.ExecuteEffect( chapter.actionList[0], ok ) );
+			Run( fx.ForceStopEffect( chapter.actionList[0].effect, ok ) );
+			Assert.Empty( Active( "ef_a" ) );
+			Run( fx.ExecuteEffectAssetAllStop( ok ) );
+			EngineHost.Run( 20 );
+			Assert.Empty( Active( "ef_b" ) );
+		}
+
+		static List<EffectAsset> Active( string name ){
+			return S<ScenarioResourceEffect>().pool.GetComponentsInChildren<EffectAsset>().Where( e => e.name == name ).ToList();
+		}
+
+		// A choice: clicks are locked while it is up; choosing a button jumps to its action; an early press is ignored.
+		[Fact]
+		public void ChoiceJumpsToTheChosenAction(){
+			var chapter = Scene( new string[0],
+				Act( 1, Type_.Selector, a => a.selectorList = new List<ActionParam.ActionSelector> {
+					new ActionParam.ActionSelector { text = "Go ＜プレイヤー＞", jumpActionId = 3 },
+					new ActionParam.ActionSelector { text = "Stay", jumpActionId = 0 } } ),
+				Act( 2, Type_.SystemEffect, a => { a.systemEffectType = 10; a.systemEffectValue = 100f; } ),
+				Act( 3, Type_.SystemEffect, a => { a.systemEffectType = 10; a.systemEffectValue = 100f; } ) );
+			var res = S<ScenarioResourceMessage>();
+			res.selectorButtonList = new[] { Button( res ), Button( res ) };
+			var manager = S<ScenarioManager>();
+			manager.StartCoroutine( manager.Play( chapter ) );
+
+			EngineHost.Step();
+			Assert.True( manager.clickLock.selector );
+			res.selectorButtonList[0].PushButton();
+			Assert.True( res.selectorButtonList[0].gameObject.activeSelf );
+			Assert.Equal( "Go " + Head + "プレイヤー" + Foot, res.selectorButtonList[0].GetComponentInChildren<Text>().text );
+
+			EngineHost.Run( 10 );
+			res.selectorButtonList[0].PushButton();
+			Assert.False( res.selectorButtonList[1].gameObject.activeSelf );
+			Assert.True( EngineHost.RunUntil( () => manager.actionIndex == 2, 20 ) );
+			Assert.False( manager.clickLock.selector );
+		}
+
+		static ScenarioSelectorButton Button( ScenarioResourceMessage res ){
+			var b = new GameObject( "button" ).AddComponent<ScenarioSelectorButton>();
+			b.transform.SetParent( res.selectorWindow.transform );
+			return b;
+		}
+
+		// A jump goes to the action with that id; an unknown id is ignored and the next action runs.
+		[Fact]
+		public void JumpSkipsToTheAction(){
+			var ran = new List<int>();
+			var chapter = Scene( new string[0],
+				Act( 1, Type_.Jump, a => a.jumpActionId = 3 ),
+				Act( 2, Type_.SystemEffect, a => a.systemEffectType = 99 ),
+				Act( 3, Type_.Jump, a => a.jumpActionId = 42 ),
+				Act( 4, Type_.SystemEffect, a => a.systemEffectType = 99 ) );
+			var manager = S<ScenarioManager>();
+			S<ScenarioEffect>().externalRoutine = () => { ran.Add( manager.actionIndex ); return Enumerable.Empty<object>().GetEnumerator(); };
+			Run( manager.Play( chapter ) );
+			Assert.Equal( new[] { 3 }, ran );
+		}
+
+		// The reward window follows the item type: type 1 the hero-get presentation, type 6 the present-box text, others the plain text.
+		[Theory]
+		[InlineData( 1, null )]
+		[InlineData( 6, "初回クリア報酬として\nプレゼントボックスに送られました。" )]
+		[InlineData( 2, "初回クリア報酬を獲得しました。" )]
+		public void RewardWindowByItemType( int itemType, string description ){
+			Setup( Scene( new string[0] ) );
+			var common = S<ScenarioResourceCommon>();
+			common.heroGetSpine = new GameObject( "hero", typeof( RectTransform ) ).AddComponent<HeroGetSpine>();
+			common.rewardItemWindow = new GameObject( "reward", typeof( RectTransform ) ).AddComponent<RewardWindow>();
+			MasterDb( new MItems { Id = 7, ItemType = itemType, IconName = "icon_7" } );
+			bool? result = null;
+			S<ScenarioEffect>().StartCoroutine( S<ScenarioEffect>().ExecuteSystemEffect( 20, 7.9f, r => result = r ) );
+			EngineHost.Run( 3 );
+			var root = S<ScenarioResourceEffect>().systemEffectRoot;
+			Button close;
+			if( description == null ){
+				close = root.GetComponentInChildren<HeroGetSpine>().GetComponentInChildren<Button>();
+			} else {
+				var window = root.GetComponentInChildren<RewardWindow>();
+				var texts = window.GetComponentsInChildren<Text>().Select( t => t.text ).ToList();
+				Assert.Equal( new[] { "初回クリア報酬", "×1", description }, texts );
+				close = window.GetComponentInChildren<Button>();
+			}
+			Assert.Null( result );
+			close.onClick.Invoke();
+			Assert.True( EngineHost.RunUntil( () => result == true, 5 ) );
+		}
+
+		static void MasterDb( params MItems[] items ){
+			string path = Path.Combine( Path.GetTempPath(), "scenario_master_" + Guid.NewGuid().ToString( "N" ) + ".db" );
+			Environment.SetEnvironmentVariable( MasterData.DbSetting, path );
+			var db = new GameObject( "db" ).AddComponent<EasySQLiteManager>();
+			db.dataBaseFileName = path;
+			db.SetDatabaseFilename( path );
+			db.ExecuteNonQuery( "CREATE TABLE MItems (Id INTEGER, ItemType INTEGER, IconName TEXT)" );
+			foreach( var item in items ) db.Insert( item );
+		}
+	}
+}
