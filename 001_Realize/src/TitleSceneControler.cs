@@ -1,0 +1,69 @@
+using System.Collections;
+using Assets.Game.MainMenu.Login;
+using Assets.Game.Tutorial;
+using Assets.UI.MoveScene;
+using UnityEngine;
+
+/// <summary>
+/// The title (boot) scene: security keys, a new user's entry (or take-over by UUID) when no UUID is saved, login,
+/// then the main menu.
+/// </summary>
+public class TitleSceneControler : SceneControlerBase
+{
+    [SerializeField]
+    private UserCreate userCreate = null;
+
+    public LoginSession Session { get; private set; }
+
+    public override IEnumerator SetupSceneUnique()
+    {
+        userCreate.gameObject.SetActive(false);
+        StartCoroutine(LoginFlow());
+        yield break;
+    }
+
+    IEnumerator LoginFlow()
+    {
+        // Setup ends before the fade-in of the change that opened this scene.
+        yield return new WaitWhile(() => SingletonMonoBehaviour<ChangeNextScene>.Instance.IsChanging);
+        Session = new LoginSession();
+        Session.onSucceeded.AddListener(step => SingletonMonoBehaviour<ChangeNextScene>.Instance.ChangeNext("MyroomScene"));
+
+        yield return Session.RequestSecuritKeyGet();
+        // A cancel is already on its way back to this scene; a game error waits on its dialog.
+        if (IsStopped()) yield break;
+
+        if (!Uuid.hasUuid)
+        {
+            yield return NewUser();
+        }
+
+        yield return Session.Login();
+        // An OAuth error means the token has to be made again: one more try.
+        if (Session.isOAuthError)
+        {
+            yield return Session.Login();
+        }
+    }
+
+    IEnumerator NewUser()
+    {
+        new GameObject("TutorialStartupFlow").AddComponent<TutorialStartupFlow>();
+        string takeOverUuid = null;
+        userCreate.gameObject.SetActive(true);
+        userCreate.Setup();
+        userCreate.onUuidTakeOver = uuid => takeOverUuid = uuid;
+        yield return new WaitUntil(() => userCreate.isDone || takeOverUuid != null);
+        if (takeOverUuid != null)
+        {
+            Uuid.SetSavedUuid(takeOverUuid);
+        }
+        userCreate.gameObject.SetActive(false);
+    }
+
+    static bool IsStopped()
+    {
+        return SingletonMonoBehaviour<Assets.UI.Dialog.DialogControler>.Instance.isShowDialog
+            || SingletonMonoBehaviour<ChangeNextScene>.Instance.IsChanging;
+    }
+}
