@@ -171,7 +171,7 @@ namespace Realize.Tests {
 			Assert.Equal( new Color( c.r, c.g, c.b, from ), res.fadeImage.color );
 
 			EngineHost.Run( 16 );
-			Assert.InRange( res.fadeImage.color.a, from + ( to - from ) * 0.69f, from + ( to - from ) * 0.73f + 0.001f );
+			Assert.Equal( from + ( to - from ) * Mathf.Sin( Mathf.PI / 4f ), res.fadeImage.color.a, 3 );
 			Assert.True( EngineHost.RunUntil( () => result == true, 20 ) );
 			Assert.Equal( to, res.fadeImage.color.a );
 			Assert.InRange( Time.time, 1f, 1.1f );
