@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using Realize.Net.Auth;
-using Realize.Net.Dto;
 
 namespace Realize.Net.Model {
   /// <summary>

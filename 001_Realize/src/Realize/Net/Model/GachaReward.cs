@@ -1,0 +1,15 @@
+using System;using System.Collections.Generic;
+namespace Realize.Net.Model {
+    public class GachaReward : BaseModel {
+        public int? GachaRewardType;
+        public DistributeResult Reward;
+        public override string ToString() {
+            var  _sb = new System.Text.StringBuilder();
+            _sb.Append("class GachaReward {\n");
+            _sb.Append("  GachaRewardType: ").Append(GachaRewardType).Append("\n");
+            _sb.Append("  Reward: ").Append(Reward).Append("\n");
+            _sb.Append("}\n");
+            return _sb.ToString();
+        }
+    }
+}

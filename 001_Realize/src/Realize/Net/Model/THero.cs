@@ -1,0 +1,28 @@
+using System;using System.Collections.Generic;
+namespace Realize.Net.Model {
+    /// <summary>An owned hero with its equipment and deck slots.</summary>
+    public partial class THero : BaseModel {
+        public int? Id;
+        public int? MHeroId;
+        public List<THeroEquipWeapon> THeroEquipWeapons;
+        public List<THeroEquipAccessory> THeroEquipAccessorys;
+        public int? QuestDeckNo_1;
+        public int? QuestDeckNo_2;
+        public int? QuestDeckNo_3;
+        public bool? IsArenaDeck;
+        public override string ToString() {
+            var  _sb = new System.Text.StringBuilder();
+            _sb.Append("class THero {\n");
+            _sb.Append("  Id: ").Append(Id).Append("\n");
+            _sb.Append("  MHeroId: ").Append(MHeroId).Append("\n");
+            _sb.Append("  THeroEquipWeapons: ").Append(THeroEquipWeapons).Append("\n");
+            _sb.Append("  THeroEquipAccessorys: ").Append(THeroEquipAccessorys).Append("\n");
+            _sb.Append("  QuestDeckNo_1: ").Append(QuestDeckNo_1).Append("\n");
+            _sb.Append("  QuestDeckNo_2: ").Append(QuestDeckNo_2).Append("\n");
+            _sb.Append("  QuestDeckNo_3: ").Append(QuestDeckNo_3).Append("\n");
+            _sb.Append("  IsArenaDeck: ").Append(IsArenaDeck).Append("\n");
+            _sb.Append("}\n");
+            return _sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;using System.Collections.Generic;
+namespace Realize.Net.Model {
+    public class TQuestState : BaseModel {
+        public override string ToString() {
+            var  _sb = new System.Text.StringBuilder();
+            _sb.Append("class TQuestState {\n");
+            _sb.Append("}\n");
+            return _sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;using System.Collections.Generic;
+namespace Realize.Net.Model {
+    public class TUser : BaseModel {
+        public DateTime? UserCreateDate;
+        public override string ToString() {
+            var  _sb = new System.Text.StringBuilder();
+            _sb.Append("class TUser {\n");
+            _sb.Append("  UserCreateDate: ").Append(UserCreateDate).Append("\n");
+            _sb.Append("}\n");
+            return _sb.ToString();
+        }
+    }
+}

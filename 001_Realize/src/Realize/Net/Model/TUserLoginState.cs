@@ -1,0 +1,11 @@
+using System;using System.Collections.Generic;
+namespace Realize.Net.Model {
+    public class TUserLoginState : BaseModel {
+        public override string ToString() {
+            var  _sb = new System.Text.StringBuilder();
+            _sb.Append("class TUserLoginState {\n");
+            _sb.Append("}\n");
+            return _sb.ToString();
+        }
+    }
+}
