@@ -3,10 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.Mission;
 using Realize.Effect;
 using Realize.Net.Master;
+using Realize.Net.Model;
 using Realize.Scenario;
 using Realize.Scenario.Common;
 using Realize.Scenario.Data;
@@ -145,14 +147,10 @@ namespace Realize.Tests {
 		[InlineData( null, "プレイヤー" )]
 		public void PlayerNameMarkersAreReplaced( string userName, string shown ){
 			Setup( Scene( new string[0] ) );
-			SetUser( userName );
+			if( userName != null ) S<ApiUser>().SetMyHomeResponse( new MyRoomIndexResponse { TUser = new TUser { Name = userName } } );
 			string mes = "＜プレイヤー＞と＜プレイヤー名＞";
 			S<ScenarioMessage>().ReplaceMessage( ref mes );
 			Assert.Equal( Head + shown + Foot + "と" + Head + shown + Foot, mes );
-		}
-
-		static void SetUser( string name ){
-			// TODO when ApiUser lands
 		}
 
 		// J2: fades go from the current alpha to 1 (out) or 0 (in) in the type's color over the given seconds, on a sine curve.
