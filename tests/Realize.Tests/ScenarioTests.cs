@@ -92,8 +92,6 @@ namespace Realize.Tests {
 			Assert.Equal( "S2", Balloons()[1].GetSpeakerText().text );
 			Assert.Equal( 2 * m.balloonMargin.y, S<ScenarioMessageScroll>().GetComponentInChildren<RectTransform>().sizeDelta.y );
 
-			S<ScenarioMessageScroll>().ScrollOnValueChanged( Vector2.one );
-			Assert.False( manager.clickLock.rollBack );
 			manager.clickLock.rollBack = true;
 			manager.OnClickScreen();
 			EngineHost.Run( 3 );
@@ -139,6 +137,31 @@ namespace Realize.Tests {
 			S<ScenarioMessage>().SkipAction();
 			EngineHost.Step();
 			Assert.True( result );
+		}
+
+		// The backlog: a change without a held button locks nothing; a waiting scroll snaps to 0 within 0.05, then unlocks.
+		[Fact]
+		public void BacklogScrollSnapsBackAndUnlocks(){
+			Setup( Scene( new string[0] ) );
+			var scroll = S<ScenarioMessageScroll>();
+			var manager = S<ScenarioManager>();
+			scroll.ScrollOnValueChanged( Vector2.one );
+			Assert.False( manager.clickLock.rollBack );
+
+			// The stand-in's Input reports no mouse, so the state a drag and its release leave is set here.
+			manager.clickLock.rollBack = true;
+			typeof( ScenarioMessageScroll ).GetProperty( "scrollState" ).SetValue( scroll, ScenarioMessageScroll.ScrollState.WaitScroll );
+			var field = scroll.GetComponentInChildren<RectTransform>();
+			field.anchoredPosition = new Vector2( 3f, 0.5f );
+			EngineHost.Run( 3 );
+			Assert.Equal( ScenarioMessageScroll.ScrollState.WaitScroll, scroll.scrollState );
+			field.anchoredPosition = new Vector2( 3f, -0.04f );
+			EngineHost.Step();
+			Assert.Equal( new Vector2( 3f, 0f ), field.anchoredPosition );
+			Assert.True( manager.clickLock.rollBack );
+			EngineHost.Step();
+			Assert.False( manager.clickLock.rollBack );
+			Assert.Equal( ScenarioMessageScroll.ScrollState.Free, scroll.scrollState );
 		}
 
 		// The player markers become head tag + name + foot tag, with "プレイヤー" when there is no user.
@@ -289,11 +312,7 @@ namespace Realize.Tests {
 		[InlineData( 6, "初回クリア報酬として\nプレゼントボックスに送られました。" )]
 		[InlineData( 2, "初回クリア報酬を獲得しました。" )]
 		public void RewardWindowByItemType( int itemType, string description ){
-			Setup( Scene( new string[0] ) );
-			var common = S<ScenarioResourceCommon>();
-			common.heroGetSpine = new GameObject( "hero", typeof( RectTransform ) ).AddComponent<HeroGetSpine>();
-			common.rewardItemWindow = new GameObject( "reward", typeof( RectTransform ) ).AddComponent<RewardWindow>();
-			MasterDb( new MItems { Id = 7, ItemType = itemType, IconName = "icon_7" } );
+			RewardScene( itemType );
 			bool? result = null;
 			S<ScenarioEffect>().StartCoroutine( S<ScenarioEffect>().ExecuteSystemEffect( 20, 7.9f, r => result = r ) );
 			EngineHost.Run( 3 );
@@ -312,12 +331,33 @@ namespace Realize.Tests {
 			Assert.True( EngineHost.RunUntil( () => result == true, 5 ) );
 		}
 
+		// A skip window still open is closed first; the reward window opens when it has closed.
+		[Fact]
+		public void RewardWindowOpensAfterTheSkipWindowCloses(){
+			RewardScene( 2 );
+			var skip = new GameObject( "skip" ).AddComponent<WindowController>();
+			S<ScenarioEffect>().StartCoroutine( S<ScenarioEffect>().RewardWindowView( 7, 1, skip ) );
+			EngineHost.Step();
+			var window = S<ScenarioResourceEffect>().systemEffectRoot.GetComponentInChildren<RewardWindow>( true );
+			Assert.False( window.gameObject.activeSelf );
+			Assert.True( EngineHost.RunUntil( () => window.gameObject.activeSelf, 10 ) );
+			Assert.Equal( Vector3.zero, skip.transform.localScale );
+		}
+
+		static void RewardScene( int itemType ){
+			Setup( Scene( new string[0] ) );
+			var common = S<ScenarioResourceCommon>();
+			common.heroGetSpine = new GameObject( "hero", typeof( RectTransform ) ).AddComponent<HeroGetSpine>();
+			common.rewardItemWindow = new GameObject( "reward", typeof( RectTransform ) ).AddComponent<RewardWindow>();
+			MasterDb( new MItems { Id = 7, ItemType = itemType, IconName = "icon_7" } );
+		}
+
 		static void MasterDb( params MItems[] items ){
-			string path = Path.Combine( Path.GetTempPath(), "scenario_master_" + Guid.NewGuid().ToString( "N" ) + ".db" );
+			string path = Path.Combine( Path.GetTempPath(), "realize_scenario_master.db" );
 			Environment.SetEnvironmentVariable( MasterData.DbSetting, path );
 			var db = new GameObject( "db" ).AddComponent<EasySQLiteManager>();
-			db.dataBaseFileName = path;
 			db.SetDatabaseFilename( path );
+			db.ExecuteNonQuery( "DROP TABLE IF EXISTS MItems" );
 			db.ExecuteNonQuery( "CREATE TABLE MItems (Id INTEGER, ItemType INTEGER, IconName TEXT)" );
 			foreach( var item in items ) db.Insert( item );
 		}
