@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using Assets.API.User;
+using Assets.Game.Common;
+using Assets.UI.MoveScene;
+using Realize.Net.Api;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Realize.Start
+{
+    /// <summary>
+    /// Unity's part of a run: data path, the boot scene's persistent objects, the scene builders, the title scene,
+    /// then frames until the given frame count (or Application.Quit).
+    /// Arguments: [--data DIR] [--then SCENE] [--frames N]
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string then = null;
+            int frames = 3000;
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--data": EngineHost.DataPath = args[i + 1]; break;
+                    case "--then": then = args[i + 1]; break;
+                    case "--frames": frames = int.Parse(args[i + 1]); break;
+                    default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N]"); return 2;
+                }
+            }
+
+            var scenes = new List<string>();
+            var errors = new List<string>();
+            Boot(errors);
+            Scenes.RegisterAll();
+            SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
+
+            var changer = ChangeNextScene.Instance;
+            bool thenDone = then == null;
+            int frame = 0;
+            for (; frame < frames && !EngineHost.QuitRequested; frame++)
+            {
+                EngineHost.Step();
+                if (changer.IsSetupEnd && (scenes.Count == 0 || scenes[scenes.Count - 1] != changer.CurrentSceneName))
+                {
+                    scenes.Add(changer.CurrentSceneName);
+                }
+                // The scene asked for opens once the main menu after login is set up.
+                if (!thenDone && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
+                {
+                    thenDone = true;
+                    changer.ChangeNext(then);
+                }
+            }
+
+            Console.WriteLine("frames run: " + frame);
+            Console.WriteLine("scenes set up: " + string.Join(", ", scenes));
+            Console.WriteLine("failed requests: " + (errors.Count == 0 ? "none" : string.Join(", ", errors)));
+            var dialog = Assets.UI.Dialog.DialogControler.Instance.CurrentDialog;
+            Console.WriteLine("open dialog: " + (dialog == null ? "none" : dialog.Id + " " + dialog.titleText.text + " " + dialog.messageText.text));
+            Console.WriteLine("logged in: " + ApiUser.Instance.isLoginFlow + ", user " + ApiUser.Instance.GetPublicId());
+            return ApiUser.Instance.isLoginFlow ? 0 : 1;
+        }
+
+        /// <summary>The boot scene's objects, kept across scene loads.</summary>
+        static void Boot(List<string> errors)
+        {
+            var api = ApiClient.Instance;
+            UnityEngine.Object.DontDestroyOnLoad(api.gameObject);
+            api.connectionError.AddListener(r => errors.Add(r.path + " (connection error)"));
+            api.serverError.AddListener(r => errors.Add(r.path + " (" + r.error.ErrorCode + ")"));
+            foreach (var obj in new MonoBehaviour[]
+            {
+                ChangeNextScene.Instance, FadeController.Instance, Assets.UI.Dialog.DialogControler.Instance,
+                UIControler.Instance, Assets.UI.Button.UIButtonController.Instance, Assets.UI.Icon.UIIconController.Instance,
+                ApiUser.Instance, Realize.Net.Master.MasterDataCache.Instance,
+                Assets.Game.Common.Notification.PushManager.Instance, Assets.UI.Mission.MissionController.Instance,
+            })
+            {
+                UnityEngine.Object.DontDestroyOnLoad(obj.gameObject);
+            }
+        }
+    }
+}

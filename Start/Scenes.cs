@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using Assets.Game.Common;
+using UnityEngine;
+
+namespace Realize.Start
+{
+    /// <summary>
+    /// What each scene's data would place at its root, by the scene name the code loads. One line per scene:
+    /// add yours here.
+    /// </summary>
+    public static class Scenes
+    {
+        public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>
+        {
+            [ErrorSettings.GO_TO_TITLE_SCENE] = () => Root<TitleSceneControler>(),
+            ["MyroomScene"] = () =>
+            {
+                Root<MyroomSceneControler>();
+                Root<MyroomUIObject>();
+                // The main menu's scenes by MyroomSceneControler.eBtnList id.
+                Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
+            },
+        };
+
+        public static T Root<T>() where T : Component
+        {
+            return new GameObject(typeof(T).Name).AddComponent<T>();
+        }
+
+        public static void RegisterAll()
+        {
+            foreach (var scene in Builders) EngineHost.RegisterScene(scene.Key, scene.Value);
+        }
+    }
+}
