@@ -9,12 +9,13 @@ namespace Assets.UI.Button
     /// <summary>
     /// A button with one callback and argument per eButtonType; a disabled (enabled = false) or locked button ignores touches.
     /// </summary>
+    [RequireComponent(typeof(Image))]
     public class UIButton : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
     {
         const float LongPushTime = 1f;
         static int lastId;
 
-        public Image image;
+        public Image image { get { return GetComponent<Image>(); } }
 
         readonly List<Action<object>> callbacks = new List<Action<object>>(new Action<object>[(int)eButtonType.Max]);
         object argument;

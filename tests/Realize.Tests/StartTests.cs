@@ -1,0 +1,320 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Assets.API.User;
+using Assets.Game.Common;
+using Assets.Game.MainMenu.Login;
+using Assets.Game.Tutorial;
+using Assets.Game.Tutorial.BehaviourTree;
+using Assets.UI.Button;
+using Assets.UI.Dialog;
+using Assets.UI.MoveScene;
+using Realize.Net.Api;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Realize.Tests
+{
+    /// <summary>Jobs A1-A3: the title's login chain, a new user, scene control (FakeResponse files in a temp folder).</summary>
+    [Collection("Engine")]
+    public class StartTests : IDisposable
+    {
+        class Host : MonoBehaviour { }
+        class GachaScene : SceneControlerBase { }
+
+        readonly string fake = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+        readonly string savedFolder = ApiClient.FakeResponseFolder, savedUrl = ApiClient.ServerUrl;
+
+        public StartTests()
+        {
+            EngineHost.Reset();
+            foreach (var f in Directory.GetFiles(ApiClient.FakeResponseFolder, "*.json", SearchOption.AllDirectories))
+            {
+                Write(Path.GetRelativePath(ApiClient.FakeResponseFolder, f), File.ReadAllText(f));
+            }
+            ApiClient.FakeResponseFolder = fake;
+            ApiClient.ServerUrl = "http://127.0.0.1:9";  // nothing listens: Connection.Server gives a connection error
+            SetConnection(Connection.FakeResponse);
+            EngineHost.RegisterScene(ErrorSettings.GO_TO_TITLE_SCENE, () => new GameObject("Title").AddComponent<TitleSceneControler>());
+            EngineHost.RegisterScene("MyroomScene", () =>
+            {
+                new GameObject("Myroom").AddComponent<MyroomSceneControler>();
+                new GameObject("Menu").AddComponent<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene" };
+            });
+            EngineHost.RegisterScene("GachaTopScene", () => new GameObject("Gacha").AddComponent<GachaScene>());
+        }
+
+        public void Dispose()
+        {
+            SetConnection(Connection.Server);
+            ApiClient.FakeResponseFolder = savedFolder;
+            ApiClient.ServerUrl = savedUrl;
+            EngineHost.Reset();
+            Directory.Delete(fake, true);
+        }
+
+        static void SetConnection(Connection c)
+        {
+            ApiClient.Settings.SecurityKeyGet = ApiClient.Settings.UserCreateToken = ApiClient.Settings.UserLogin = c;
+            ApiClient.Settings.UserEntry = ApiClient.Settings.MyRoomIndex = ApiClient.Settings.MissionActives = c;
+        }
+
+        void Write(string path, string json)
+        {
+            string file = Path.Combine(fake, path.EndsWith(".json") ? path : path + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, json);
+        }
+
+        /// <summary>Runs frames (letting HTTP answers arrive) until done.</summary>
+        static bool Until(Func<bool> done, int frames = 3000)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                if (done()) return true;
+                EngineHost.Step();
+                if (i % 20 == 0) Thread.Sleep(1);
+            }
+            return done();
+        }
+
+        static bool Run(IEnumerator routine)
+        {
+            bool finished = false;
+            new GameObject("host").AddComponent<Host>().StartCoroutine(Then(routine, () => finished = true));
+            Until(() => finished);
+            return finished;
+        }
+
+        static IEnumerator Then(IEnumerator routine, Action end)
+        {
+            yield return routine;
+            end();
+        }
+
+        static ChangeNextScene Changer { get { return ChangeNextScene.Instance; } }
+        static DialogControler Dialogs { get { return DialogControler.Instance; } }
+
+        static bool SceneReady(string name)
+        {
+            return Changer.CurrentSceneName == name && Changer.IsSetupEnd && !Changer.IsChanging;
+        }
+
+        static T Child<T>(Component c, string name) where T : Component
+        {
+            return c.transform.Find(name).GetComponent<T>();
+        }
+
+        static void Click(UIButton button)
+        {
+            button.OnPointerClick(null);
+        }
+
+        // A1 + A3: saved UUID -> keys, token, login, my room -> MyroomScene set up with its back stack cleared.
+        [Fact]
+        public void Title_LogsIn_AndOpensMyroomScene()
+        {
+            PlayerPrefs.SetString("UUIDTEST", "uuid-1");
+            SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
+
+            Assert.True(Until(() => SceneReady("MyroomScene")));
+            Assert.Empty(Changer.PrevStack);
+            Assert.True(ApiUser.Instance.isLoginFlow);
+            Assert.Equal("P0000001", ApiUser.Instance.GetPublicId());
+            Assert.Equal("P0000001", PartyTrackManager.Instance.UserId);
+            Assert.Equal("uuid-1", RealizeSmartBeatManager.Instance.Uuid);
+            Assert.False(Dialogs.isShowDialog);
+        }
+
+        [Fact]
+        public void LoginSession_ReportsEachStep_ThenSucceeded()
+        {
+            var session = new LoginSession();
+            var steps = new List<string>();
+            session.onRequest.AddListener(steps.Add);
+            session.onSucceeded.AddListener(s => steps.Add("succeeded " + s));
+
+            Assert.True(Run(session.RequestSecuritKeyGet()));
+            Assert.True(Run(session.Login()));
+
+            Assert.Equal(new[] { "Token", "Login", "Myroom", "succeeded Login" }, steps);
+            Assert.True(session.isLoginSucceeded);
+        }
+
+        // Dialog 24: close retries with a fresh request, cancel goes back to the title and stops.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ConnectionError_OpensDialog24(bool cancel)
+        {
+            ApiClient.Settings.MyRoomIndex = Connection.Server;
+            var session = new LoginSession();
+            bool finished = false;
+            new GameObject("host").AddComponent<Host>().StartCoroutine(Then(session.Login(), () => finished = true));
+
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            var dialog = Dialogs.CurrentDialog;
+            Assert.Equal(24, dialog.Id);
+            ApiClient.Settings.MyRoomIndex = Connection.FakeResponse;
+            Click(cancel ? dialog.cancelButton : dialog.okButton);
+
+            Assert.True(Until(() => finished));
+            Assert.Equal(!cancel, session.isLoginSucceeded);
+            Assert.Equal(cancel, Changer.IsChanging);
+            if (cancel) Assert.True(Until(() => SceneReady(ErrorSettings.GO_TO_TITLE_SCENE)));
+        }
+
+        // UA00001 marks an OAuth error silently; any other error (or no home data) opens the game error and stops.
+        [Theory]
+        [InlineData("api/User/Login", "{\"ErrorCode\": \"UA00001\"}", true)]
+        [InlineData("api/User/Login", "{\"ErrorCode\": \"E1001\"}", false)]
+        [InlineData("api/MyRoom", "null", false)]
+        public void ServerError_StopsTheChain(string path, string answer, bool oauth)
+        {
+            Write(path, answer);
+            PlayerPrefs.SetInt("takeoverFlg", 1);
+            var session = new LoginSession();
+
+            Assert.True(Run(session.Login()));
+
+            Assert.False(session.isLoginSucceeded);
+            Assert.Equal(oauth, session.isOAuthError);
+            Assert.Equal(!oauth, PlayerPrefs.HasKey("takeoverFlg"));
+            Assert.Equal(!oauth, Dialogs.isShowDialog);
+            if (!oauth) Assert.Equal(ErrorSettings.ERROR_TITLE, Dialogs.CurrentDialog.titleText.text);
+        }
+
+        // A2: no saved UUID -> the entry form; a created user's UUID is kept and used for the login.
+        [Fact]
+        public void Title_NewUser_CreatesAccount_ThenLogsIn()
+        {
+            SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
+            Assert.True(Until(() => TutorialStartupFlow.Instance != null));
+            var form = UnityEngine.Object.FindObjectOfType<UserCreate>();
+            Assert.True(form.gameObject.activeSelf);
+
+            Click(Child<UIButton>(form, "Button"));
+
+            Assert.True(Until(() => SceneReady("MyroomScene")));
+            Assert.True(Uuid.hasUuid);
+            Assert.True(Guid.TryParse(PlayerPrefs.GetString("UUIDTEST"), out _));
+        }
+
+        [Fact]
+        public void UserCreate_TakeOver_PassesTheTypedUuid()
+        {
+            var form = new GameObject("form").AddComponent<UserCreate>();
+            form.Setup();
+            string taken = null;
+            form.onUuidTakeOver = u => taken = u;
+            var field = Child<UnityEngine.UI.InputField>(form, "Field");
+            var takeOver = Child<UIButton>(form, "uuidTakeOverButton");
+
+            field.text = "";
+            Click(takeOver);
+            Assert.Null(taken);
+            field.text = " 1234-abcd ";
+            Click(takeOver);
+
+            Assert.Equal("1234-abcd", taken);
+        }
+
+        // The name is trimmed on each change; an empty name disables the button and greys it.
+        [Theory]
+        [InlineData("   ", false)]
+        [InlineData(" ab ", true)]
+        public void UserCreate_Name_EnablesButton(string typed, bool enabled)
+        {
+            var form = new GameObject("form").AddComponent<UserCreate>();
+            form.Setup();
+            var field = Child<UnityEngine.UI.InputField>(form, "Field");
+            var button = Child<UIButton>(form, "Button");
+
+            field.text = "x";
+            field.text = typed;
+
+            Assert.Equal(typed.Trim(), field.text);
+            Assert.Equal(enabled, button.enabled);
+            Assert.Equal(enabled, button.image.material == null);
+        }
+
+        // A connection error on entry: close retries with the same UUID, nothing is saved until it succeeds.
+        [Fact]
+        public void UserCreate_ConnectionError_RetriesWithTheSameUuid()
+        {
+            ApiClient.Settings.UserEntry = Connection.Server;
+            var form = new GameObject("form").AddComponent<UserCreate>();
+            form.Setup();
+            form.Create();
+
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            Assert.False(Uuid.hasUuid);
+            ApiClient.Settings.UserEntry = Connection.FakeResponse;
+            Click(Dialogs.CurrentDialog.okButton);
+
+            Assert.True(Until(() => form.isDone));
+            Assert.True(Uuid.hasUuid);
+        }
+
+        [Fact]
+        public void TutorialSkip_ConfirmsBeforeSkipping()
+        {
+            var skip = new GameObject("skip").AddComponent<TutorialSkip>();
+            bool skipped = false;
+            skip.onSkipCallback = () => skipped = true;
+            skip.Init();
+            var skipBtn = Child<UnityEngine.UI.Button>(skip, "skipBtn");
+            var root = skip.transform.Find("skipConfirmRoot").gameObject;
+            var confirm = skip.transform.Find("skipConfirmObj").gameObject;
+
+            skipBtn.onClick.Invoke();
+            Assert.True(confirm.activeSelf);
+            Click(Child<UIButton>(skip, "ngBtn"));
+            Assert.False(confirm.activeSelf);
+            Assert.False(skipped);
+
+            skipBtn.onClick.Invoke();
+            Click(Child<UIButton>(skip, "okBtn"));
+            Assert.True(skipped);
+            Assert.False(confirm.activeSelf);
+            Assert.True(root.activeSelf);
+        }
+
+        [Fact]
+        public void TutorialTasks_SwitchTheGuard()
+        {
+            var flow = new GameObject("flow").AddComponent<TutorialStartupFlow>();
+            var guard = flow.transform.Find("guard").gameObject;
+
+            var close = new GuardClose();
+            close.OnStart();
+            Assert.Equal(BehaviorDesigner.Runtime.Tasks.TaskStatus.Success, close.OnUpdate());
+            Assert.False(guard.activeSelf);
+            var open = new GuardOpen();
+            open.OnStart();
+            open.OnUpdate();
+            Assert.True(guard.activeSelf);
+        }
+
+        // A3: a category controller changes to the scene of an id and stacks the scene it leaves.
+        [Fact]
+        public void MainMenu_ChangeNextScene_OpensTheSceneOfTheId()
+        {
+            SceneManager.LoadScene("MyroomScene");
+            Assert.True(Until(() => SceneReady("MyroomScene")));
+            var menu = UnityEngine.Object.FindObjectOfType<MainMenuControler>();
+
+            menu.ChangeNextScene(3);  // no scene for this id: stays
+            Assert.False(Changer.IsChanging);
+            menu.ChangeNextScene(4);
+
+            Assert.True(Until(() => SceneReady("GachaTopScene")));
+            Assert.Equal(new[] { "MyroomScene" }, Changer.PrevStack);
+            UIControler.Instance.ChangeNextSceneTitle();
+            Assert.Empty(Changer.PrevStack);
+        }
+    }
+}
