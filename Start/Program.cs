@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Assets.API.User;
 using Assets.Game.Common;
+using Assets.Game.MainMenu.Login;
 using Assets.UI.MoveScene;
 using Realize.Net.Api;
 using UnityEngine;
@@ -12,13 +13,13 @@ namespace Realize.Start
     /// <summary>
     /// Unity's part of a run: data path, the boot scene's persistent objects, the scene builders, the title scene,
     /// then frames until the given frame count (or Application.Quit).
-    /// Arguments: [--data DIR] [--then SCENE] [--frames N]
+    /// Arguments: [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]
     /// </summary>
     public static class Program
     {
         public static int Main(string[] args)
         {
-            string then = null;
+            string then = null, name = null;
             int frames = 3000;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -27,7 +28,8 @@ namespace Realize.Start
                     case "--data": EngineHost.DataPath = args[i + 1]; break;
                     case "--then": then = args[i + 1]; break;
                     case "--frames": frames = int.Parse(args[i + 1]); break;
-                    default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N]"); return 2;
+                    case "--name": name = args[i + 1]; break;
+                    default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]"); return 2;
                 }
             }
 
@@ -39,13 +41,26 @@ namespace Realize.Start
 
             var changer = ChangeNextScene.Instance;
             bool thenDone = then == null;
+            UserCreate entered = null;
             int frame = 0;
             for (; frame < frames && !EngineHost.QuitRequested; frame++)
             {
                 EngineHost.Step();
+                // Game time is fixed per frame; the short sleep lets the server's answers arrive between frames.
+                System.Threading.Thread.Sleep(1);
                 if (changer.IsSetupEnd && (scenes.Count == 0 || scenes[scenes.Count - 1] != changer.CurrentSceneName))
                 {
                     scenes.Add(changer.CurrentSceneName);
+                }
+                // A device with no saved UUID gets the entry form: the player's part, typing a name and pressing create.
+                var form = UnityEngine.Object.FindObjectOfType<UserCreate>();
+                if (form != null && form != entered && form.gameObject.activeInHierarchy)
+                {
+                    entered = form;
+                    var field = form.transform.Find("Field").GetComponent<UnityEngine.UI.InputField>();
+                    if (name != null) field.text = name;
+                    Console.WriteLine("new user: " + field.text);
+                    form.transform.Find("Button").GetComponent<Assets.UI.Button.UIButton>().OnPointerClick(null);
                 }
                 // The scene asked for opens once the main menu after login is set up.
                 if (!thenDone && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
