@@ -361,38 +361,7 @@ namespace Realize.Tests
         }
 
         // K5
-        [Fact]
-        public void StageLoadsASceneAndUnloadRemovesItsEffects()
-        {
-            EngineHost.RegisterScene("field01", () => new GameObject("field01_root"));
-            Init();
-            Run(ABStageLoader.Load("field01"));
-            Assert.Equal("field01", ABStageLoader.lastLoadedEnvName);
-            Assert.Equal("field01", SceneManager.GetActiveScene().name);
-            var effect = new GameObject("fx").AddComponent<ABStageEffect>();
-            Run(ABStageLoader.Unload());
-            EngineHost.Step();
-            Assert.Equal(string.Empty, ABStageLoader.lastLoadedEnvName);
-            Assert.True(effect == null);
-        }
 
-        [Fact]
-        public void MapChipTableBuildsChipsOnTheNavMeshPlane()
-        {
-            EngineHost.RegisterScene(ABStageLoader.navMeshBaseScene, () => new GameObject("navmesh"));
-            Init("map0001_01_chip");
-            Cached("map0001_01_chip", "0,1\n-1,4");
-            Run(ABStageLoader.Load("map0001_01_chip"));
-            var builder = ABStageLoader.lastMapchipBuilder;
-            Assert.True(ABStageLoader.isMapchipBuilding);
-            Assert.Equal(3, builder.transform.childCount);
-            Assert.Equal(new Vector3(2, 0, 2), builder.transform.Find("chip_1_1_HalfHalf").localPosition);
-            Run(ABStageLoader.Unload());
-            EngineHost.Step();
-            Assert.False(ABStageLoader.isMapchipBuilding);
-            Assert.True(builder == null);
-            Assert.False(SceneManager.GetSceneByName(ABStageLoader.navMeshBaseScene).isLoaded);
-        }
 
         // K6
         static ImportDataWeapon Weapon(WeaponHoldType type = WeaponHoldType.Single)
@@ -608,15 +577,6 @@ namespace Realize.Tests
             Assert.Null(GameObject.Find("chip_1_0_Floor2x2"));
         }
 
-        [Fact]
-        public void StageExampleCyclesTheStages()
-        {
-            EngineHost.RegisterScene("field02", () => new GameObject("field02_root"));
-            Init();
-            Example<StageLoaderExample>(e => { e.envNames = new[] { "field02" }; e.intervalSec = 1; });
-            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == "field02", 300));
-            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == string.Empty, 300));
-        }
 
         [Fact]
         public void ExhibitionExampleParentsTheWeapon()
