@@ -21,7 +21,7 @@ namespace AssetBundles
 		public bool createRoot { get; set; }
 		public string charAssetName { get; private set; }
 		public GameObject charRoot { get; private set; }
-		public GameObject model { get; private set; }
+		GameObject model;
 		public ImportDataChar importDataChar { get; private set; }
 		public Animator animator { get; private set; }
 

@@ -39,7 +39,7 @@ namespace AssetBundles
 		/// <summary>
 		/// The setting REALIZE_AB_URL, else the folder StreamingAssets/AssetBundles/&lt;platform&gt;/.
 		/// </summary>
-		public static string DefaultBundleBaseURL()
+		static string DefaultBundleBaseURL()
 		{
 			var setting = Environment.GetEnvironmentVariable(bundleURLSetting);
 			if (string.IsNullOrEmpty(setting)) {
