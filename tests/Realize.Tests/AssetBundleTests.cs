@@ -579,6 +579,17 @@ namespace Realize.Tests
 
 
         [Fact]
+        public void EffectPoolExampleFillsThePool()
+        {
+            Example<EffectPoolExample>(e => { });
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("I am an effect pool.") != null, 10));
+            var pool = GameObject.Find("I am an effect pool.").GetComponent<Realize.Effect.EffectPool>();
+            Assert.True(EngineHost.RunUntil(() => pool.transform.childCount == 11, 300));
+            Assert.True(pool.isReady);
+            Assert.NotNull(pool.Emit("ef_example_fireball"));
+        }
+
+        [Fact]
         public void ExhibitionExampleParentsTheWeapon()
         {
             Init();
