@@ -12,6 +12,7 @@ using Assets.UI.Button;
 using Assets.UI.Dialog;
 using Assets.UI.MoveScene;
 using Realize.Net.Api;
+using Realize.Net.Master;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -50,6 +51,7 @@ namespace Realize.Tests
         public void Dispose()
         {
             SetConnection(Connection.Server);
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
             ApiClient.FakeResponseFolder = savedFolder;
             ApiClient.ServerUrl = savedUrl;
             EngineHost.Reset();
@@ -257,6 +259,35 @@ namespace Realize.Tests
 
             Assert.True(Until(() => form.isDone));
             Assert.True(Uuid.hasUuid);
+        }
+
+        // A game error on entry: the error dialog; the tutorial ends, and closing goes to the title, unless MErrors.Type is 1.
+        [Theory]
+        [InlineData(1, false)]
+        [InlineData(2, true)]
+        public void UserCreate_GameError_EndsTheTutorialUnlessType1(int type, bool ends)
+        {
+            string file = Path.Combine(fake, "master.db");
+            var go = new GameObject("db");
+            go.SetActive(false);
+            var db = go.AddComponent<EasySQLiteManager>();
+            db.dataBaseFileName = file;
+            go.SetActive(true);
+            Assert.True(db.ExecuteNonQuery("CREATE TABLE MErrors (Id, ErrorCode, Type)"));
+            db.InsertAll(new List<MErrors> { new MErrors { Id = 1, ErrorCode = "E2001", Type = type } });
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, file);
+            Write("api/User/Entry", "{\"ErrorCode\": \"E2001\"}");
+            new GameObject("flow").AddComponent<TutorialStartupFlow>();
+            var form = new GameObject("form").AddComponent<UserCreate>();
+            form.Setup();
+            form.Create();
+
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            EngineHost.Step();
+            Assert.Equal(ends, TutorialStartupFlow.Instance == null);
+            Click(Dialogs.CurrentDialog.okButton);
+            Assert.Equal(ends, Changer.IsChanging);
+            Assert.False(form.isDone);
         }
 
         [Fact]
