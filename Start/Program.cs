@@ -42,6 +42,8 @@ namespace Realize.Start
             var changer = ChangeNextScene.Instance;
             bool thenDone = then == null;
             UserCreate entered = null;
+            LoginSession watched = null;
+            var steps = new List<string>();
             int frame = 0;
             for (; frame < frames && !EngineHost.QuitRequested; frame++)
             {
@@ -51,6 +53,13 @@ namespace Realize.Start
                 if (changer.IsSetupEnd && (scenes.Count == 0 || scenes[scenes.Count - 1] != changer.CurrentSceneName))
                 {
                     scenes.Add(changer.CurrentSceneName);
+                }
+                var title = UnityEngine.Object.FindObjectOfType<TitleSceneControler>();
+                if (title != null && title.Session != null && title.Session != watched)
+                {
+                    watched = title.Session;
+                    watched.onRequest.AddListener(steps.Add);
+                    watched.onSucceeded.AddListener(step => steps.Add(step + " succeeded"));
                 }
                 // A device with no saved UUID gets the entry form: the player's part, typing a name and pressing create.
                 var form = UnityEngine.Object.FindObjectOfType<UserCreate>();
@@ -72,6 +81,7 @@ namespace Realize.Start
 
             Console.WriteLine("frames run: " + frame);
             Console.WriteLine("scenes set up: " + string.Join(", ", scenes));
+            Console.WriteLine("login steps: " + string.Join(", ", steps));
             Console.WriteLine("failed requests: " + (errors.Count == 0 ? "none" : string.Join(", ", errors)));
             var dialog = Assets.UI.Dialog.DialogControler.Instance.CurrentDialog;
             Console.WriteLine("open dialog: " + (dialog == null ? "none" : dialog.Id + " " + dialog.titleText.text + " " + dialog.messageText.text));
