@@ -20,6 +20,11 @@ namespace Realize.Start
                 // The main menu's scenes by MyroomSceneControler.eBtnList id.
                 Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
             },
+            ["GuildScene"] = () =>
+            {
+                Root<Assets.Game.Guild.GuildBasicData>();
+                Root<Assets.Game.Guild.GuildTop>();
+            },
         };
 
         public static T Root<T>() where T : Component

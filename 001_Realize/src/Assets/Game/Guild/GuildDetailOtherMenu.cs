@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Assets.Game.Common;
 using Realize.Net.Api;
 using Realize.Net.Model;
+using Realize.Api.Models.Enums;
 
 namespace Assets.Game.Guild
 {
@@ -42,7 +43,7 @@ namespace Assets.Game.Guild
 
             // The guild must contain a member in the GUILD_MASTER position. Find returns null
             // otherwise, and reading the name below then fails.
-            var masterMember = tGuild.TGuildMembers.Find(x => x.GuildPositionType == (int)eGuildPositionType.GUILD_MASTER);
+            var masterMember = tGuild.TGuildMembers.Find(x => x.GuildPositionType == (int)GuildPositionType.Master);
             //サーバーとの時差取得
             var span = ApiClient.ServerTime - tGuild.GuildCreateDate.Value;
 
@@ -65,17 +66,17 @@ namespace Assets.Game.Guild
         {
             switch (tGuildStyleType.Value)
             {
-                case (int)GuildStyleType.NONE:
+                case (int)GuildStyleType.Unset:
                 default: return "未設定";
-                case (int)GuildStyleType.ARENA: return "アリーナ優先";
-                case (int)GuildStyleType.RAID: return "共闘優先";
-                case (int)GuildStyleType.MULTI: return "マルチ優先";
-                case (int)GuildStyleType.TIME_INTENSE: return "ガッツリ";
-                case (int)GuildStyleType.TIME_RELAX: return "マッタリ";
-                case (int)GuildStyleType.TYPE_CHAT: return "トーク多め";
-                case (int)GuildStyleType.TIME_MORNING: return "朝中心";
-                case (int)GuildStyleType.TIME_NOON: return "昼中心";
-                case (int)GuildStyleType.TIME_NIGHT: return "夜中心";
+                case (int)GuildStyleType.ArenaPreferred: return "アリーナ優先";
+                case (int)GuildStyleType.GVEPriority: return "共闘優先";
+                case (int)GuildStyleType.GVGPriority: return "マルチ優先";
+                case (int)GuildStyleType.Firmly: return "ガッツリ";
+                case (int)GuildStyleType.Relaxed: return "マッタリ";
+                case (int)GuildStyleType.TooMuchTalk: return "トーク多め";
+                case (int)GuildStyleType.MorningCenter: return "朝中心";
+                case (int)GuildStyleType.Daytime: return "昼中心";
+                case (int)GuildStyleType.NightCenter: return "夜中心";
             }
         }
         #endregion;

@@ -131,7 +131,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class GuildInfoResponse : ResponseModel {
+    public partial class GuildInfoResponse : ResponseModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildInfoResponse {\n");
@@ -315,7 +315,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class GuildJoinAddRequest : RequestModel {
+    public partial class GuildJoinAddRequest : RequestModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildJoinAddRequest {\n");
@@ -511,7 +511,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class GuildSearchGuildRequest : RequestModel {
+    public partial class GuildSearchGuildRequest : RequestModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchGuildRequest {\n");
@@ -519,7 +519,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class GuildSearchGuildResponse : ResponseModel {
+    public partial class GuildSearchGuildResponse : ResponseModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchGuildResponse {\n");
@@ -527,7 +527,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class GuildSearchRecruitingGuildResponse : ResponseModel {
+    public partial class GuildSearchRecruitingGuildResponse : ResponseModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchRecruitingGuildResponse {\n");

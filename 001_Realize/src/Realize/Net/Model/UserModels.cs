@@ -131,7 +131,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class UserOtherPlayerStatusRequest : RequestModel {
+    public partial class UserOtherPlayerStatusRequest : RequestModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserOtherPlayerStatusRequest {\n");
@@ -139,7 +139,7 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public class UserOtherPlayerStatusResponse : ResponseModel {
+    public partial class UserOtherPlayerStatusResponse : ResponseModel {
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserOtherPlayerStatusResponse {\n");
