@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear();
-            Time.Reset(); PlayerPrefs.Clear(); SceneManager.Reset(); Resources.Clear();
+            Time.Reset(); PlayerPrefs.Clear(); SceneManager.Reset(); Resources.Clear(); Random.InitState(0);
             QuitRequested = false;
             Resetting?.Invoke();
         }
@@ -62,12 +62,15 @@ namespace UnityEngine
             foreach (var d in destroyQueue.Where(d => d.at <= Time.timeAsDouble).ToList()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
         }
 
+        internal static bool inEndOfFrame;
         static void RunCoroutines(bool endOfFrame)
         {
+            inEndOfFrame = endOfFrame;
             foreach (var c in coroutines.ToList())
                 if (!c.done && c.owner && c.owner.gameObject.activeInHierarchy) { if (c.Ready(endOfFrame)) c.Advance(); }
                 else c.done = true;
             coroutines.RemoveAll(c => c.done);
+            inEndOfFrame = false;
         }
 
         /// <summary>Calls a Unity message (Awake, Start, Update ...) declared on the object's class or a base class below MonoBehaviour.</summary>
@@ -76,7 +79,7 @@ namespace UnityEngine
             var type = target.GetType();
             if (!messages.TryGetValue((type, message), out var m))
             {
-                for (var t = type; m == null && t != null && t.Assembly != typeof(EngineHost).Assembly; t = t.BaseType)
+                for (var t = type; m == null && t != typeof(Object); t = t.BaseType)
                     m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 messages[(type, message)] = m;
             }
@@ -118,14 +121,14 @@ namespace UnityEngine
         }
 
         /// <summary>A blank asset of a type: a prefab (outside every scene, never awake) for GameObject and Component types, else a new object; null when it can't be made.</summary>
-        internal static Object BlankAsset(Type type, string name)
+        internal static Object BlankAsset(Type type, string name, int depth = 0)
         {
             if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
-            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return NewAsset(type, name, 0);
+            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return NewAsset(type, name, depth);
             var g = new GameObject(name) { isPrefab = true };
             objects.Remove(g);
             if (type == typeof(GameObject)) return g;
-            return Attach(g, type, 0);
+            return Attach(g, type, depth);
         }
 
         internal static Object NewAsset(Type type, string name, int depth)
@@ -200,7 +203,7 @@ namespace UnityEngine
             var copy = CloneTree(src, map, parent);
             copy.name = src.name + "(Clone)";
             foreach (var c in map.Values.OfType<Component>()) Remap(c, map);
-            if (parent != null && worldPositionStays) { copy.transform.position = src.transform.position; copy.transform.rotation = src.transform.rotation; }
+            if (parent == null || worldPositionStays) { copy.transform.position = src.transform.position; copy.transform.rotation = src.transform.rotation; }
             foreach (var t in copy.transform.SelfAndDescendants().ToList())
                 if (t.gameObject.activeInHierarchy) foreach (var c in t.gameObject.components.ToList()) Wake(c);
             return map[original];
@@ -218,7 +221,8 @@ namespace UnityEngine
             objects.Add(g);
             foreach (var c in src.components)
             {
-                var k = (Component)CloneFields(c);
+                var k = c is Transform ? (Component)CloneFields(c) : (Component)Activator.CreateInstance(c.GetType(), true);
+                if (!(c is Transform)) CopyState(c, k);
                 k.go = g; k.awoken = false; k.NewId();
                 if (k is MonoBehaviour m) m.started = false;
                 if (k is Transform t) { t.children = new List<Transform>(); t.parentValue = null; g.transform = t; }
@@ -239,13 +243,40 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) yield return f;
         }
 
-        static void Remap(Component c, Dictionary<Object, Object> map)
+        /// <summary>Fields a clone takes over: the serialized ones of project classes and the state of stand-in classes; runtime UnityEvent listeners stay behind, as in Unity.</summary>
+        static IEnumerable<FieldInfo> Copied(Type type)
         {
-            foreach (var f in Fields(c.GetType()))
-                if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) is Object v && map.TryGetValue(v, out var n)) f.SetValue(c, n);
+            for (var t = type; t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (t.Assembly == typeof(EngineHost).Assembly ? !f.IsInitOnly && f.Name != "started" : Serialized(f)) yield return f;
         }
 
-        static bool Serialized(FieldInfo f) => !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+        static void CopyState(Component from, Component to)
+        {
+            foreach (var f in Copied(from.GetType()))
+            {
+                var v = f.GetValue(from);
+                if (v is Events.UnityEventBase) continue;
+                if (v is Array a) v = a.Clone();
+                else if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(v.GetType(), l);
+                else if (v != null && !(v is Object) && v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && v.GetType().Assembly != typeof(object).Assembly) v = CloneFields(v);
+                f.SetValue(to, v);
+            }
+        }
+
+        /// <summary>Points a clone's references to objects inside the cloned tree at their clones.</summary>
+        static void Remap(Component c, Dictionary<Object, Object> map)
+        {
+            foreach (var f in Copied(c.GetType()))
+            {
+                var v = f.GetValue(c);
+                if (v is Object o && map.TryGetValue(o, out var n)) f.SetValue(c, n);
+                else if (v is IList l && !(v is Array arr && !typeof(Object).IsAssignableFrom(arr.GetType().GetElementType())))
+                    for (int i = 0; i < l.Count; i++) if (l[i] is Object e && map.TryGetValue(e, out var ne)) l[i] = ne;
+            }
+        }
+
+        static bool Serialized(FieldInfo f) => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
 
         /// <summary>Gives null serialized fields what a scene would have set: blank Objects (to PlaceholderDepth), "" strings, empty arrays and lists, new [Serializable] objects.</summary>
         static void Fill(object target, int depth)
@@ -268,6 +299,7 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(t))
             {
                 if (depth >= PlaceholderDepth) return null;
+                if (owner == null && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) return BlankAsset(t, name, depth + 1);
                 if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
                 {
                     if (IsSingleton(t) && Object.FindObjectOfType(t) is Object existing) return existing;
@@ -280,7 +312,7 @@ namespace UnityEngine
                 }
                 return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null ? null : NewAsset(t, name, depth + 1);
             }
-            if (t.IsClass && t.IsSerializable && depth < PlaceholderDepth + 3 && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
+            if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && depth < PlaceholderDepth + 3 && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
             {
                 var o = Activator.CreateInstance(t);
                 Fill(o, depth + 1);
