@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using GameServerStandIn;
+using Realize.Net.Api;
+using Realize.Net.Model;
+using Realize.Net.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace Realize.Tests
+{
+    /// <summary>The Api wrappers through ApiClient and the game server stand-in (jobs B1-B8).</summary>
+    [Collection("Engine")]
+    public class ApiTests : IDisposable
+    {
+        static readonly int port = FreePort();
+        readonly string folder = Directory.CreateTempSubdirectory("api").FullName, savedUrl = ApiClient.ServerUrl;
+        readonly GameServer server = new GameServer();
+
+        public ApiTests()
+        {
+            EngineHost.Reset();
+            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            ApiClient.ServerUrl = savedUrl;
+            Directory.Delete(folder, true);
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        void Answer(string path, string json)
+        {
+            string f = Path.Combine(folder, path.TrimStart('/') + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            File.WriteAllText(f, json);
+        }
+
+        // Frames run (the HTTP answer comes on another thread) until the call is finished.
+        static T Done<T>(T api) where T : ApiRequest
+        {
+            Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return api.IsDone; }, 5000));
+            return api;
+        }
+
+        (string, string, string) Arrived(int i = 0)
+        {
+            var r = server.Requests[i];
+            return (r.Verb, r.Path + r.Query, r.Body);
+        }
+
+        [Fact] // B1
+        public void A_connection_error_is_retried_by_the_harness_until_the_server_is_up()
+        {
+            new GameObject("api test").AddComponent<TEST._API_TEST>();
+            EngineHost.Step();
+            var errors = new List<(ApiRequest, bool, bool)>();
+            ApiClient.Instance.connectionError.AddListener(r => errors.Add((r, r.IsConnectionError, r.IsError)));
+
+            var api = UserApi.UserLogin(new UserLoginRequest { AdvertisingId = "ad", IsTrackingEnabled = false });
+            Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return errors.Count > 0; }, 5000));
+            Assert.Equal((api, true, true), errors[0]);
+
+            Answer("/api/User/Login", "{}");
+            server.Start(port, folder);
+            Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return api.IsDone && !api.IsError; }, 5000));
+            Assert.Equal(("POST", "/api/User/Login", "{\"AdvertisingId\":\"ad\",\"IsTrackingEnabled\":false}"), Arrived());
+            Assert.NotNull(api.response);
+        }
+
+        [Fact] // B1
+        public void An_error_answer_gives_its_ErrorCode_and_raises_serverError()
+        {
+            server.Start(port, folder);
+            new GameObject("api test").AddComponent<TEST._API_TEST>();
+            EngineHost.Step();
+            var errors = new List<ApiRequest>();
+            ApiClient.Instance.serverError.AddListener(errors.Add);
+            bool connection = false;
+            ApiClient.Instance.connectionError.AddListener(r => connection = true);
+            Answer("/api/User/Login", "{\"ErrorCode\":\"UA00001\"}");
+
+            var api = Done(UserApi.UserLogin(new UserLoginRequest()));
+
+            Assert.True(api.IsError);
+            Assert.False(api.IsConnectionError || connection);
+            Assert.Equal("UA00001", api.error.ErrorCode);
+            Assert.Equal("/api/User/Login", Assert.Single(errors).path);
+            Assert.Null(api.response);
+        }
+
+        [Fact] // B2
+        public void Account_calls_post_their_body_and_carry_the_token_they_got()
+        {
+            server.Start(port, folder);
+            Answer("/api/User/CreateToken", "{\"Token\":\"t-1\"}");
+            Answer("/Api/Photon/Configs", "{\"BattleCharacters\":[{\"Id\":7,\"CharacterType\":1,\"MaxLevel\":50}]}");
+
+            var token = Done(UserApi.UserCreateToken(new UserCreateTokenRequest { UUID = "u-1", Device = (int)ApiClient.GetDeviceType() }));
+            ApiClient.Instance.SetToken(token.response.Token);
+            var configs = Done(PhotonApi.PhotonConfigs(new PhotonConfigsRequest { NeedBattleCharacter = true }));
+
+            Assert.Equal(("POST", "/api/User/CreateToken", "{\"UUID\":\"u-1\",\"Device\":2}"), Arrived(0));
+            Assert.Equal(("POST", "/Api/Photon/Configs", "{\"NeedBattleCharacter\":true}"), Arrived(1));
+            Assert.Equal("Bearer t-1", server.Requests[1].Headers["Authorization"]);
+            var chara = Assert.Single(configs.response.BattleCharacters);
+            Assert.Equal((7, 50, true), (chara.Id, chara.MaxLevel, chara.isMonster));
+        }
+
+        [Fact] // B3
+        public void GvE_parties_answer_with_arena_teams_and_their_members()
+        {
+            server.Start(port, folder);
+            Answer("/Api/GvE/Parties", "{\"FriendTeams\":[{\"RoomNumber\":\"R1\",\"Members\":[{\"Name\":\"A\",\"TArenaTeamMemberHero\":{\"MHeroId\":3,\"Level\":12}}]}]}");
+
+            var api = Done(GvEApi.GvEParties(new GvEPartyRequest()));
+
+            Assert.Equal(("POST", "/Api/GvE/Parties", "{}"), Arrived());
+            var team = Assert.Single(api.response.FriendTeams);
+            var member = Assert.Single(team.Members);
+            Assert.Equal(("R1", "A", 3, 12), (team.RoomNumber, member.Name, member.TArenaTeamMemberHero.MHeroId, member.TArenaTeamMemberHero.Level));
+        }
+
+        [Fact] // B4
+        public void Guild_expel_sends_the_public_id_and_reads_the_members_left()
+        {
+            server.Start(port, folder);
+            Answer("/api/Guild/Expel", "{\"TGuildMembers\":[{\"TGuildId\":9,\"GuildPositionType\":2,\"JoinDate\":\"2026-03-04T05:06:07\",\"TPublicInfo\":{\"PublicId\":\"P1\",\"Name\":\"Ann\"}}]}");
+
+            var api = Done(GuildApi.GuildExpel(new GuildExpelRequest { PublicId = "P2" }));
+
+            Assert.Equal(("POST", "/api/Guild/Expel", "{\"PublicId\":\"P2\"}"), Arrived());
+            var m = Assert.Single(api.response.TGuildMembers);
+            Assert.Equal((9, 2, new DateTime(2026, 3, 4, 5, 6, 7), "Ann"), (m.TGuildId, m.GuildPositionType, m.JoinDate, m.TPublicInfo.Name));
+        }
+
+        [Fact] // B5
+        public void MyRoom_sends_the_device_token_and_reads_the_home_data()
+        {
+            server.Start(port, folder);
+            Answer("/api/MyRoom", "{\"TUser\":{\"UserCreateDate\":\"2026-01-02T00:00:00\"},\"TPublicInfo\":{\"PublicId\":\"P1\",\"TPublicArenaInfo\":{\"MHeroId\":4}},\"ManaJewel\":30}");
+
+            var api = Done(MyRoomApi.MyRoomIndex(new MyRoomIndexRequest { DeviceTokenType = 3, DeviceToken = "d" }));
+
+            Assert.Equal(("POST", "/api/MyRoom", "{\"DeviceTokenType\":3,\"DeviceToken\":\"d\"}"), Arrived());
+            var r = api.response;
+            Assert.Equal((new DateTime(2026, 1, 2), "P1", 4, 30), (r.TUser.UserCreateDate, r.TPublicInfo.PublicId, r.TPublicInfo.TPublicArenaInfo.MHeroId, r.ManaJewel));
+        }
+
+        [Fact] // B6
+        public void Treasure_hunt_team_organization_sends_the_heroes_and_reads_the_team()
+        {
+            server.Start(port, folder);
+            Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":{\"Id\":1,\"TeamNo\":2,\"TTreasureHuntTeamHeros\":[{\"THeroId\":5},{\"THeroId\":6}]}}");
+
+            var api = Done(TreasureHuntApi.TreasureHuntTeamOrganization(new TreasureHuntTeamOrganizationRequest { TeamNo = 2, THeroIds = new List<int?> { 5, 6 } }));
+
+            Assert.Equal(("POST", "/api/TreasureHunt/TeamOrganization", "{\"TeamNo\":2,\"THeroIds\":[5,6]}"), Arrived());
+            var team = api.response.TTreasureHuntTeam;
+            Assert.Equal(2, team.TeamNo);
+            Assert.Equal(new int?[] { 5, 6 }, team.TTreasureHuntTeamHeros.Select(h => h.THeroId));
+        }
+
+        [Fact] // B7
+        public void Debug_time_calls_use_GET_with_the_query_and_DELETE_without_a_body()
+        {
+            server.Start(port, folder);
+            Answer("/Api/Debug/PersonalServerTime", "{\"ServerDateTime\":\"2026-05-06T07:08:09\"}");
+            Answer("/Api/Debug/DeleteServerTime", "{}");
+
+            var time = Done(DebugApi.DebugPersonalServerTime("P 1"));
+            var all = Done(DebugApi.DebugPersonalServerTime(null));
+            var clear = Done(DebugApi.DebugClearServerTime());
+
+            Assert.Equal(("GET", "/Api/Debug/PersonalServerTime?publicId=P%201", ""), Arrived(0));
+            Assert.Equal(("GET", "/Api/Debug/PersonalServerTime", ""), Arrived(1));
+            Assert.Equal(("DELETE", "/Api/Debug/DeleteServerTime", ""), Arrived(2));
+            Assert.Equal(new DateTime(2026, 5, 6, 7, 8, 9), time.response.ServerDateTime);
+            Assert.False(all.IsError || clear.IsError);
+        }
+
+        [Fact] // B1: FakeResponse answers the login chain from the client's own files, without the server
+        public void FakeResponse_answers_the_login_chain_from_the_shipped_files()
+        {
+            server.Start(port, folder);
+            ApiClient.Settings.SecurityKeyGet = ApiClient.Settings.UserCreateToken = ApiClient.Settings.UserEntry
+                = ApiClient.Settings.UserLogin = ApiClient.Settings.MyRoomIndex = Connection.FakeResponse;
+            try
+            {
+                var key = Done(SecurityKeyApi.SecurityKeyGet(new SecuritKeyGetRequest()));
+                var token = Done(UserApi.UserCreateToken(new UserCreateTokenRequest { UUID = "u" }));
+                var entry = Done(UserApi.UserEntry(new UserEntryRequest { UUID = "u", Name = "n" }));
+                var login = Done(UserApi.UserLogin(new UserLoginRequest()));
+                var home = Done(MyRoomApi.MyRoomIndex(new MyRoomIndexRequest()));
+
+                Assert.Equal(("fake-public-key", "fake-token"), (key.response.PublicKey, token.response.Token));
+                Assert.False(entry.IsError || login.IsError || home.IsError);
+                Assert.Equal("P0000001", home.response.TPublicInfo.PublicId);
+                Assert.Empty(server.Requests);
+            }
+            finally
+            {
+                ApiClient.Settings.SecurityKeyGet = ApiClient.Settings.UserCreateToken = ApiClient.Settings.UserEntry
+                    = ApiClient.Settings.UserLogin = ApiClient.Settings.MyRoomIndex = Connection.Server;
+            }
+        }
+
+        [Fact] // B8
+        public void Models_print_their_fields_a_nested_model_as_its_own_block()
+        {
+            var request = new UserCreateTokenRequest { UUID = "u-1", Device = 2 };
+            var response = new MyRoomIndexResponse { TUser = new TUser(), LoginBonusRewards = new List<LoginBonusReward>() };
+
+            Assert.Equal("class UserCreateTokenRequest {\n  UUID: u-1\n  Device: 2\n}\n", request.ToString());
+            string text = response.ToString();
+            Assert.StartsWith("class MyRoomIndexResponse {\n  TUser: class TUser {\n", text);
+            Assert.Contains("\n}\n\n  TPublicInfo: \n  ManaJewel: \n", text);
+            Assert.Contains("\n  LoginBonusRewards: System.Collections.Generic.List`1[Realize.Net.Model.LoginBonusReward]\n", text);
+        }
+
+        [Fact] // the arena's loading progress event payload
+        public void SendProgress_survives_packing()
+        {
+            var p = Register.Unpack<SendProgress>(Register.Pack(new SendProgress { id = 3, progress = 0.25f }));
+            Assert.Equal((3, 0.25f), (p.id, p.progress));
+        }
+    }
+}
