@@ -16,7 +16,7 @@ namespace Assets.UI.MoveScene
         public string SceneBGM { get; set; }
 
         public string CurrentSceneName { get; private set; }
-        public SceneControlerBase CurrentScene { get; private set; }
+        SceneControlerBase currentScene;
         public bool IsChanging { get; private set; }
         public bool IsSetupEnd { get; private set; }
         public IEnumerable<string> PrevStack { get { return prevStack; } }
@@ -48,15 +48,15 @@ namespace Assets.UI.MoveScene
         {
             var fade = SingletonMonoBehaviour<FadeController>.Instance;
             yield return fade.FadeOut(fadeOut);
-            if (CurrentScene != null)
+            if (currentScene != null)
             {
-                yield return CurrentScene.EndSceneUnique();
+                yield return currentScene.EndSceneUnique();
             }
             if (addStack && !string.IsNullOrEmpty(CurrentSceneName))
             {
                 prevStack.Push(CurrentSceneName);
             }
-            CurrentScene = null;
+            currentScene = null;
             IsSetupEnd = false;
             SceneBGM = null;
             Debug.Log("ChangeNextScene: load " + sceneName);
@@ -72,7 +72,7 @@ namespace Assets.UI.MoveScene
         /// </summary>
         public IEnumerator SetupScene(SceneControlerBase scene)
         {
-            CurrentScene = scene;
+            currentScene = scene;
             CurrentSceneName = SceneManager.GetActiveScene().name;
             IsSetupEnd = false;
             yield return scene.SetupSceneUnique();
