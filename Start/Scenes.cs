@@ -22,6 +22,7 @@ namespace Realize.Start
             },
             ["GuildScene"] = () =>
             {
+                Root<GuildSceneControler>();
                 Root<Assets.Game.Guild.GuildBasicData>();
                 Root<Assets.Game.Guild.GuildTop>();
             },

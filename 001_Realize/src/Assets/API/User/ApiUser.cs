@@ -86,7 +86,7 @@ namespace Assets.API.User
 
         static void Merge<T>(List<T> rows, List<T> updates, System.Func<T, T, bool> same)
         {
-            foreach (var row in updates)
+            foreach (var row in updates.ToArray())
             {
                 int i = rows.FindIndex(r => same(r, row));
                 if (i >= 0) rows[i] = row;

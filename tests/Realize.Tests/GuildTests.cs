@@ -1,0 +1,543 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Assets.API.User;
+using Assets.Game.Guild;
+using Assets.UI.Button;
+using Assets.UI.Dialog;
+using GameServerStandIn;
+using Newtonsoft.Json;
+using Realize.Api.Models.Enums;
+using Realize.Net.Api;
+using Realize.Net.Master;
+using Realize.Net.Model;
+using Realize.Net.Photon;
+using Realize.Net.Protocol;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Realize.Tests
+{
+    /// <summary>Jobs F1-F5: the guild room, founding, members and roles, other guilds, display helpers (game server stand-in, a master DB).</summary>
+    [Collection("Engine")]
+    public class GuildTests : IDisposable
+    {
+        static readonly int port = FreePort();
+        readonly string folder = Directory.CreateTempSubdirectory("guild").FullName, savedUrl = ApiClient.ServerUrl;
+        readonly GameServer server = new GameServer();
+        readonly List<string> loaded = new List<string>();
+
+        public GuildTests()
+        {
+            EngineHost.Reset();
+            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
+            server.Start(port, folder);
+            var go = new GameObject("db");
+            go.SetActive(false);
+            var db = go.AddComponent<EasySQLiteManager>();
+            db.dataBaseFileName = Path.Combine(folder, "master.db");
+            go.SetActive(true);
+            db.ExecuteNonQuery("CREATE TABLE MGameParameters (Id, GameParameterType, Param)");
+            db.InsertAll(new List<MGameParameters> {
+                new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.GuildCreateArenaRank, Param = 5 },
+                new MGameParameters { Id = 2, GameParameterType = 73, Param = 2 },
+                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.HomeGuildBadgeMissionId, Param = 50 } });
+            db.ExecuteNonQuery("CREATE TABLE MGuildLvs (Id, Level, MemberNum)");
+            db.InsertAll(new List<MGuildLvs> { new MGuildLvs { Id = 1, Level = 3, MemberNum = 30 } });
+            db.ExecuteNonQuery("CREATE TABLE MFixedWordings (Id, Description, FixedWordingType, FixedString)");
+            db.InsertAll(new List<MFixedWordings> { new MFixedWordings { Id = (int)Assets.Game.Common.eFixedWordings.GuildBadgeMissionComplConf, FixedString = "badge" } });
+            db.ExecuteNonQuery("CREATE TABLE MItems (Id, IconName)");
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
+            UnityEngine.Object.Destroy(go);
+            ApiUser.Instance.SetMyHomeResponse(new MyRoomIndexResponse { TPublicInfo = new TPublicInfo { PublicId = "P1" }, Rank = 5 });
+            Assert.False(Top.isGuildJoin());
+            foreach (var scene in new[] { "GuildScene", "MyroomScene" })
+                EngineHost.RegisterScene(scene, () => { loaded.Add(scene); new GameObject("s").AddComponent<GuildSceneControler>(); });
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            ApiClient.ServerUrl = savedUrl;
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
+            EngineHost.Reset();
+            Directory.Delete(folder, true);
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        void Answer(string path, object response)
+        {
+            string f = Path.Combine(folder, path.TrimStart('/') + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            File.WriteAllText(f, response as string ?? JsonConvert.SerializeObject(response));
+        }
+
+        string[] Sent() { return server.Requests.Select(r => r.Path + " " + r.Body).ToArray(); }
+
+        static bool Until(Func<bool> done)
+        {
+            return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, 5000);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(o, value);
+        }
+
+        static T Make<T>() where T : Component { return new GameObject(typeof(T).Name).AddComponent<T>(); }
+
+        /// <summary>GuildTop as the holder of the guild, without its scene start.</summary>
+        static GuildTop Top { get { var top = GuildTop.Instance; top.enabled = false; return top; } }
+
+        static DialogControler Dialogs { get { return DialogControler.Instance; } }
+
+        static void Click(UIButton b) { b.OnPointerClick(null); }
+
+        /// <summary>Waits for a dialog with that title and presses ok (or cancel).</summary>
+        static void Press(string title, bool ok = true)
+        {
+            Assert.True(Until(() => Dialogs.isShowDialog), "no dialog " + title);
+            var d = Dialogs.CurrentDialog;
+            Assert.Equal(title, d.titleText.text + (d.titleText.text == title ? "" : d.messageText.text));
+            Click(ok ? d.okButton : d.cancelButton);
+        }
+
+        static TGuildMember Member(string id, int position, int joinDay = 1, int level = 10, double minutesAgo = 0)
+        {
+            return new TGuildMember
+            {
+                TGuildId = 7, GuildPositionType = position, JoinDate = new DateTime(2026, 1, joinDay),
+                TPublicInfo = new TPublicInfo { PublicId = id, Name = "n" + id, Level = level, LastAccessDateTime = DateTime.Now.AddMinutes(-minutesAgo), TPublicArenaInfo = new TPublicArenaInfo { MHeroId = 1 } },
+            };
+        }
+
+        static TGuild Guild(int id, params TGuildMember[] members)
+        {
+            return new TGuild { Id = id, Name = "g" + id, Level = 3, GuildStyleType = 3, GuildCreateDate = DateTime.Now.AddDays(-4).AddHours(-1), TGuildMembers = members.ToList() };
+        }
+
+        // ---- F1: the guild room ----
+
+        GuildConnect Connected()
+        {
+            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            var connect = GuildConnect.Instance;
+            Top.SetTGuild(Guild(7, Member("P1", 1)));
+            connect.SetGateResponse(new ChatGateResponse { RoomName = "guild-7" });
+            connect.Setup();
+            Assert.True(Until(() => PhotonNetwork.inRoom && connect.GetLoginMemberPublicIdList().Count > 0));
+            return connect;
+        }
+
+        static void ServerEvent(ChatEvCode code, object payload)
+        {
+            PhotonNetwork.RaiseEvent((byte)code, Register.Pack(payload), true, new RaiseEventOptions { Receivers = ReceiverGroup.All });
+        }
+
+        [Fact]
+        public void Room_ConnectsOnlyWithAGuild_ThenSendsAndReceivesChat()
+        {
+            var connect = GuildConnect.Instance;
+            connect.Setup();
+            EngineHost.Run(5);
+            Assert.False(PhotonNetwork.inRoom);
+
+            Connected();
+            Assert.Equal("guild-7", PhotonNetwork.room.Name);
+            Assert.Equal(new[] { "P1" }, connect.GetLoginMemberPublicIdList());
+            var got = new List<PhotonGuildChatData>();
+            connect.onGuildChatReceiveCallback = got.Add;
+            Assert.Null(connect.GetLastChatData());
+            connect.ChatSend(GuildConnect.ChatType.TEXT, "hello");
+            connect.ChatSend(GuildConnect.ChatType.STAMP, null, 4);
+            Assert.True(Until(() => got.Count == 2));
+            Assert.Equal(("P1", 2, "hello"), (got[0].publicId, got[0].chatType, got[0].text));
+            Assert.Equal(4, connect.GetLastChatData().stampId);
+            Assert.Equal(got, connect.GetChatList());
+        }
+
+        // The log replaces the cache sorted oldest first; a delete removes every entry with its chatId; a report reaches its callback only.
+        [Fact]
+        public void Room_LogDeleteAndReport()
+        {
+            var connect = Connected();
+            PhotonGuildChatData deleted = null, reported = null;
+            connect.onGuildChatDeleteReceiveCallback = d => deleted = d;
+            connect.onGuildChatReportReceiveCallback = d => reported = d;
+            var t = new DateTime(2026, 1, 1);
+            ServerEvent(ChatEvCode.ChatLog, new List<PhotonGuildChatData> {
+                new PhotonGuildChatData { chatId = "a", datetime = t.AddMinutes(3) }, new PhotonGuildChatData { chatId = "b", datetime = t.AddMinutes(2) },
+                new PhotonGuildChatData { chatId = "a", datetime = t.AddMinutes(1) } });
+            Assert.True(Until(() => connect.GetChatList().Count == 3));
+            Assert.Equal(new[] { "a", "b", "a" }, connect.GetChatList().Select(c => c.chatId));
+            Assert.Equal(t.AddMinutes(3), connect.GetLastChatData().datetime);
+
+            connect.ChatReport("b");
+            Assert.True(Until(() => reported != null));
+            Assert.Equal(("b", "P1"), (reported.chatId, reported.publicId));
+            Assert.Equal(3, connect.GetChatList().Count);
+
+            connect.ChatDelete("a");
+            Assert.True(Until(() => deleted != null));
+            Assert.Equal(new[] { "b" }, connect.GetChatList().Select(c => c.chatId));
+        }
+
+        [Fact]
+        public void Room_GvGAndGvEListsAreReplacedWhole_NgWordAndUpdateReachTheirCallbacks()
+        {
+            var connect = Connected();
+            int gvg = 0, gve = 0, ng = 0, update = 0;
+            connect.onGuildGvGReceiveCallback = () => gvg++;
+            connect.onGuildGvEReceiveCallback = () => gve++;
+            connect.onNgWordReceiveCallback = () => ng++;
+            connect.onUpdateGuildInfoCallBack = () => update++;
+            ServerEvent(ChatEvCode.GvGEvent, new List<PhotonGuildGvGData> { new PhotonGuildGvGData { roomName = "x" }, new PhotonGuildGvGData { roomName = "y" } });
+            ServerEvent(ChatEvCode.GvGEvent, new List<PhotonGuildGvGData> { new PhotonGuildGvGData { roomName = "z" } });
+            ServerEvent(ChatEvCode.GvEEvent, new List<PhotonGuildGvGData> { new PhotonGuildGvGData { roomName = "e" } });
+            PhotonNetwork.RaiseEvent((byte)ChatEvCode.NgWordEvent, null, true, new RaiseEventOptions { Receivers = ReceiverGroup.All });
+            connect.GuildUpdate();
+            Assert.True(Until(() => update == 1));
+            Assert.Equal((2, 1, 1), (gvg, gve, ng));
+            Assert.Equal(new[] { "z" }, connect.GetGvGList().Select(g => g.roomName));
+            Assert.Equal(new[] { "e" }, connect.GetGvEList().Select(g => g.roomName));
+
+            // ConnectRoom clears chat and battle lists.
+            connect.ConnectRoom(7, "P1");
+            Assert.Empty(connect.GetGvGList());
+        }
+
+        // A joining player does not refresh the online list; a leaving one does (a new list from the room).
+        [Fact]
+        public void Room_OnlineListRefreshesOnDisconnectOnly()
+        {
+            var connect = Connected();
+            var room = UnityEngine.Object.FindObjectOfType<GuildRoomConnect>();
+            var before = connect.GetLoginMemberPublicIdList();
+            int updates = 0;
+            connect.onUpdateLoginMemberCallback = () => updates++;
+            var other = new PhotonPlayer(false, 2, "other");
+            room.OnPhotonPlayerConnected(other);
+            Assert.Equal(0, updates);
+            room.OnPhotonPlayerDisconnected(other);
+            Assert.Equal(1, updates);
+            Assert.NotSame(before, connect.GetLoginMemberPublicIdList());
+            Assert.Equal(new[] { "P1" }, connect.GetLoginMemberPublicIdList());
+            Assert.True(connect.IsRoomMaster);
+        }
+
+        // ---- F2: founding and the non-member top ----
+
+        GuildNonJoinTop NonJoinTop()
+        {
+            var top = Make<GuildNonJoinTop>();
+            var popup = Make<GuildMakePopup>();
+            Set(top, "guildMakePopup", popup.gameObject);
+            top.Init();
+            return top;
+        }
+
+        [Theory]
+        [InlineData(4, false)]
+        [InlineData(5, true)]
+        public void NonJoinTop_MakeNeedsTheArenaRank_BackInNoneGoesToMyroom(int rank, bool opens)
+        {
+            ApiUser.Instance.SetMyHomeResponse(new MyRoomIndexResponse { TPublicInfo = new TPublicInfo { PublicId = "P1" }, Rank = rank });
+            var top = NonJoinTop();
+            Click(Field<UIButtonSwitch>(top, "makeButton"));
+            Assert.Equal(opens ? 2 : 1, UnityEngine.Object.FindObjectsOfType<GuildMakePopup>().Length);
+            Assert.Equal(!opens, Dialogs.isShowDialog);
+            if (!opens) Press(GuildStringConstants.POPUP_GUILD_LESS_ARENA_RANK_TITLE);
+
+            var search = Field<GuildSearch>(top, "guildSearch");
+            Click(Field<UIButtonSwitch>(top, "searchButton"));
+            Assert.True(search.gameObject.activeSelf);
+            Click(Field<UIButtonSwitch>(top, "backButton"));
+            Assert.False(search.gameObject.activeSelf);
+            Assert.Empty(loaded);
+            Click(Field<UIButtonSwitch>(top, "backButton"));
+            Assert.True(Until(() => loaded.Contains("MyroomScene")));
+        }
+
+        [Fact]
+        public void MakePopup_TrimsTheName_EmptyGreysTheButton_SuccessGoesToGuildScene()
+        {
+            Answer("api/Guild/Create", "{}");
+            var popup = Make<GuildMakePopup>();
+            popup.Setup();
+            var name = Field<InputField>(popup, "guildNameText");
+            var exec = Field<UIButton>(popup, "execButton");
+            Assert.True(Until(() => !exec.enabled));
+
+            name.text = "   ";
+            Assert.Equal("", name.text);
+            Click(exec);
+            EngineHost.Run(10);
+            Assert.Empty(server.Requests);
+            Assert.Same(Field<Material>(popup, "grayMaterial"), exec.image.material);
+
+            name.text = " Knights ";
+            Field<InputField>(popup, "detailText").text = "hi ";
+            Assert.True(exec.enabled);
+            Click(exec);
+            Press(GuildStringConstants.POPUP_GUILD_MAKE_TITLE);
+            Assert.Equal(new[] { "/api/Guild/Create {\"Name\":\"Knights\",\"Comment\":\"hi\",\"IsManualApproval\":false}" }, Sent());
+            Assert.True(Until(() => loaded.Contains("GuildScene")));
+        }
+
+        // The badge mission's wording shows while the mission is listed and not achieved.
+        [Theory]
+        [InlineData(true, false, "badge")]
+        [InlineData(true, true, "ギルドに所属して<color=#FFE68A>お得な効果</color>！")]
+        [InlineData(false, false, "ギルドに所属して<color=#FFE68A>お得な効果</color>！")]
+        public void RecommendPopup_SubtextAndJoin(bool listed, bool achieved, string subtext)
+        {
+            var guild = Guild(9, Member("M", 1));
+            var res = new GuildSearchRecommendedGuildResponse
+            {
+                TGuild = guild, GuildMasterMHeroId = 1, AverageLv = 12,
+                Info = new Info { Missions = new List<TMission> { new TMission { MMissionId = listed ? 50 : 51 } },
+                    MissionsIsAchieved = achieved ? new List<TMissionAchieved> { new TMissionAchieved { MMissionId = 50 } } : new List<TMissionAchieved>() },
+            };
+            var top = NonJoinTop();
+            var prefab = Make<GuildRecommendPopup>();
+            var itemPrefab = Make<GuildRecommendItem>();
+            Set(itemPrefab, "userIconButtonPrefab", Make<Assets.Game.Common.PlayerIconParts>().gameObject);
+            Set(prefab, "guildRecommendListItemPrefab", itemPrefab.gameObject);
+            Set(top, "recommendPrefab", prefab.gameObject);
+            top.MakeRecommendPopup(res);
+            var popup = UnityEngine.Object.FindObjectsOfType<GuildRecommendPopup>().Single(p => p != prefab);
+            Assert.Equal(subtext, Field<Text>(popup, "subText").text);
+            var item = Field<Transform>(popup, "itemParent").GetComponentInChildren<GuildRecommendItem>();
+            Assert.Equal(("g9", "共闘優先", "12", "4日"), (Field<Text>(item, "guildNameText").text, Field<Text>(item, "styleText").text,
+                Field<Text>(item, "guildRankText").text, Field<Text>(item, "formationDateText").text));
+            if (!listed) return;
+
+            Answer("api/Guild/JoinAdd", "{}");
+            Click(Field<UIButton>(popup, "execButton"));
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_TITLE);
+            Assert.Equal(new[] { "/api/Guild/JoinAdd {\"TGuildId\":9,\"Comment\":\"\"}" }, Sent());
+            Assert.True(Until(() => popup == null && loaded.Contains("GuildScene")));
+        }
+
+        // ---- F3: members and roles ----
+
+        GuildMember Members(params TGuildMember[] members)
+        {
+            Top.SetTGuild(Guild(7, members));
+            Make<GuildBasicData>();
+            var list = Make<GuildMember>();
+            Set(list, "guildMemberListItem", Make<GuildMemberListItem>().gameObject);
+            Set(list, "confirmPrefab", Make<GuildConfirmPopup>().gameObject);
+            list.Setup(Top.GetTGuild().TGuildMembers);
+            return list;
+        }
+
+        static List<GuildMemberListItem> Rows(GuildMember list)
+        {
+            return Field<List<GuildMemberListItem>>(list, "listItems");
+        }
+
+        [Fact]
+        public void MemberList_SortsMasterFirst_ThenPositionThenJoinDate()
+        {
+            var list = Members(Member("late", 0, 3), Member("P1", 1), Member("sub", 2, 5), Member("early", 0, 1));
+            Assert.Equal(new[] { "P1", "sub", "early", "late" }, Rows(list).Select(r => r.GetPublicId()));
+            list.SetMemberText(4, 3);
+            Assert.Equal("4 / 30", Field<Text>(list, "memberNumText").text);
+        }
+
+        // Expel asks first; cancel sends nothing. The answer's members replace the guild's, the list is rebuilt and the chat gate asked again.
+        [Fact]
+        public void MemberList_ExpelAfterConfirm()
+        {
+            Answer("api/Guild/Expel", new GuildExpelResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1) } });
+            var list = Members(Member("P1", 1), Member("x", 0));
+            var row = Rows(list)[1];
+            Click(Field<UIButton>(row, "expelButton"));
+            Press(GuildStringConstants.POPUP_EXILE_TITLE, false);
+            EngineHost.Run(5);
+            Assert.Empty(server.Requests);
+
+            Click(Field<UIButton>(row, "expelButton"));
+            Press(GuildStringConstants.POPUP_EXILE_TITLE);
+            Press(GuildStringConstants.POPUP_GUILD_EXPEL_TITLE);
+            Assert.Equal(new[] { "P1" }, Top.GetTGuild().TGuildMembers.Select(m => m.TPublicInfo.PublicId));
+            Assert.Equal(new[] { "P1" }, Rows(list).Select(r => r.GetPublicId()));
+            Assert.Equal("1", UnityEngine.Object.FindObjectOfType<GuildBasicData>().GetComponentsInChildren<Text>().Select(t => t.text).ElementAt(2));
+            Assert.True(Until(() => server.Requests.Count == 2));
+            Assert.Equal("/api/Guild/Expel {\"PublicId\":\"x\"}", Sent()[0]);
+            Assert.StartsWith("/api/chat/gate", Sent()[1].ToLower());
+        }
+
+        [Theory]
+        [InlineData(0, "appointmentButton", true, "サブマスターに任命しました。")]
+        [InlineData(2, "releaseButton", false, "サブマスターを解除しました。")]
+        public void MemberList_SubMasterOnOff(int position, string button, bool on, string message)
+        {
+            var after = Member("x", on ? 2 : 0);
+            Answer("api/Guild/UpdateSubMaster", new GuildUpdateSubMasterResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1), after } });
+            var list = Members(Member("P1", 1), Member("x", position));
+            Click(Field<UIButton>(Rows(list)[1], button));
+            var confirm = UnityEngine.Object.FindObjectsOfType<GuildConfirmPopup>().Last();
+            Click(Field<UIButton>(confirm, "execButton"));
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            Assert.Equal(message, Dialogs.CurrentDialog.messageText.text);
+            Press(GuildStringConstants.POPUP_GUILD_SUBMASTER_TITLE);
+            Assert.Equal("/api/Guild/UpdateSubMaster {\"IsSubMaster\":" + (on ? "true" : "false") + ",\"PublicId\":\"x\"}", Sent()[0]);
+            Assert.Equal(on ? "サブマスター" : "メンバー", Field<Text>(Rows(list)[1], "memberRank").text);
+        }
+
+        [Fact]
+        public void MemberList_MasterChangeReloadsTheGuildScene()
+        {
+            Answer("api/Guild/MasterChange", "{}");
+            var list = Members(Member("P1", 1), Member("x", 2));
+            Click(Field<UIButton>(Rows(list)[1], "masterChangeButton"));
+            Click(Field<UIButton>(UnityEngine.Object.FindObjectsOfType<GuildConfirmPopup>().Last(), "execButton"));
+            Press(GuildStringConstants.POPUP_GUILD_MASTERCHANGE_TITLE);
+            Assert.Equal(new[] { "/api/Guild/MasterChange {\"PublicId\":\"x\"}" }, Sent());
+            Assert.True(Until(() => loaded.Contains("GuildScene")));
+        }
+
+        [Theory]
+        [InlineData(0, 2 * 1440 + 300, "メンバー", "2日前")]
+        [InlineData(1, 185, "マスター", "3時間前")]
+        [InlineData(2, 37, "サブマスター", "40分前")]
+        [InlineData(0, 25, "メンバー", "20分前")]
+        [InlineData(5, 10, "エラー", "ログイン中")]
+        public void MemberRow_PositionLabelAndLastLogin(int position, double minutesAgo, string label, string login)
+        {
+            Top.SetTGuild(null);
+            var row = Make<GuildMemberListItem>();
+            row.Setup(Member("x", position, minutesAgo: minutesAgo), 0, true);
+            Assert.Equal((label, login), (Field<Text>(row, "memberRank").text, Field<Text>(row, "loginTime").text));
+        }
+
+        // ---- F4: another guild ----
+
+        GuildOtherTop OtherTop(TGuild guild)
+        {
+            EngineHost.PlaceholderDepth = 3;
+            var top = Make<GuildOtherTop>();
+            EngineHost.PlaceholderDepth = 2;
+            top.Init(guild, new GuildInvestmentInfo { InvestmentMStakItemInfos = new List<InvestmentMStakItemInfo> { new InvestmentMStakItemInfo { MStackItemId = 4120001, Quantity = 1500 } } });
+            return top;
+        }
+
+        [Fact]
+        public void OtherTop_ShowsDetails_AndCancelsAnExistingRequest()
+        {
+            Answer("api/Guild/JoinRemove", "{}");
+            var guild = Guild(9, Member("a", 0, level: 10), Member("M", 1, level: 21));
+            guild.IsManualApproval = true;
+            guild.TPlayerToGuildJoinRequests = new List<TPlayerToGuildJoinRequest>();
+            var top = OtherTop(guild);
+            int events = 0;
+            top.inviteEvent = () => events++;
+            var menu = Field<GuildDetailOtherMenu>(top, "guildDetailOtherMenu");
+            Assert.Equal(("nM", "4日", "15", "共闘優先", true), (Field<Text>(menu, "guildMasterNameText").text, Field<Text>(menu, "formationDateText").text,
+                Field<Text>(menu, "guildRankText").text, Field<Text>(menu, "styleText").text, Field<GameObject>(menu, "approval").activeSelf));
+            var invite = Field<UIButtonSwitch>(top, "inviteButton");
+            Assert.True(invite.gameObject.activeSelf);
+
+            Click(invite);
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_REMOVE_TITLE);
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_REMOVE_TITLE);
+            Assert.Equal(new[] { "/api/Guild/JoinRemove {\"TGuildId\":9}" }, Sent());
+            Assert.Equal(1, events);
+            // The button sends a request again.
+            Click(invite);
+            Press(GuildStringConstants.POPUP_INVITE_TITLE, false);
+        }
+
+        [Fact]
+        public void OtherTop_JoinRequestTurnsTheButtonToCancel_HiddenForAMember()
+        {
+            Answer("api/Guild/JoinAdd", "{}");
+            var guild = Guild(9, Member("M", 1));
+            guild.IsManualApproval = true;
+            var top = OtherTop(guild);
+            int events = 0;
+            top.inviteEvent = () => events++;
+            Click(Field<UIButtonSwitch>(top, "inviteButton"));
+            Press(GuildStringConstants.POPUP_INVITE_TITLE);
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_REQUEST_TITLE);
+            Assert.Equal(new[] { "/api/Guild/JoinAdd {\"TGuildId\":9,\"Comment\":\"\"}" }, Sent());
+            Assert.Equal(1, events);
+            Assert.Empty(loaded);
+            Click(Field<UIButtonSwitch>(top, "inviteButton"));
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_REMOVE_TITLE, false);
+
+            Top.SetTGuild(Guild(7, Member("P1", 1)));
+            Assert.False(Field<UIButtonSwitch>(OtherTop(guild), "inviteButton").gameObject.activeSelf);
+        }
+
+        // ---- F5: display helpers ----
+
+        [Fact]
+        public void CoinGroup_ShowsOnlyRedCoins_NeedFlooredAtZero_PersonalCoinsLessInvestments()
+        {
+            var coins = Make<GuildCoinGroup>();
+            var text = Field<Text>(coins, "redCoinText");
+            coins.SetGuildCoinsData(new List<InvestmentMStakItemInfo> { new InvestmentMStakItemInfo { MStackItemId = 4120001, Quantity = 1234 }, new InvestmentMStakItemInfo { MStackItemId = 4120002, Quantity = 9 } });
+            Assert.Equal("1,234", text.text);
+            coins.SetGuildCoinsData((List<TGuildMemberInvestment>)null);
+            Assert.Equal("0", text.text);
+            var invested = new List<InvestmentMStakItemInfo> { new InvestmentMStakItemInfo { MStackItemId = 4120001, Quantity = 1200 } };
+            coins.SetLevelUpNeedCoins(new List<MGuildLvUpRequestItems> { new MGuildLvUpRequestItems { MStackItemId = 4120001, Quantity = 1000 } }, invested);
+            Assert.Equal("0", text.text);
+            coins.SetLevelUpNeedCoins(new List<MGuildLvUpRequestItems> { new MGuildLvUpRequestItems { MStackItemId = 4120001, Quantity = 5000 } }, invested);
+            Assert.Equal("3800", text.text);
+
+            ApiUser.Instance.UpdateTStackItems(new List<TStackItem> { new TStackItem { MStackItemId = 4120001, Quantity = 2000 } });
+            coins.SetParsonalGuildCoin(invested);
+            Assert.Equal(("800", 800, 800), (text.text, coins.GetGuildCoinNum(), ApiUser.Instance.GetTStackItems()[0].Quantity.Value));
+        }
+
+        [Fact]
+        public void CameraDrag_SwapsAxes_DecaysAndClampsTheYaw()
+        {
+            var drag = Make<GuildCameraDrag>();
+            var cam = Field<Camera>(drag, "dragCamera");
+            EngineHost.Step();
+            Assert.Equal(Field<float>(drag, "defaultScale"), cam.fieldOfView);
+            drag.OnBeginDrag(null);
+            drag.OnDrag(new PointerEventData(null) { delta = new Vector2(-300, 0) });
+            EngineHost.Step();
+            Assert.Equal(3f, cam.transform.localEulerAngles.y, 3);
+            EngineHost.Run(40);
+            Assert.Equal(-1.52f + 15f, cam.transform.localEulerAngles.y, 3);
+            Assert.Equal(Vector2.zero, Field<Vector2>(drag, "velocity"));
+        }
+
+        [Theory]
+        [InlineData(0, "")]
+        [InlineData(1, "未設定")]
+        [InlineData(10, "夜中心")]
+        [InlineData(11, "")]
+        public void StyleText_OneBased(int style, string text)
+        {
+            Assert.Equal(text, GuildStringConstants.GetGuildStyleText(style));
+        }
+    }
+}
