@@ -136,6 +136,31 @@ namespace Realize.Tests
             return new TGuild { Id = id, Name = "g" + id, Level = 3, GuildStyleType = 3, GuildCreateDate = DateTime.Now.AddDays(-4).AddHours(-1), TGuildMembers = members.ToList() };
         }
 
+        // The guild scene: a member gets the member list, the guild's heroes and the room; a player without a guild the top and a recommendation.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void GuildScene_LoadsTheGuild(bool member)
+        {
+            var guild = Guild(7, Member("P1", 1), Member("x", 0));
+            Answer("api/Guild/Info", new GuildInfoResponse { TGuild = member ? guild : null });
+            Answer("api/Guild/SearchRecommendedGuild", "{\"TGuild\": null}");
+            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            var top = Top;
+            var list = Members();
+            Top.SetTGuild(null);
+            var nonJoin = NonJoinTop();
+            Set(top, "guildMember", list);
+            Set(top, "guildNonJoinTop", nonJoin);
+            top.enabled = true;
+            Assert.True(Until(() => member ? PhotonNetwork.inRoom : server.Requests.Count == 2));
+            Assert.Equal(member, Top.isGuildJoin());
+            Assert.Equal((member, !member), (list.gameObject.activeSelf, nonJoin.gameObject.activeSelf));
+            Assert.Equal(member ? 2 : 0, Rows(list).Count);
+            Assert.Equal(member ? new[] { "P1", "x" } : new string[0], GuildHero.Instance.transform.Cast<Transform>().Select(c => c.name).Where(n => n.Length < 3));
+            Assert.EndsWith(member ? "Gate {}" : "SearchRecommendedGuild {}", Sent()[1]);
+        }
+
         // ---- F1: the guild room ----
 
         GuildConnect Connected()
