@@ -329,6 +329,36 @@ namespace Realize.Tests
             Assert.True(Until(() => loaded.Contains("GuildScene")));
         }
 
+        // The recruiting chat: one post per recruiting guild; a guild already asked shows a greyed "requested" button, the others send a request.
+        [Fact]
+        public void NonJoinTop_ChatListsRecruitingGuilds()
+        {
+            var asked = Guild(8, Member("M8", 1));
+            asked.TPlayerToGuildJoinRequests = new List<TPlayerToGuildJoinRequest>();
+            var open = Guild(9, Member("M9", 1));
+            open.Comment = "join us";
+            open.IsManualApproval = true;
+            Answer("api/Guild/SearchRecruitingGuild", new GuildSearchRecruitingGuildResponse { TGuilds = new List<TGuild> { asked, open } });
+            Answer("api/Guild/JoinAdd", "{}");
+            var top = NonJoinTop();
+            var popup = Make<GuildChatListPopup>();
+            Set(popup, "wantedChatItemPrefab", Make<WantedChatItem>());
+            Set(top, "chatPrefab", popup.gameObject);
+            Click(Field<UIButtonSwitch>(top, "chatButton"));
+            var parent = Field<Transform>(UnityEngine.Object.FindObjectsOfType<GuildChatListPopup>().Single(p => p != popup), "itemParent");
+            Assert.True(Until(() => parent.childCount == 2));
+            var items = parent.GetComponentsInChildren<WantedChatItem>();
+            Assert.Equal(new Vector2(422, 24) + new Vector2(30, 175), items[1].otherBalloon.balloon.sizeDelta);
+            Assert.Equal((false, GuildStringConstants.JOINED_BUTTON_MSG), (items[0].otherBalloon.joinButton.interactable, items[0].otherBalloon.joinButtonText.text));
+            Assert.Equal(("join us", true), (items[1].otherBalloon.messageText.text, items[1].otherBalloon.gameObject.activeSelf));
+
+            items[1].otherBalloon.joinButton.OnPointerClick(null);
+            Press(GuildStringConstants.POPUP_INVITE_TITLE);
+            Press(GuildStringConstants.POPUP_GUILD_JOIN_REQUEST_TITLE);
+            Assert.Equal("/api/Guild/JoinAdd {\"TGuildId\":9,\"Comment\":\"\"}", Sent()[1]);
+            Assert.False(items[1].otherBalloon.joinButton.interactable);
+        }
+
         // The badge mission's wording shows while the mission is listed and not achieved.
         [Theory]
         [InlineData(true, false, "badge")]

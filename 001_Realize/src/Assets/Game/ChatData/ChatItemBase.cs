@@ -1,4 +1,3 @@
-using System;
 using Assets.API.User;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,10 +10,9 @@ namespace Assets.Game.ChatData
     /// </summary>
     public abstract class ChatItemBase : MonoBehaviour
     {
-        [Serializable]
-        public class Balloon
+        /// <summary>One side's balloon and its parts.</summary>
+        public class Balloon : MonoBehaviour
         {
-            public GameObject root;
             public RectTransform balloon;
             public Text nameText;
             public Text messageText;
@@ -39,8 +37,8 @@ namespace Assets.Game.ChatData
         {
             UpdateValue();
             bool own = chatData.publicId != null && chatData.publicId == SingletonMonoBehaviour<ApiUser>.Instance.GetPublicId();
-            ownBalloon.root.SetActive(own);
-            otherBalloon.root.SetActive(!own);
+            ownBalloon.gameObject.SetActive(own);
+            otherBalloon.gameObject.SetActive(!own);
             var b = own ? ownBalloon : otherBalloon;
             b.nameText.text = chatData.name;
             b.messageText.text = chatData.text;
