@@ -24,7 +24,10 @@ namespace Realize.Start
             {
                 Root<GuildSceneControler>();
                 Root<Assets.Game.Guild.GuildBasicData>();
+                // The guild top's panels nest deeper than the default placeholders reach.
+                EngineHost.PlaceholderDepth = 4;
                 Root<Assets.Game.Guild.GuildTop>();
+                EngineHost.PlaceholderDepth = 2;
             },
         };
 
