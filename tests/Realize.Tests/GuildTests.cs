@@ -201,6 +201,20 @@ namespace Realize.Tests
             Assert.Equal(got, connect.GetChatList());
         }
 
+        // A failed chat gate offers a retry; the retry connects the room.
+        [Fact]
+        public void ChatGateFailure_RetriesUntilTheRoomConnects()
+        {
+            Answer("Api/Chat/Gate", "{\"ErrorCode\": \"E1\"}");
+            Top.SetTGuild(Guild(7, Member("P1", 1)));
+            Top.CheckChatGateRetry();
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            Press(GuildStringConstants.POPUP_CHAT_GATE_TITLE);
+            Assert.True(Until(() => PhotonNetwork.inRoom));
+            Assert.Equal(2, server.Requests.Count);
+        }
+
         // The log replaces the cache sorted oldest first; a delete removes every entry with its chatId; a report reaches its callback only.
         [Fact]
         public void Room_LogDeleteAndReport()

@@ -32,11 +32,7 @@ namespace Assets.Game.Guild
         {
             var api = GuildApi.GuildSearchRecruitingGuild(new GuildSearchRecruitingGuildRequest());
             yield return api.WaitForDone();
-            if (api.IsConnectionError || api.IsError)
-            {
-                SingletonMonoBehaviour<UIControler>.Instance.OpenGameError(api);
-                yield break;
-            }
+            if (!GuildTop.CheckApi(api, () => StartCoroutine(Load(isGuildMember)))) yield break;
             var own = isGuildMember ? SingletonMonoBehaviour<GuildTop>.Instance.GetTGuild() : null;
             foreach (var tGuild in api.response.TGuilds ?? new List<TGuild>())
             {

@@ -29,11 +29,7 @@ namespace Assets.Game.Guild
         {
             var api = GuildApi.GuildSearchGuild(new GuildSearchGuildRequest { Name = name });
             yield return api.WaitForDone();
-            if (api.IsConnectionError || api.IsError)
-            {
-                SingletonMonoBehaviour<UIControler>.Instance.OpenGameError(api);
-                yield break;
-            }
+            if (!GuildTop.CheckApi(api, () => StartCoroutine(Search(name)))) yield break;
             ResetResult();
             foreach (var tGuild in api.response.TGuilds ?? new List<TGuild>())
             {

@@ -143,7 +143,7 @@ namespace Assets.Game.Guild
         }
 
         /// <summary>True when the answer is good; a connection error offers retry or title, a game error its dialog.</summary>
-        static bool CheckApi(ApiRequest api, Action retry)
+        public static bool CheckApi(ApiRequest api, Action retry)
         {
             if (api.IsConnectionError)
             {

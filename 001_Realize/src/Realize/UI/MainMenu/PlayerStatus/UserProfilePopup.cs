@@ -33,12 +33,7 @@ namespace Realize.UI.MainMenu.PlayerStatus
         {
             var api = UserApi.UserOtherPlayerStatus(new UserOtherPlayerStatusRequest { PublicId = publicId });
             yield return api.WaitForDone();
-            if (api.IsConnectionError || api.IsError)
-            {
-                SingletonMonoBehaviour<UIControler>.Instance.OpenGameError(api);
-                Destroy(gameObject);
-                yield break;
-            }
+            if (!Assets.Game.Guild.GuildTop.CheckApi(api, () => StartCoroutine(Load(publicId)))) yield break;
             var info = api.response.TPublicInfo;
             nameText.text = info.Name;
             levelText.text = info.Level.GetValueOrDefault().ToString();
