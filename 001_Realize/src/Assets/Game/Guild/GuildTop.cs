@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using Assets.API.User;
 using Assets.UI.Dialog;
 using Assets.UI.MoveScene;
 using Realize.Net.Api;
