@@ -502,6 +502,22 @@ namespace Realize.Tests
             Assert.Equal((label, login), (Field<Text>(row, "memberRank").text, Field<Text>(row, "loginTime").text));
         }
 
+        // The viewer's and the row's positions pick the actions; appointing stops at the cap (game parameter 73 = 2 here).
+        [Theory]
+        [InlineData(1, 0, 1, "appointment,expel")]
+        [InlineData(1, 0, 2, "expel")]
+        [InlineData(1, 2, 1, "masterChange,release,expel")]
+        [InlineData(2, 0, 1, "")]
+        [InlineData(0, 0, 1, "")]
+        public void MemberRow_ActionsByPositions(int viewer, int row, int subMasters, string shown)
+        {
+            Top.SetTGuild(Guild(7, Member("P1", viewer)));
+            var item = Make<GuildMemberListItem>();
+            item.Setup(Member("x", row), subMasters, false);
+            var names = new[] { "masterChange", "appointment", "release", "expel" };
+            Assert.Equal(shown, string.Join(",", names.Where(n => Field<UIButton>(item, n + "Button").gameObject.activeSelf)));
+        }
+
         // ---- F4: another guild ----
 
         GuildOtherTop OtherTop(TGuild guild)
