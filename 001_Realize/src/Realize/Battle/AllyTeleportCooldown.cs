@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UI.Common;
+using Realize.Battle.Controller;
 using UnityEngine.UI;
 
 namespace Realize.Battle

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UI.Common;
+using Realize.Battle.Controller;
 
 
 namespace Realize.Battle

@@ -31,9 +31,9 @@ namespace Realize.Battle.Controller
                 // in master data.
                 mHerosInBattle.Add(mheros.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
             }
-            // Counts heroes whose MRoleId is 3. With CertainCount 2, two or more such allies clear
+            // Counts heroes whose MRoleId is 1 (Attacker). With CertainCount 2, two or more such allies clear
             // it, and a CertainCount of 0 always clears.
-            if (mHerosInBattle.FindAll(c => c.MRoleId == 3).Count >= deteal.CertainCount)
+            if (mHerosInBattle.FindAll(c => c.MRoleId == 1).Count >= deteal.CertainCount)
                 clearFlag = true;
         }
     }

@@ -259,7 +259,7 @@ namespace Realize.Battle.Controller
     {
       switch (chr.team)
       {
-        case Team.NEUTRALS:
+        case Team.Neutral:
           return UnitType.Neutral;
         default:
           return HudUtil.IsAlly(chr.team) ? UnitType.Ally : UnitType.Enemy;
@@ -274,7 +274,7 @@ namespace Realize.Battle.Controller
       // controlled character and the ally sprite otherwise. Everyone else gets the enemy sprite.
       switch (chr.team)
       {
-        case Team.NEUTRALS:
+        case Team.Neutral:
           return neutralHealthSprite;
         default:
           return HudUtil.IsAlly(chr.team) ? HudUtil.ownerCharacterModel != chr ? allyHealhSprite : playerHealhSprite : enemyHealhSprite;

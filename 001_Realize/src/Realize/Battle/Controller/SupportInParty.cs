@@ -25,9 +25,9 @@ namespace Realize.Battle.Controller
                 // First throws if an ally's MasterId has no MHeroes entry.
                 parties.Add(heroes.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
             }
-            // Counts allies whose role id is 3, so a CertainCount of 2 needs two such allies. This
+            // Counts allies whose role id is 2 (Support), so a CertainCount of 2 needs two such allies. This
             // is checked once, at Init.
-            if (parties.FindAll(c => c.MRoleId == 3).Count >= deteal.CertainCount)
+            if (parties.FindAll(c => c.MRoleId == 2).Count >= deteal.CertainCount)
             {
                 clearFlag = true;
             }
