@@ -18,22 +18,3 @@ namespace Realize.Battle.Model
 		public EnumParameterFieldsAttribute(params string[] fields) { this.fields = fields; }
 	}
 }
-
-namespace Realize.Battle.Model.Passive
-{
-	/// <summary>Description strings of a passive condition type.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public class PassiveSkillConditionDescriptionAttritubes : Attribute
-	{
-		public readonly string[] descriptions;
-		public PassiveSkillConditionDescriptionAttritubes(params string[] descriptions) { this.descriptions = descriptions; }
-	}
-
-	/// <summary>Description strings of a passive effect type.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public class PassiveSkillEffectDescriptionAttritubes : Attribute
-	{
-		public readonly string[] descriptions;
-		public PassiveSkillEffectDescriptionAttritubes(params string[] descriptions) { this.descriptions = descriptions; }
-	}
-}
