@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using UI.Common;
-using Realize.Battle.Controller;
+using LocalBattle = Realize.Battle.Controller.LocalBattle;
 using UnityEngine.UI;
 
 namespace Realize.Battle

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UI.Common;
-using Realize.Battle.Controller;
+using LocalBattle = Realize.Battle.Controller.LocalBattle;
 
 
 namespace Realize.Battle

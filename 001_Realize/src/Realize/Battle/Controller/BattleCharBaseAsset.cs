@@ -10,7 +10,7 @@ namespace Realize.Battle.Controller
   /// </summary>
   public class BattleCharBaseAsset
   {
-    public Character basePrefab;
+    public View.Character basePrefab;
     public RuntimeAnimatorController animatorController;
   }
 }

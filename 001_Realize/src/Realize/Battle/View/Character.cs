@@ -13,7 +13,7 @@ namespace Realize.Battle.View
 		public Model.Character model;
 		public Parameter localParam;
 		public BehaviourTreeAIControl btAiControl;
-		public BattleEffectType deadEffectType = BattleEffectType.DeadEffect;
+		public BattleEffectType deadEffectType = BattleEffectType.MonsterDead;
 		public bool emitDeadEffectOnDeadStart;
 		public bool enableAttackFlash = true;
 		public bool willRendered = true;
