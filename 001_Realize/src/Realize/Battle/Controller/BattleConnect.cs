@@ -53,7 +53,9 @@ namespace Realize.Battle.Controller
 		/// <summary>Connects to endPoint:port and joins (or creates) the room; the ticket authenticates.</summary>
 		public IEnumerator Connect(string endPoint, int port, string roomName, string pluginName, string ticket, int battleId)
 		{
-			PhotonNetwork.AuthValues = new AuthenticationValues(ticket);
+			var auth = new AuthenticationValues();
+			auth.AddAuthParameter("ticket", ticket);
+			PhotonNetwork.AuthValues = auth;
 			PhotonNetwork.ConnectToMaster(endPoint, port, pluginName, battleId.ToString());
 			yield return new WaitUntil(() => PhotonNetwork.connectedAndReady || PhotonNetwork.connectionStateDetailed == ClientState.Disconnected);
 			if (!PhotonNetwork.connectedAndReady) yield break;

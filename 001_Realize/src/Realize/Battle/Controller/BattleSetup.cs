@@ -22,7 +22,7 @@ namespace Realize.Battle.Controller
 
 		public string normalBgm;
 		public LevelMap currLevelMap;
-		public View.Map currMap;
+		[NonSerialized] public View.Map currMap;
 		[NonSerialized] public MapJumpEvent onMapJumpEvent = new MapJumpEvent();
 		/// <summary>Called with (index, count) as each map character is created.</summary>
 		public Action<int, int> onMonsterCreation;

@@ -27,7 +27,7 @@ namespace Realize.Battle.Controller
 
 		public Game model { get; protected set; }
 		public BattleOptionSetup option { get; private set; }
-		public View.Character ownCharacter;
+		[NonSerialized] public View.Character ownCharacter;
 		public Player ownPlayer;
 		public Team ownTeam = Team.A;
 		bool isStarted;

@@ -149,7 +149,7 @@ namespace Realize.Battle.Controller
 
 		private void CleanUp()
 		{
-			healWorks.RemoveAll(w => !w.isEmpty);
+			healWorks.RemoveAll(w => w.isEmpty);
 		}
 
 		public void Flush()

@@ -20,10 +20,10 @@ namespace Realize.Battle.Effect
 		public int childEventNum = 1;
 		public float childEventInterval = 0.2f;
 		[NonSerialized] public ChildEffectEvent onChildEffectEvent = new ChildEffectEvent();
-		public Transform sender;
-		public View.Character senderCharacter;
-		public Transform target;
-		public View.Character targetCharacter;
+		[NonSerialized] public Transform sender;
+		[NonSerialized] public View.Character senderCharacter;
+		[NonSerialized] public Transform target;
+		[NonSerialized] public View.Character targetCharacter;
 		public bool isPlaying { get; private set; }
 
 		/// <summary>Plays from the hit's sender to its target.</summary>

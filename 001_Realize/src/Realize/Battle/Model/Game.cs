@@ -199,6 +199,7 @@ namespace Realize.Battle.Model
 		public void CaptureCastStart(Character chr, Tower tower)
 		{
 			if (!IsPlaying || chr.IsDead() || tower.team == chr.team) return;
+			if (chr.cast.IsCasting()) CastCancel(chr);
 			chr.cast.Start(CastType.Capture, float.MaxValue, tower);
 			if (!tower.capturingCharacters.Contains(chr)) tower.capturingCharacters.Add(chr);
 			tower.capturingTeam = chr.team;

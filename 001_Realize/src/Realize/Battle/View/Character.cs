@@ -20,7 +20,7 @@ namespace Realize.Battle.View
 		public float headHeight = 2f;
 		public int currentWeaponRarity;
 		public HitData deadHitData;
-		public Transform mTrans;
+		[System.NonSerialized] public Transform mTrans;
 		public CharacterMove move;
 		public CharacterCast cast;
 

@@ -15,7 +15,7 @@ namespace Realize.Battle.Controller.AI
 
 		public override void OnStart()
 		{
-			if (self == null) self = GetComponent<View.Character>();
+			if (self == null) self = gameObject.GetComponent<View.Character>();
 		}
 
 		public override TaskStatus OnUpdate()
