@@ -13,6 +13,7 @@ using Realize.Battle.Model;
 using Realize.Net.Master;
 using UnityEngine;
 using UnityEngine.UI;
+using BehaviorDesigner.Runtime.Tasks;
 using Xunit;
 using Chr = Realize.Battle.Model.Character;
 using ViewChr = Realize.Battle.View.Character;
@@ -544,5 +545,278 @@ public class BattleTests : IDisposable
         BattleSetup.instance.onMapJumpEvent.Invoke(new int[0]);
         eff3.onChildEffectEvent.Invoke(eff3, 1);
         Assert.Equal(21f, own.health.mp);
+    }
+
+    // I7: the arena flow and ArenaClock.
+    [Fact]
+    public void Arena_CountsDownInTheCageThenEndsOnEvent50()
+    {
+        EngineHost.RegisterScene("BattleResult", () => { });
+        var battle = Battle(new GameConfig { gameTime = 6 });
+        battle.ownTeam = Team.B;
+        var own = Own(battle);
+        own.team = Team.B;
+        var enemy = Add(battle, Team.A, 2);
+        var arena = new GameObject("arena").AddComponent<ArenaController>();
+        arena.battle = battle;
+        EngineHost.Step();
+        var map = new GameObject("map").AddComponent<Realize.Battle.View.Map>();
+        map.spawn.aTeam.position = new Realize.Battle.Model.Vector(5, 0);
+        battle.GameStart();
+        arena.StartCoroutine(arena.PlayInCage(map, 3));
+        var shown = new List<string>();
+        var message = MessageShow.Instance.messageText;
+        for (int i = 0; i < 120; i++)
+        {
+            EngineHost.Step();
+            if (shown.LastOrDefault() != message.text) shown.Add(message.text);
+            if (i == 10) Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<ArenaBasePointObstacle>().Count(o => o != arena.spawnCageObstacle));
+        }
+        Assert.Equal(new[] { "3", "2", "1", "GO!" }, shown);
+        Assert.Equal("announce_go", arena.announcer.lastCall);
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<ArenaBasePointObstacle>(), o => o != arena.spawnCageObstacle);
+
+        Kill(battle, enemy, own);
+        EngineHost.Run(120);
+        Assert.True(battle.model.IsEnd);
+        Assert.Equal(BattleSequencer.Type.ArenaWin, arena.sequencer.lastPlayed);
+        Assert.False(OwnCharacterControl.Instance.enableControl);
+        EngineHost.Run(5);
+        Assert.NotEqual("BattleResult", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        PhotonNetwork.OnEventCall(50, null, 0);
+        Assert.True(EngineHost.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "BattleResult", 200));
+    }
+
+    class FakeTime : SystemTime
+    {
+        public float now;
+        public override float localTime { get { return now; } }
+    }
+
+    static (Action<float, float> adjust, Action<float> sent) Clock(FakeTime time, List<float> sends)
+    {
+        var type = typeof(ArenaBattle).Assembly.GetType("Realize.Battle.Controller.ArenaClock");
+        var clock = Activator.CreateInstance(type, true);
+        type.GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(clock, new object[] { time });
+        type.GetField("onSendRequest").SetValue(clock, (Action<float>)sends.Add);
+        return ((send, server) => type.GetMethod("OnAdjust").Invoke(clock, new object[] { send, server }),
+            now => { time.now = now; type.GetMethod("Update").Invoke(clock, null); });
+    }
+
+    [Fact]
+    public void ArenaClock_AveragesKeptLatencies_AndDropsStaleReplies()
+    {
+        var time = new FakeTime();
+        var (adjust, _) = Clock(time, new List<float>());
+        time.now = 10.4f;
+        adjust(10.0f, 50f);
+        Assert.Equal(39.6f, time.adjustment, 3);
+        time.now = 11.4f;
+        adjust(11.0f, 51f);
+        time.now = 12.8f;
+        adjust(12.0f, 52f);
+        Assert.Equal(52f - 12.8f - 0.2f, time.adjustment, 3);
+        adjust(11.5f, 99f);
+        Assert.Equal(52f - 12.8f - 0.2f, time.adjustment, 3);
+    }
+
+    [Fact]
+    public void ArenaClock_PollsSlowerWithMoreThanFiveKeptSamples()
+    {
+        var time = new FakeTime();
+        var sends = new List<float>();
+        var (adjust, update) = Clock(time, sends);
+        for (float t = 0.5f; t <= 4f; t += 0.5f) update(t);
+        Assert.Equal(new[] { 1.5f, 3f }, sends);
+        var lat = new[] { 0.1f, 0.1f, 0.1f, 0.1f, 0.1f, 0.1f, 0.3f };
+        for (int i = 0; i < lat.Length; i++)
+        {
+            time.now = 5f + i + 2 * lat[i];
+            adjust(5f + i, 100f);
+        }
+        sends.Clear();
+        for (float t = 12f; t <= 22f; t += 0.5f) update(t);
+        Assert.Equal(new[] { 12f, 17.5f }, sends);
+    }
+
+    [Fact]
+    public void ArenaBattle_JoinsStartsAndSyncsOverTheRoom()
+    {
+        var arena = new GameObject("arena").AddComponent<ArenaBattle>();
+        arena.GameInit(new GameConfig(), new BattleOptionSetup(true));
+        var player = new Player { id = 3, team = Team.A, member = new Realize.Net.Model.TArenaTeamMember { Name = "p3" } };
+        arena.model.EntryPlayer(player);
+        var connect = new GameObject("connect").AddComponent<BattleConnect>();
+        connect.StartCoroutine(connect.Connect("127.0.0.1", 5055, "room", "plugin", "ticket", 9));
+        Assert.True(EngineHost.RunUntil(() => connect.joined, 50));
+        var chats = new List<string>();
+        connect.battleChatEvent.SetMemberGetter(actor => ArenaBattle.GetPlayerByActorNr(actor)?.member);
+        connect.onChatRecieve.AddListener((m, text) => chats.Add(m.Name + ":" + text));
+
+        arena.RaiseEvent(BattleCode.PlayerId, 3, ReceiverGroup.All);
+        arena.UpdateLoadingProgress(0.5f, 3);
+        arena.GameStart();
+        Assert.False(arena.IsPlaying());
+        EngineHost.Step();
+        Assert.True(arena.IsPlaying());
+        Assert.False(arena.model.IsPauseAllowed);
+        Assert.Same(player, ArenaBattle.GetPlayerByActorNr(PhotonNetwork.player.ID));
+        PhotonNetwork.RaiseEvent((byte)BattleCode.Chat, "hi", true, new RaiseEventOptions { Receivers = ReceiverGroup.All });
+        EngineHost.Run(60);
+        Assert.Equal(new[] { "p3:hi" }, chats);
+        Assert.InRange(arena.systemTime.adjustment, -0.2f, -0.01f);
+    }
+
+    // I9: HUD widgets.
+    [Fact]
+    public void TeleportCooldown_FillsAndCountsDown()
+    {
+        var battle = Battle(new GameConfig { allyTeleport = new GameConfig.AllyTeleportConfig { cooldownTime = 10f } });
+        var own = Own(battle);
+        var ui = new GameObject("tp").AddComponent<AllyTeleportCooldown>();
+        ui.ownCharacter = OwnCharacterControl.Instance;
+        ui.counters = new[] { new AllyTeleportCooldown.TeleportCounterUI { baseObj = new GameObject("b"), image = new GameObject("i").AddComponent<Image>(), coolDown = new GameObject("t").AddComponent<Text>() } };
+        battle.GameStart();
+        own.allyTeleport.restCooldown = 3.1f;
+        EngineHost.Run(3);
+        Assert.True(ui.counters[0].baseObj.activeSelf);
+        Assert.Equal("3", ui.counters[0].coolDown.text);
+        Assert.Equal(0.7f, ui.counters[0].image.fillAmount, 2);
+        EngineHost.Run(100);
+        Assert.False(ui.counters[0].baseObj.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(0.5f, 0.5f, false)]
+    [InlineData(0.2f, 0.5f, false)]
+    [InlineData(0.19f, 0.5f, true)]
+    [InlineData(0.5f, 0.1f, true)]
+    public void PinchWarning_BelowTheRate(float hp, float mp, bool shown)
+    {
+        var menu = new GameObject("menu").AddComponent<BattleMenu>();
+        menu.UpdateBattleMenuPinch(hp, mp);
+        var pinch = (Transform)typeof(BattleMenu).GetField("pinch", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+        Assert.Equal(shown, pinch.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Ping_OncePerIntervalExceptStop()
+    {
+        var battle = Battle();
+        var own = Own(battle);
+        var pings = new List<byte>();
+        battle.onPing.AddListener((c, type, pos) => pings.Add(type));
+        var ui = new GameObject("ping").AddComponent<BattlePingUi>();
+        Assert.True(ui.SendPing(own, PingType.Charge, own.position));
+        Assert.False(ui.SendPing(own, PingType.Good, own.position));
+        Assert.True(ui.SendPing(own, PingType.Stop, own.position));
+        ui.UpdatePingObjects(0.5f);
+        Assert.False(ui.SendPing(own, PingType.Good, own.position));
+        ui.UpdatePingObjects(0.5f);
+        Assert.True(ui.SendPing(own, PingType.Good, own.position));
+        ui.EnablePingFunction(false);
+        Assert.False(ui.SendPing(own, PingType.Stop, own.position));
+        Assert.Equal(new byte[] { (byte)PingType.Charge, (byte)PingType.Stop, (byte)PingType.Good }, pings);
+    }
+
+    [Fact]
+    public void TowerEvents_FireOnTransitionsOnly()
+    {
+        var battle = Battle();
+        var own = Own(battle);
+        battle.ownPlayer = new Player { ownCharacter = own };
+        var guardian = Add(battle, Team.Neutral, 7, true);
+        var tower = new Tower { name = "t", team = Team.B, captureProgress = 100f };
+        tower.guardians.Add(guardian);
+        battle.model.AddTower(tower);
+        var log = new List<string>();
+        var n = TowerEventNotifier.Instance;
+        n.onCapturableChangedEvent.AddListener((t, c) => log.Add("capturable " + c));
+        n.onChangedToNeutral.AddListener((t, team) => log.Add("neutral " + team));
+        n.onCaptured.AddListener((t, team, mine) => log.Add("captured " + team + " " + mine));
+        n.onCancel.AddListener((t, team) => log.Add("cancel " + team));
+        battle.GameStart();
+        EngineHost.Run(3);
+        Kill(battle, guardian, own);
+        EngineHost.Run(3);
+        battle.CaptureCastStart(own, tower);
+        EngineHost.Run(60);
+        battle.CastCancel(own);
+        battle.CaptureCastStart(own, tower);
+        EngineHost.Run(330);
+        Assert.Equal(new[] { "capturable True", "cancel A", "neutral B", "captured A True" }, log);
+    }
+
+    // I10: AI.
+    [Theory]
+    [InlineData(100, true, 1, 90f, 100f)]
+    [InlineData(0, true, 0, 60f, 90f)]
+    [InlineData(0, false, 1, 90f, 100f)]
+    public void RaAttackSkill_AttacksOrUsesASkill(int attackRatio, bool hasSkill, int skills, float enemyHp, float ownMp)
+    {
+        var battle = Battle();
+        var own = Own(battle);
+        var enemy = Add(battle, Team.B, 7, true);
+        if (hasSkill) GiveSkill(own);
+        var used = new List<short>();
+        battle.onActiveSkill.AddListener((c, i, t) => used.Add(i));
+        battle.GameStart();
+        var task = new RaAttackSkill { attackRatio = attackRatio, skillIndices = new[] { 0 }, gameObject = own.view.gameObject, targetView = enemy.view };
+        task.OnStart();
+        Assert.Equal(TaskStatus.Running, task.OnUpdate());
+        Assert.Equal(enemyHp, enemy.health.hp);
+        Assert.Equal(ownMp, own.health.mp);
+        Assert.Equal(1 - skills, used.Count);
+        own.attack.comboLock = true;
+        task.attackRatio = 100;
+        task.OnUpdate();
+        Assert.Equal(enemyHp, enemy.health.hp);
+        enemy.position = new Realize.Battle.Model.Vector(10, 0);
+        Assert.Equal(TaskStatus.Success, task.OnUpdate());
+    }
+
+    // L1: battle timeline events.
+    [Fact]
+    public void TimelineEvents_VoiceTitleAnimatorAndTargets()
+    {
+        var battle = Battle();
+        var own = Own(battle, 4);
+        var boss = Add(battle, Team.B, 7, true, 500f);
+        Add(battle, Team.B, 8, true, 50f);
+        var root = new GameObject("timeline");
+        var ctrl = root.AddComponent<JaltaVan.TimelineCtrl>();
+        var container = new GameObject("container").AddComponent<USTimelineContainer>();
+        container.transform.SetParent(root.transform);
+
+        var voice = new GameObject("voice").AddComponent<JaltaVan.USBattleVoicePlay>();
+        SetField(voice, "type", JaltaVan.USBattleVoicePlay.USBattleVoiceType.QuestClear);
+        voice.FireEvent();
+        Assert.Equal("voice_4_questclear", OwnCharacterControl.Instance.lastVoice);
+
+        new GameObject("setup").AddComponent<BattleSetup>().currLevelMap = new LevelMap { questName = "Cave" };
+        var title = new GameObject("title").AddComponent<JaltaVan.USShowQuestName>();
+        title.FireEvent();
+        Assert.Equal("Cave", title.text.text);
+
+        var change = new GameObject("change").AddComponent<JaltaVan.USChangeChara>();
+        change.transform.SetParent(container.transform);
+        change.target = JaltaVan.TimelineCtrl.Target.Boss;
+        change.FireEvent();
+        Assert.Same(boss.view.transform, container.AffectedObject);
+        Assert.Equal(2, ctrl.SelectTargets(JaltaVan.TimelineCtrl.Target.Enemy).Count);
+        Assert.Same(own.view, ctrl.SelectTargets(JaltaVan.TimelineCtrl.Target.Own).Single());
+
+        var anim = new GameObject("anim").AddComponent<JaltaVan.USAnimatorPlay>();
+        anim.animationClipName = "stub_win";
+        anim.animationTrigger = "Win";
+        anim.syncSequence = true;
+        anim.FireEvent();
+        Assert.True(anim.animator.GetCurrentAnimatorStateInfo(0).IsName("stub_win"));
+        Assert.True(anim.animator.GetBool("Win"));
+        EngineHost.Step();
+        Assert.Equal(0f, anim.animator.speed);
+        anim.thisSequencer.Play();
+        EngineHost.Step();
+        Assert.Equal(1f, anim.animator.speed);
     }
 }
