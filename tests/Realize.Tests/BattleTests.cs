@@ -686,6 +686,46 @@ public class BattleTests : IDisposable
         Assert.False(ui.counters[0].baseObj.activeSelf);
     }
 
+    [Fact]
+    public void SkillCutin_PlaysForTheOwnWeaponSkillsOnly()
+    {
+        Table(Db(), new MHeroes { Id = 1, Name = "h", ModelName = "swd01_body_mdl" });
+        AssetBundles.ABLoader.bundleBaseURL = dir + "/";
+        Run(AssetBundles.ABLoader.Init());
+        AssetBundles.ABLoaderCache.instance.SetInQuestPolicy();
+        AssetBundles.ABLoaderCache.instance.Entry("hudobj_actskill_cutin_swd01", new GameObject("cutin", typeof(RectTransform), typeof(BattleActiveSkillHudCutinParts)));
+        var battle = Battle();
+        var own = Own(battle);
+        var other = Add(battle, Team.A, 1);
+        battle.ownPlayer = new Player { ownCharacter = own };
+        foreach (var c in new[] { own, other })
+        {
+            GiveSkill(c);
+            c.activeSkill.SetWeaponSkills(new[] { new SkillAttackData(), new SkillAttackData() }, new[] { 1, 1 });
+        }
+        battle.GameStart();
+        BattleUI.Instance.Setup(battle.model, battle.ownPlayer, false);
+        var cutin = BattleUI.Instance.activeSkillCutin;
+        cutin.Load(1);
+        EngineHost.Run(3);
+        AssetBundles.ABLoader.bundleBaseURL = null;
+        var animator = (Animator)typeof(BattleActiveSkillHudCutinParts).GetField("cutinAnimator", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(UnityEngine.Object.FindObjectsOfType<BattleActiveSkillHudCutinParts>().Single(p => p.transform.parent != null && p.transform.parent.GetComponent<BattleActiveSkillHudCutinParts>() == null));
+        own.view.currentWeaponRarity = 4;
+        battle.ActiveSkillPlay(own, null, own.position, 0);
+        battle.ActiveSkillPlay(other, null, other.position, 3);
+        Assert.False(animator.GetBool("OpenLow"));
+        battle.ActiveSkillPlay(own, null, own.position, 3);
+        Assert.True(animator.GetBool("OpenLow"));
+        Assert.False(animator.GetBool("Open"));
+        own.view.currentWeaponRarity = 5;
+        battle.ActiveSkillPlay(own, null, own.position, 4);
+        Assert.True(animator.GetBool("Open"));
+        own.cast.Start(CastType.Skill, 1f);
+        battle.CastCancel(own);
+        Assert.True(animator.GetBool("Cancel"));
+    }
+
     [Theory]
     [InlineData(0.5f, 0.5f, false)]
     [InlineData(0.2f, 0.5f, false)]
