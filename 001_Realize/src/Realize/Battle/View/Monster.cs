@@ -7,6 +7,7 @@ namespace Realize.Battle.View
 	{
 		public Animator animator;
 		public AudioSource seEmitter;
+
 		public void Init()
 		{
 			animator.Play("stub_idle");
