@@ -15,7 +15,7 @@ namespace Realize.Battle.Controller
 
 		public static Player GetPlayerByActorNr(int actorNr)
 		{
-			return ExistsInstance() && Instance.model != null ? Instance.model.players.Find(p => p.actorNr == actorNr) : null;
+			return ExistsInstance() ? Instance.model.players.Find(p => p.actorNr == actorNr) : null;
 		}
 
 		protected override void Awake()
@@ -72,7 +72,7 @@ namespace Realize.Battle.Controller
 			switch ((BattleCode)eventCode)
 			{
 				case BattleCode.PlayerId:
-					var p = model != null ? model.GetPlayer((int)content) : null;
+					var p = model.GetPlayer((int)content);
 					if (p != null) OnChangePlayerActor(p, senderId);
 					break;
 				case BattleCode.GameStart:

@@ -25,11 +25,12 @@ namespace Realize.Battle.Controller
 		[NonSerialized] public PingEvent onPing = new PingEvent();
 		[NonSerialized] public UnityEvent onPlayStart = new UnityEvent();
 
-		public Game model { get; protected set; }
+		public Game model { get; private set; }
 		public BattleOptionSetup option { get; private set; }
 		[NonSerialized] public View.Character ownCharacter;
 		public Player ownPlayer;
 		public Team ownTeam = Team.A;
+		bool isInit;
 		bool isStarted;
 
 		public OwnCharacterControl ownCharacterControl { get { return OwnCharacterControl.Instance; } }
@@ -49,15 +50,24 @@ namespace Realize.Battle.Controller
 		/// <summary>Whether the team is the local player's (team A when no battle exists).</summary>
 		public static bool IsAlly(Team team) { return ExistsInstance() ? Instance.ownTeam == team : team == Team.A; }
 
-		public bool IsInit() { return model != null; }
+		public bool IsInit() { return isInit; }
 
-		public bool IsPlaying() { return model != null && model.IsPlaying; }
+		public bool IsPlaying() { return model.IsPlaying; }
 
+		/// <summary>The model exists from the start, so players and characters can be entered before GameInit.</summary>
+		protected override void Awake()
+		{
+			base.Awake();
+			model = new Game(this, null);
+		}
+
+		/// <summary>Sets the rules and options the game runs with.</summary>
 		public void GameInit(GameConfig config, BattleOptionSetup setOption)
 		{
-			model = new Game(this, config);
+			model.SetConfig(config);
 			option = setOption;
 			model.isNetwork = setOption != null && setOption.isArena;
+			isInit = true;
 		}
 
 		/// <summary>Starts the game once (again after ResetStartedFlg) and raises onPlayStart.</summary>
@@ -97,7 +107,7 @@ namespace Realize.Battle.Controller
 
 		protected virtual void Update()
 		{
-			if (model != null) model.Update(Time.deltaTime);
+			model.Update(Time.deltaTime);
 		}
 
 		#region input

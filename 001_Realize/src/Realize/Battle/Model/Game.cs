@@ -11,7 +11,7 @@ namespace Realize.Battle.Model
 	public class Game
 	{
 		public readonly IGameOutput output;
-		public readonly GameConfig config;
+		public GameConfig config { get; private set; }
 		public readonly GameTime time = new GameTime();
 		public readonly List<Player> players = new List<Player>();
 		public readonly List<Character> characters = new List<Character>();
@@ -28,8 +28,14 @@ namespace Realize.Battle.Model
 		public Game(IGameOutput output, GameConfig config)
 		{
 			this.output = output;
-			this.config = config ?? new GameConfig();
-			time.limit = this.config.gameTime;
+			SetConfig(config);
+		}
+
+		/// <summary>The rules; the game time limit comes from them.</summary>
+		public void SetConfig(GameConfig setConfig)
+		{
+			config = setConfig ?? new GameConfig();
+			time.limit = config.gameTime;
 		}
 
 		public bool IsPlaying { get { return IsStarted && !IsEnd && !time.paused; } }
