@@ -19,7 +19,7 @@ using Chr = Realize.Battle.Model.Character;
 using ViewChr = Realize.Battle.View.Character;
 
 [Collection("Engine")]
-public class BattleTests : IDisposable
+public partial class BattleTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
     readonly string oldDataPath = EngineHost.DataPath;
