@@ -146,13 +146,21 @@ public partial class BattleTests : IDisposable
     public void Quest_RunsFromMastersToClear()
     {
         QuestMaster();
-        Resource("Battle/LevelMap/quest_5", "{questName:'Cave', gameTime:60, characters:[{masterId:7, level:3, team:1}]}");
+        Resource("Battle/LevelMap/quest_5", "{questName:'Cave', bgm:'bgm_cave', gameTime:60, characters:[{masterId:7, level:3, team:1}]}");
         Assets.API.User.ApiUser.Instance.tQuestClearState = new Realize.Net.Model.TQuestClearState { IsClearBonus_1 = true, IsClearBonus_2 = false, IsClearBonus_3 = false };
         QuestController.Setup(5, new List<Parameter> { new Parameter { MasterId = 1, Name = "hero" } });
-        new GameObject("battle").AddComponent<LocalBattle>();
-        var quest = new GameObject("quest").AddComponent<QuestController>();
-        new GameObject("setup").AddComponent<BattleSetup>();
-        Assert.True(EngineHost.RunUntil(LocalBattle.IsGamePlaying, 100));
+        EngineHost.RegisterScene("LocalBattleScene", () =>
+        {
+            new GameObject("battle").AddComponent<LocalBattle>();
+            new GameObject("quest").AddComponent<QuestController>();
+            new GameObject("setup").AddComponent<BattleSetup>();
+            new GameObject("scene").AddComponent<LocalBattleScene>();
+        });
+        var changer = Assets.UI.MoveScene.ChangeNextScene.Instance;
+        changer.ChangeNext("LocalBattleScene");
+        Assert.True(EngineHost.RunUntil(() => changer.IsSetupEnd && LocalBattle.IsGamePlaying(), 200));
+        Assert.Equal("bgm_cave", changer.SceneBGM);
+        var quest = QuestController.Instance;
 
         var terms = QuestTerms.Instance;
         Assert.Equal(new[] { "Defeat the boss", "Take no damage" }, terms.conditions.Select(c => c.description));
