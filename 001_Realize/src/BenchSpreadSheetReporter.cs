@@ -186,7 +186,7 @@ public class BenchSpreadSheetReporter {
     static void SendEMail(string sendTo, string subject, string attachJSON) {
         Debug.Log("BenchSpreadSheetReporter.SendEMail start");
         var gmailAcount = "bench-report@mail.example";
-        var smtpSrv = "smtp.gmail.com";
+        var smtpSrv = BenchMailSetting.host;
         var mailBody = "Realize Bench Report\n";
 
         MailMessage mail = new MailMessage();
@@ -201,7 +201,7 @@ public class BenchSpreadSheetReporter {
         mail.Attachments.Add(new Attachment(stream, "data.json", "text/plain"));
 
         // Port 587 with EnableSsl upgrades the connection through STARTTLS.
-        client.Port = 587;
+        client.Port = BenchMailSetting.port;
         client.Credentials = new NetworkCredential(gmailAcount, "<SMTP_PASSWORD>") as ICredentialsByHost;
         client.EnableSsl = true;
         // The callback is set process-wide. It accepts a certificate only when there are no policy

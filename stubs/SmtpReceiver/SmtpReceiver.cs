@@ -31,8 +31,8 @@ namespace SmtpReceiver
         public readonly List<ReceivedMail> mails = new List<ReceivedMail>();
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
-        /// <summary>Listens on 127.0.0.1:port (0 = any free port); trusts its own certificate for this user while it runs; saves each mail to saveDir when given.</summary>
-        public SmtpReceiver(int port = 0, string saveDir = null)
+        /// <summary>Listens on 127.0.0.1:port (0 = any free port); unless told not to, trusts its own certificate for this user while it runs; saves each mail to saveDir when given.</summary>
+        public SmtpReceiver(int port = 0, string saveDir = null, bool trust = true)
         {
             this.saveDir = saveDir;
             using (var key = RSA.Create(2048))
@@ -48,12 +48,7 @@ namespace SmtpReceiver
                 using (var c = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1)))
                     cert = X509CertificateLoader.LoadPkcs12(c.Export(X509ContentType.Pfx), null);
             }
-            trusted = X509CertificateLoader.LoadCertificate(cert.RawData);
-            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
-            {
-                store.Open(OpenFlags.ReadWrite);
-                store.Add(trusted);
-            }
+            if (trust) Trust(trusted = X509CertificateLoader.LoadCertificate(cert.RawData), true);
             listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Task.Run(AcceptLoop);
@@ -65,7 +60,7 @@ namespace SmtpReceiver
             {
                 TcpClient c;
                 try { c = await listener.AcceptTcpClientAsync(); } catch (Exception) { return; }
-                _ = Task.Run(() => { using (c) { try { Serve(c.GetStream()); } catch (IOException) { } } });
+                _ = Task.Run(() => { using (c) { try { Serve(c.GetStream()); } catch (Exception) { } } });
             }
         }
 
@@ -127,10 +122,15 @@ namespace SmtpReceiver
         public void Dispose()
         {
             listener.Stop();
+            if (trusted != null) Trust(trusted, false);
+        }
+
+        static void Trust(X509Certificate2 c, bool add)
+        {
             using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
             {
                 store.Open(OpenFlags.ReadWrite);
-                store.Remove(trusted);
+                if (add) store.Add(c); else store.Remove(c);
             }
         }
     }

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Realize.Tests
+{
+    [Collection("Engine")]
+    public class BenchTests
+    {
+        public BenchTests()
+        {
+            EngineHost.Reset();
+            EngineHost.RegisterScene("_BenchTestScene", () => { });
+            EngineHost.RegisterScene(Bench.menuSceneName, () => { });
+        }
+
+        static BenchMeasureSettingsData Setting(int rows, int cols, int count, int frames = 3, int skip = 0)
+        {
+            var s = ScriptableObject.CreateInstance<BenchMeasureSettingsData>();
+            s.topLeft = new Vector3(0f, 1f, 10f);
+            s.bottomRight = new Vector3(20f, 0f, 0f);
+            s.zRowNum = rows; s.xColNum = cols; s.measureCount = count; s.measureFrameNum = frames; s.skipMeasureNum = skip;
+            return s;
+        }
+
+        static List<Vector3> Placed() =>
+            UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "BenchCube(Clone)").Select(t => t.position).ToList();
+
+        // M1: the grid is built, the countdown runs 2 s, measureCount reports are collected, then the menu scene.
+        [Fact]
+        public void BenchRun_BuildsGrid_CountsDown_CollectsReports_AndGoesBackToMenu()
+        {
+            BenchTestObjectBuilder.CreateAndStartBench("grid", new BenchAssetData { assetName = "BenchCube" }, Setting(3, 2, 3));
+            Assert.True(EngineHost.RunUntil(() => Placed().Count > 0, 100));
+            var expected = new[] { 0f, 5f, 10f }.SelectMany(z => new[] { 0f, 20f }.Select(x => new Vector3(x, 0f, z)));
+            Assert.Equal(expected.OrderBy(v => v.z).ThenBy(v => v.x), Placed().OrderBy(v => v.z).ThenBy(v => v.x));
+            Assert.NotNull(GameObject.Find("FloorPlane"));
+
+            float built = Time.time;
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("BenchSceneMain") != null, 200));
+            Assert.InRange(Time.time - built, 1.9f, 2.2f);
+            Assert.False(GameObject.Find("BenchSceneMain").GetComponent<BenchSceneMain>().showGUI);
+
+            Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Bench.menuSceneName, 200));
+            var timer = BenchResult.Instance.GetTimerRawData()["grid"];
+            Assert.Equal(3, timer.reportList.Count);
+            Assert.All(timer.reportList, r => Assert.True(r.msecValues[BenchCategories.T9_Total] >= r.msecValues[BenchCategories.T0_Update]));
+            EngineHost.Step();
+            Assert.Empty(Placed());
+            Assert.Null(GameObject.Find("BenchTestObjectBuilder"));
+        }
+
+        // One row and one column sit on the min corner (no divide by zero); measureCount 0 never ends the run.
+        [Fact]
+        public void SingleCell_SitsAtMinCorner_AndZeroMeasureCountNeverEnds()
+        {
+            BenchTestObjectBuilder.CreateAndStartBench("one", new BenchAssetData { assetName = "BenchCube" }, Setting(1, 1, 0, 1));
+            EngineHost.Run(200);
+            Assert.Equal(new[] { new Vector3(0f, 0f, 0f) }, Placed());
+            Assert.True(BenchTimer.Instance.reportList.Count > 100);
+            Assert.Equal("_BenchTestScene", SceneManager.GetActiveScene().name);
+        }
+
+        // Nothing to build (an empty asset, or no rows): no objects, yet the countdown and the measuring still run.
+        [Theory]
+        [InlineData("", 2)]
+        [InlineData("BenchCube", 0)]
+        public void NothingToBuild_StillMeasures(string asset, int rows)
+        {
+            BenchTestObjectBuilder.CreateAndStartBench("empty", new BenchAssetData { assetName = asset }, Setting(rows, 2, 1));
+            Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Bench.menuSceneName, 300));
+            Assert.Equal(1, BenchResult.Instance.GetTimerRawData()["empty"].reportList.Count);
+            Assert.Null(GameObject.Find("FloorPlane"));
+        }
+
+        // M2: population variance and the report line.
+        [Fact]
+        public void Statistics_PopulationVariance_AndReportLine()
+        {
+            var st = new BenchStatistics(new[] { 1f, 2f, 3f });
+            Assert.Equal(2f / 3f, st.var, 5);
+            Assert.Equal(Math.Sqrt(2.0 / 3.0), st.stddev, 5);
+            Assert.Equal(string.Format("{0:f2} n 3 r {1:f2} {2:f2} v {3:f2}", 2f, 1f, 3f, 0.67f), st.ToReport());
+            st.Calc(new float[0]);
+            Assert.Equal(0, st.num);
+            Assert.Equal(2f, st.ave);
+        }
+
+        static BenchTimer Timer(params float[] totals)
+        {
+            var t = new BenchTimer { dumpLog = false };
+            t.SetMeasureFrameNum(1);
+            foreach (var v in totals) { t.Add(BenchCategories.T9_Total, v); t.Add(BenchCategories.T0_Update, v / 2); t.EndFrame(); }
+            return t;
+        }
+
+        static BenchConfig Config(ScriptableObject data) { var c = new BenchConfig(); c.measureSetting.data = data; return c; }
+
+        static string Attachment(string mail)
+        {
+            var m = Regex.Match(mail, "name=data.json.*?\r\n\r\n(.*?)\r\n--", RegexOptions.Singleline);
+            return Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value.Replace("\r\n", "")));
+        }
+
+        // M2: the JSON report (name, the three tables, skipped reports) arrives by STARTTLS mail at the receiver.
+        [Fact]
+        public void Report_MailsJsonTables_ToTheReceiver()
+        {
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            Directory.CreateDirectory(Path.Combine(dir, "Resources"));
+            File.WriteAllText(Path.Combine(dir, "Resources", "svn_revision.txt"), "1234\n");
+            EngineHost.DataPath = dir;
+            BenchResult.Instance.AddTimerData("zz-rep", Timer(9f, 2f, 4f));
+            using (var rx = new SmtpReceiver.SmtpReceiver())
+            {
+                BenchMailSetting.port = rx.Port;
+                new BenchSpreadSheetReporter().Report(BenchResult.Instance, "cfgA", Config(Setting(3, 2, 3, 5, 1)));
+                var mail = Assert.Single(rx.mails);
+                Assert.True(mail.tls);
+                Assert.Equal("bench-report@mail.example", mail.from);
+                Assert.Equal(new[] { "bench-report+bench@mail.example" }, mail.to);
+                Assert.Matches("Subject: rev1234 .*: Realize Bench", mail.data);
+
+                var json = JObject.Parse(Attachment(mail.data));
+                Assert.Equal("rev1234/cfgA", (string)json["name"]);
+                var tables = json["tables"].ToDictionary(t => (string)t["name"], t => t["body"].Select(r => r["values"].Select(v => (string)v).ToArray()).ToList());
+                Assert.Equal(new[] { "basic information", "summary", "detail" }, tables.Keys);
+                Assert.Contains(new[] { "revision", "rev1234" }, tables["basic information"]);
+                Assert.Contains(new[] { "skipMeasureNum", "1" }, tables["basic information"]);
+                Assert.Contains(new[] { "zz-rep", "3", "", "2", "4" }, tables["summary"]);
+                var detail = tables["detail"];
+                int at = detail.FindIndex(r => r.SequenceEqual(new[] { "zz-rep" }));
+                Assert.Empty(detail[at - 1]);
+                Assert.Equal(new[] { "T0_Update", "1.5", "", "1", "2" }, detail[at + 1]);
+                Assert.Equal(new[] { "4", "0", "", "0", "0" }, detail[at + 5]);
+                Assert.Equal(new[] { "T9_Total", "3", "", "2", "4" }, detail[at + 10]);
+                Assert.Equal(at + 12, detail.Count);
+            }
+        }
+
+        // The report fails before anything is sent: a setting that is no BenchMeasureSettingsData, every report skipped,
+        // or a receiver whose certificate is not trusted (the code accepts no policy error).
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void Report_Fails_AndNothingIsReceived(int fault)
+        {
+            var result = new BenchResult();
+            result.AddTimerData("t", Timer(1f, 2f));
+            var cfg = Config(fault == 0 ? ScriptableObject.CreateInstance<ScriptableObject>() : Setting(1, 1, 2, 1, fault == 1 ? 2 : 0));
+            using (var rx = new SmtpReceiver.SmtpReceiver(trust: fault != 2))
+            {
+                BenchMailSetting.port = rx.Port;
+                var e = Record.Exception(() => new BenchSpreadSheetReporter().Report(result, "x", cfg));
+                Assert.IsType(new[] { typeof(InvalidCastException), typeof(InvalidOperationException), typeof(System.Net.Mail.SmtpException) }[fault], e);
+                Assert.Empty(rx.mails);
+            }
+        }
+    }
+}
