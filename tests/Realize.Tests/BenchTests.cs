@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -163,6 +164,103 @@ namespace Realize.Tests
                 Assert.IsType(new[] { typeof(InvalidCastException), typeof(InvalidOperationException), typeof(System.Net.Mail.SmtpException) }[fault], e);
                 Assert.Empty(rx.mails);
             }
+        }
+
+        static bool Near(Vector3 a, Vector3 b) => (a - b).magnitude < 0.01f;
+
+        // M3: the mask glides corner to corner, 2 s a leg, each pick avoiding the last two picks.
+        [Fact]
+        public void MaskMove_GlidesToCorners_AvoidingTheLastTwoPicks()
+        {
+            var t = new GameObject("mask").AddComponent<MaskObjMove>().transform;
+            EngineHost.Run(30);
+            Assert.True(Near(new Vector3(-125f, 265f, 0f), t.localPosition));
+            var corners = new[] { new Vector3(-250, 530, 0), new Vector3(250, 530, 0), new Vector3(-250, -530, 0), new Vector3(250, -530, 0) };
+            var hits = new List<int>();
+            for (int i = 0; i < 60 * 16; i++)
+            {
+                EngineHost.Step();
+                int c = Array.FindIndex(corners, v => Near(v, t.localPosition));
+                if (c >= 0 && (hits.Count == 0 || hits[hits.Count - 1] != c)) hits.Add(c);
+            }
+            Assert.True(hits.Count >= 12);
+            for (int i = 3; i < hits.Count; i++) Assert.DoesNotContain(hits[i], new[] { hits[i - 1], hits[i - 2] });
+        }
+
+        // M3: the mask's position (local or world), size and shader switches.
+        [Fact]
+        public void MaskObj_PlacesSizesAndSwitchesNineSlice()
+        {
+            var parent = new GameObject("p");
+            parent.transform.position = new Vector3(10f, 20f, 5f);
+            var go = new GameObject("m", typeof(MeshRenderer));
+            go.transform.SetParent(parent.transform, false);
+            var mask = go.AddComponent<MaskObj>();
+            mask.SetTransform(new Vector2(1f, 2f), true);
+            Assert.Equal(new Vector3(11f, 22f, 5f), go.transform.position);
+            mask.SetTransform(new Vector2(1f, 2f), false);
+            Assert.Equal(new Vector3(1f, 2f, 0f), go.transform.position);
+            mask.SetSize(3f, 4f);
+            var mat = go.GetComponent<MeshRenderer>().material;
+            Assert.Equal(new Vector2(3f, 4f), mask.GetSize());
+            Assert.Equal(new Vector4(3f, 4f, 0f, 0f), mat.GetVector("_TexutureSize"));
+            mask.SetNineSlice(true);
+            Assert.Equal(1, mat.GetInt("_NineSlice"));
+            mask.SetNineSlice(false);
+            Assert.Equal(0, mat.GetInt("_NineSlice"));
+            mat.SetTexture("_MainTex", new Texture2D(64, 32));
+            Assert.Equal(new Vector2(64f, 32f), mask.GetTextruSrcSize());
+        }
+
+        // M3: a coroutine waits while the layer keeps its state and the state has not run to its end (1 s here).
+        [Theory]
+        [InlineData(5f, 1f)]
+        [InlineData(0.3f, 0.3f)]
+        public void WaitForAnimation_EndsAtStateEnd_OrAtOnceOnAnotherState(float changeAt, float endsAt)
+        {
+            var anim = new GameObject("a").AddComponent<Animator>();
+            anim.Play("Attack", 0, 0f);
+            float done = -1f;
+            IEnumerator Wait() { yield return new WaitForAnimation(anim, 0); done = Time.time; }
+            anim.gameObject.AddComponent<MaskObj>().StartCoroutine(Wait());
+            EngineHost.RunUntil(() => Time.time >= changeAt || done >= 0f);
+            anim.Play("Idle", 0, 0f);
+            EngineHost.RunUntil(() => done >= 0f, 100);
+            Assert.InRange(done, endsAt, endsAt + 0.1f);
+        }
+
+        // M3: the icon follows its target on the screen, in its parent's space, scaled down with the target's depth.
+        [Fact]
+        public void IconName_FollowsTarget_ScaledByDepth()
+        {
+            var canvas = new GameObject("canvas", typeof(RectTransform));
+            canvas.transform.position = new Vector3(5f, 5f, 0f);
+            var icon = new GameObject("icon", typeof(RectTransform));
+            icon.transform.SetParent(canvas.transform, false);
+            var follow = icon.AddComponent<GetIconName>();
+            var root = new GameObject("root");
+            root.transform.localPosition = new Vector3(0f, 0f, 7f);
+            var target = new GameObject("target");
+            target.transform.SetParent(new GameObject("mid").transform, false);
+            target.transform.parent.SetParent(root.transform, false);
+            target.transform.localPosition = new Vector3(1f, 2f, 0f);
+            follow.targetTrans = target.transform;
+            follow.offset = new Vector3(0f, 1f, 0f);
+            follow.uiCamera = new GameObject("cam").AddComponent<Camera>();
+            EngineHost.Step();
+            var screen = follow.uiCamera.WorldToScreenPoint(new Vector3(1f, 3f, 7f));
+            Assert.True(Near((Vector2)canvas.transform.InverseTransformPoint(screen), icon.transform.localPosition));
+            Assert.True(Near(Vector3.one * 0.85f, icon.transform.localScale));
+        }
+
+        // M3: the header object is reached through the accessor's single instance.
+        [Fact]
+        public void HeaderAccessor_GivesTheSceneHeader()
+        {
+            var header = new GameObject("Header").AddComponent<HeaderAccessor>();
+            header.obj = new GameObject("HeaderRoot");
+            Assert.Same(header, SingletonMonoBehaviour<HeaderAccessor>.Instance);
+            Assert.Equal("HeaderRoot", HeaderAccessor.Instance.obj.name);
         }
     }
 }
