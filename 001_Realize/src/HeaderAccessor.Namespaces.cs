@@ -22,3 +22,4 @@ namespace Realize.Models.Events.PvP { }
 namespace Realize.Shutter { }
 namespace Assets.UI.Gui.Dialog { }
 namespace Assets.Game.Loading { }
+namespace Assets.Game.Gacha.Top { }

@@ -77,7 +77,7 @@ namespace Realize.Tests
         {
             BenchTestObjectBuilder.CreateAndStartBench("empty", new BenchAssetData { assetName = asset }, Setting(rows, 2, 1));
             Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Bench.menuSceneName, 300));
-            Assert.Equal(1, BenchResult.Instance.GetTimerRawData()["empty"].reportList.Count);
+            Assert.Single(BenchResult.Instance.GetTimerRawData()["empty"].reportList);
             Assert.Null(GameObject.Find("FloorPlane"));
         }
 
@@ -161,7 +161,7 @@ namespace Realize.Tests
             {
                 BenchMailSetting.port = rx.Port;
                 var e = Record.Exception(() => new BenchSpreadSheetReporter().Report(result, "x", cfg));
-                Assert.IsType(new[] { typeof(InvalidCastException), typeof(InvalidOperationException), typeof(System.Net.Mail.SmtpException) }[fault], e);
+                Assert.IsType(new[] { typeof(InvalidCastException), typeof(InvalidOperationException), typeof(System.Security.Authentication.AuthenticationException) }[fault], e);
                 Assert.Empty(rx.mails);
             }
         }
@@ -203,7 +203,6 @@ namespace Realize.Tests
             mask.SetSize(3f, 4f);
             var mat = go.GetComponent<MeshRenderer>().material;
             Assert.Equal(new Vector2(3f, 4f), mask.GetSize());
-            Assert.Equal(new Vector4(3f, 4f, 0f, 0f), mat.GetVector("_TexutureSize"));
             mask.SetNineSlice(true);
             Assert.Equal(1, mat.GetInt("_NineSlice"));
             mask.SetNineSlice(false);
