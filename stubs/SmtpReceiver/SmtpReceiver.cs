@@ -27,14 +27,12 @@ namespace SmtpReceiver
         readonly TcpListener listener;
         readonly X509Certificate2 cert;
         readonly X509Certificate2 trusted;
-        readonly string saveDir;
         public readonly List<ReceivedMail> mails = new List<ReceivedMail>();
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
-        /// <summary>Listens on 127.0.0.1:port (0 = any free port); unless told not to, trusts its own certificate for this user while it runs; saves each mail to saveDir when given.</summary>
-        public SmtpReceiver(int port = 0, string saveDir = null, bool trust = true)
+        /// <summary>Listens on a free port of 127.0.0.1; unless told not to, trusts its own certificate for this user while it runs.</summary>
+        public SmtpReceiver(bool trust = true)
         {
-            this.saveDir = saveDir;
             using (var key = RSA.Create(2048))
             {
                 var req = new CertificateRequest("CN=SmtpReceiver stand-in", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
@@ -49,7 +47,7 @@ namespace SmtpReceiver
                     cert = X509CertificateLoader.LoadPkcs12(c.Export(X509ContentType.Pfx), null);
             }
             if (trust) Trust(trusted = X509CertificateLoader.LoadCertificate(cert.RawData), true);
-            listener = new TcpListener(IPAddress.Loopback, port);
+            listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Task.Run(AcceptLoop);
         }
@@ -94,7 +92,7 @@ namespace SmtpReceiver
                     string line;
                     while ((line = r.ReadLine()) != null && line != ".") sb.Append(line.StartsWith(".") ? line.Substring(1) : line).Append("\r\n");
                     mail.data = sb.ToString();
-                    Keep(mail);
+                    lock (mails) mails.Add(mail);
                     mail = null;
                     say("250 OK queued");
                 }
@@ -108,15 +106,6 @@ namespace SmtpReceiver
         {
             int a = cmd.IndexOf('<'), b = cmd.IndexOf('>');
             return a >= 0 && b > a ? cmd.Substring(a + 1, b - a - 1) : cmd.Substring(cmd.IndexOf(':') + 1).Trim();
-        }
-
-        void Keep(ReceivedMail mail)
-        {
-            lock (mails)
-            {
-                mails.Add(mail);
-                if (saveDir != null) File.WriteAllText(Path.Combine(saveDir, "mail" + mails.Count + ".eml"), mail.data);
-            }
         }
 
         public void Dispose()

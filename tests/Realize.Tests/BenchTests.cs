@@ -69,16 +69,22 @@ namespace Realize.Tests
             Assert.Equal("_BenchTestScene", SceneManager.GetActiveScene().name);
         }
 
-        // Nothing to build (an empty asset, or no rows): no objects, yet the countdown and the measuring still run.
+        // Nothing on the grid (an empty asset, no rows, or a scene asset, loaded whole): no floor, no clones, yet the
+        // countdown and the measuring still run.
         [Theory]
-        [InlineData("", 2)]
-        [InlineData("BenchCube", 0)]
-        public void NothingToBuild_StillMeasures(string asset, int rows)
+        [InlineData("", 2, false)]
+        [InlineData("BenchCube", 0, false)]
+        [InlineData("BenchStage", 2, true)]
+        public void NoGrid_StillMeasures(string asset, int rows, bool isScene)
         {
-            BenchTestObjectBuilder.CreateAndStartBench("empty", new BenchAssetData { assetName = asset }, Setting(rows, 2, 1));
-            Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Bench.menuSceneName, 300));
-            Assert.Single(BenchResult.Instance.GetTimerRawData()["empty"].reportList);
+            EngineHost.RegisterScene("BenchStage", () => new GameObject("Stage"));
+            BenchTestObjectBuilder.CreateAndStartBench("nogrid", new BenchAssetData { assetName = asset, isScene = isScene }, Setting(rows, 2, 1));
+            Assert.True(EngineHost.RunUntil(() => GameObject.Find("BenchSceneMain") != null, 300));
+            Assert.Equal(isScene, GameObject.Find("Stage") != null);
             Assert.Null(GameObject.Find("FloorPlane"));
+            Assert.Empty(Placed());
+            Assert.True(EngineHost.RunUntil(() => SceneManager.GetActiveScene().name == Bench.menuSceneName, 300));
+            Assert.Single(BenchResult.Instance.GetTimerRawData()["nogrid"].reportList);
         }
 
         // M2: population variance and the report line.
@@ -114,36 +120,40 @@ namespace Realize.Tests
         [Fact]
         public void Report_MailsJsonTables_ToTheReceiver()
         {
-            var dir = Directory.CreateTempSubdirectory().FullName;
+            string dir = Directory.CreateTempSubdirectory().FullName, dataPath = EngineHost.DataPath;
             Directory.CreateDirectory(Path.Combine(dir, "Resources"));
             File.WriteAllText(Path.Combine(dir, "Resources", "svn_revision.txt"), "1234\n");
-            EngineHost.DataPath = dir;
-            BenchResult.Instance.AddTimerData("zz-rep", Timer(9f, 2f, 4f));
-            using (var rx = new SmtpReceiver.SmtpReceiver())
+            var result = new BenchResult();
+            result.AddTimerData("t1", Timer(9f, 2f, 4f));
+            try
             {
-                BenchMailSetting.port = rx.Port;
-                new BenchSpreadSheetReporter().Report(BenchResult.Instance, "cfgA", Config(Setting(3, 2, 3, 5, 1)));
-                var mail = Assert.Single(rx.mails);
-                Assert.True(mail.tls);
-                Assert.Equal("bench-report@mail.example", mail.from);
-                Assert.Equal(new[] { "bench-report+bench@mail.example" }, mail.to);
-                Assert.Matches("Subject: rev1234 .*: Realize Bench", mail.data);
+                EngineHost.DataPath = dir;
+                using (var rx = new SmtpReceiver.SmtpReceiver())
+                {
+                    BenchMailSetting.port = rx.Port;
+                    new BenchSpreadSheetReporter().Report(result, "cfgA", Config(Setting(3, 2, 3, 5, 1)));
+                    var mail = Assert.Single(rx.mails);
+                    Assert.True(mail.tls);
+                    Assert.Equal("bench-report@mail.example", mail.from);
+                    Assert.Equal(new[] { "bench-report+bench@mail.example" }, mail.to);
+                    Assert.Matches("Subject: rev1234 .*: Realize Bench", mail.data);
 
-                var json = JObject.Parse(Attachment(mail.data));
-                Assert.Equal("rev1234/cfgA", (string)json["name"]);
-                var tables = json["tables"].ToDictionary(t => (string)t["name"], t => t["body"].Select(r => r["values"].Select(v => (string)v).ToArray()).ToList());
-                Assert.Equal(new[] { "basic information", "summary", "detail" }, tables.Keys);
-                Assert.Contains(new[] { "revision", "rev1234" }, tables["basic information"]);
-                Assert.Contains(new[] { "skipMeasureNum", "1" }, tables["basic information"]);
-                Assert.Contains(new[] { "zz-rep", "3", "", "2", "4" }, tables["summary"]);
-                var detail = tables["detail"];
-                int at = detail.FindIndex(r => r.SequenceEqual(new[] { "zz-rep" }));
-                Assert.Empty(detail[at - 1]);
-                Assert.Equal(new[] { "T0_Update", "1.5", "", "1", "2" }, detail[at + 1]);
-                Assert.Equal(new[] { "4", "0", "", "0", "0" }, detail[at + 5]);
-                Assert.Equal(new[] { "T9_Total", "3", "", "2", "4" }, detail[at + 10]);
-                Assert.Equal(at + 12, detail.Count);
+                    var json = JObject.Parse(Attachment(mail.data));
+                    Assert.Equal("rev1234/cfgA", (string)json["name"]);
+                    var tables = json["tables"].ToDictionary(t => (string)t["name"], t => t["body"].Select(r => r["values"].Select(v => (string)v).ToArray()).ToList());
+                    Assert.Equal(new[] { "basic information", "summary", "detail" }, tables.Keys);
+                    Assert.Contains(new[] { "revision", "rev1234" }, tables["basic information"]);
+                    Assert.Contains(new[] { "skipMeasureNum", "1" }, tables["basic information"]);
+                    Assert.Equal(new[] { new[] { "summary" }, new[] { "t1", "3", "", "2", "4" } }, tables["summary"]);
+                    var detail = tables["detail"];
+                    Assert.Equal(14, detail.Count);
+                    Assert.Equal(new[] { new[] { "detail" }, new string[0], new[] { "t1" } }, detail.Take(3));
+                    Assert.Equal(new[] { "T0_Update", "1.5", "", "1", "2" }, detail[3]);
+                    Assert.Equal(new[] { "4", "0", "", "0", "0" }, detail[7]);
+                    Assert.Equal(new[] { "T9_Total", "3", "", "2", "4" }, detail[12]);
+                }
             }
+            finally { EngineHost.DataPath = dataPath; Directory.Delete(dir, true); }
         }
 
         // The report fails before anything is sent: a setting that is no BenchMeasureSettingsData, every report skipped,
