@@ -286,7 +286,7 @@ public class GachaDatas : SingletonMonoBehaviour<GachaDatas>
 
     public void UpdateLimitedGachaGroup()
     {
-        List<MGachaGroups> limitedGachaList = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.NormalGacha);
+        List<MGachaGroups> limitedGachaList = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.Normal);
         List<int> deleteGroupIdList = new List<int>();
         DateTime userCreateDate = SingletonMonoBehaviour<ApiUser>.Instance.GetTUser().UserCreateDate.Value;
         DateTime currentDate = Realize.Net.Api.ApiClient.ServerTime;
@@ -341,7 +341,7 @@ public class GachaDatas : SingletonMonoBehaviour<GachaDatas>
     public void UpdateStepUpGachaGroup()
     {
 
-        List<MGachaGroups> lstGachaGroup = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.StepUpGacha);
+        List<MGachaGroups> lstGachaGroup = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.Stepup);
         List<int> deleteGroupIdList = new List<int>();
         foreach (var mGachaGroup in lstGachaGroup)
         {
@@ -379,7 +379,7 @@ public class GachaDatas : SingletonMonoBehaviour<GachaDatas>
 
     public void UpdateBoxGachaGroup()
     {
-        List<MGachaGroups> limitedGachaList = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.NormalGacha);
+        List<MGachaGroups> limitedGachaList = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.Normal);
         List<int> deleteGroupIdList = new List<int>();
         foreach (var mGachaGroup in limitedGachaList)
         {

@@ -18,9 +18,11 @@ namespace Realize.Net.Model {
         }
     }
     public class GachaExecRequest : RequestModel {
+        public int? MGachaId;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GachaExecRequest {\n");
+            _sb.Append("  MGachaId: ").Append(MGachaId).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -64,9 +66,11 @@ namespace Realize.Net.Model {
         }
     }
     public class GachaTutorialFixingRequest : RequestModel {
+        public int? MGachaId;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GachaTutorialFixingRequest {\n");
+            _sb.Append("  MGachaId: ").Append(MGachaId).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
