@@ -86,9 +86,19 @@ namespace Realize.Net.Model {
         }
     }
     public class TreasureHuntInfoResponse : ResponseModel {
+        public List<TTreasureHuntTeam> TTreasureHuntTeams;
+        public List<TTreasureHuntLogGroup> TTreasureHuntLogGroups;
+        public List<TTreasureHuntClearState> TTreasureHuntClearStates;
+        public List<int?> ClearMQuestIds;
+        public List<TPublicInfo> TPublicInfos;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class TreasureHuntInfoResponse {\n");
+            _sb.Append("  TTreasureHuntTeams: ").Append(TTreasureHuntTeams).Append("\n");
+            _sb.Append("  TTreasureHuntLogGroups: ").Append(TTreasureHuntLogGroups).Append("\n");
+            _sb.Append("  TTreasureHuntClearStates: ").Append(TTreasureHuntClearStates).Append("\n");
+            _sb.Append("  ClearMQuestIds: ").Append(ClearMQuestIds).Append("\n");
+            _sb.Append("  TPublicInfos: ").Append(TPublicInfos).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
