@@ -11,6 +11,7 @@ using Realize.Battle.Controller.AI;
 using Realize.Battle.Effect;
 using Realize.Battle.Model;
 using Realize.Net.Master;
+using Realize.Net.Model;
 using UnityEngine;
 using UnityEngine.UI;
 using BehaviorDesigner.Runtime.Tasks;
@@ -19,7 +20,7 @@ using Chr = Realize.Battle.Model.Character;
 using ViewChr = Realize.Battle.View.Character;
 
 [Collection("Engine")]
-public partial class BattleTests : IDisposable
+public class BattleTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
     readonly string oldDataPath = EngineHost.DataPath;
@@ -555,6 +556,93 @@ public partial class BattleTests : IDisposable
         Assert.Equal(21f, own.health.mp);
     }
 
+    // I6: the pause menu.
+    QuestPauseControlHUD Pause(LocalBattle battle, LevelMapFunctions functions = 0)
+    {
+        new GameObject("quest").AddComponent<QuestController>();
+        QuestTerms.Instance.InsertCondition(new[] { Tpl(QuestConditionType.NoRetry), Tpl(QuestConditionType.Period, 100) });
+        new GameObject("setup").AddComponent<BattleSetup>().currLevelMap = new LevelMap { functions = functions };
+        var hud = new GameObject("pause").AddComponent<QuestPauseControlHUD>();
+        SetField(hud, "conditionUiObjects", new[] { new GameObject("cond") });
+        var option = new GameObject("option");
+        option.AddComponent<Assets.Game.Common.Option.OptionPopup>();
+        SetField(hud, "optionMenuPrefab", option);
+        EngineHost.Step();
+        return hud;
+    }
+
+    static T Get<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    [Fact]
+    public void Pause_OpensOnlyWhilePlaying_RetryRestartsTheQuest()
+    {
+        var battle = Battle();
+        Own(battle);
+        var hud = Pause(battle);
+        hud.PauseOpen();
+        Assert.False(battle.model.time.paused);
+        battle.GameStart();
+        EngineHost.Run(30);
+        hud.PauseOpen();
+        Assert.True(battle.model.time.paused);
+        Assert.True(Get<QuestConditionHUD>(hud, "questConditionHUD").panel.activeSelf);
+        Assert.True(Get<Button>(hud, "buttonRetry").interactable);
+        var elapsed = battle.model.time.elapsed;
+        EngineHost.Run(10);
+        Assert.Equal(elapsed, battle.model.time.elapsed);
+
+        var flow = QuestController.Instance.continueRetireControl;
+        Get<Button>(hud, "buttonRetry").onClick.Invoke();
+        Assert.True(flow.isWorking);
+        flow.noButton.onClick.Invoke();
+        Assert.False(battle.model.time.paused);
+        Assert.Equal(EndReason.None, QuestController.Instance.result);
+
+        hud.PauseOpen();
+        Get<Button>(hud, "buttonRetry").onClick.Invoke();
+        flow.yesButton.onClick.Invoke();
+        Assert.True(battle.IsPlaying());
+        Assert.Equal(0f, battle.model.time.elapsed);
+        Assert.True(QuestTerms.Instance.conditions[0].IsFail());
+    }
+
+    [Fact]
+    public void Pause_RetireFailsTheQuest_LevelMapHidesTheButtons()
+    {
+        var battle = Battle();
+        Own(battle);
+        var hud = Pause(battle, LevelMapFunctions.HideMissionPauseRetireRestartButtons);
+        battle.GameStart();
+        hud.PauseOpen();
+        Assert.False(Get<Button>(hud, "buttonRetire").interactable);
+        Assert.False(Get<GameObject[]>(hud, "conditionUiObjects")[0].activeSelf);
+        Get<Button>(hud, "buttonRetire").onClick.Invoke();
+        QuestController.Instance.continueRetireControl.yesButton.onClick.Invoke();
+        Assert.Equal(EndReason.QuestFail, QuestController.Instance.result);
+        Assert.True(battle.model.IsEnd);
+    }
+
+    [Fact]
+    public void Pause_TutorialDisablesRetryAndRetire_BackgroundOpensIt()
+    {
+        var battle = Battle();
+        Own(battle);
+        new GameObject("tutorial").AddComponent<Assets.Game.Tutorial.TutorialStartupFlow>();
+        var hud = Pause(battle);
+        Assert.False(Get<Button>(hud, "buttonRetry").interactable);
+        Assert.False(Get<Button>(hud, "buttonRetire").interactable);
+        battle.GameStart();
+        var background = typeof(QuestPauseControlHUD).GetMethod("OnApplicationPause", BindingFlags.NonPublic | BindingFlags.Instance);
+        background.Invoke(hud, new object[] { false });
+        Assert.False(battle.model.time.paused);
+        background.Invoke(hud, new object[] { true });
+        Assert.True(battle.model.time.paused);
+    }
+
+
     // I7: the arena flow and ArenaClock.
     [Fact]
     public void Arena_CountsDownInTheCageThenEndsOnEvent50()
@@ -673,6 +761,99 @@ public partial class BattleTests : IDisposable
         EngineHost.Run(60);
         Assert.Equal(new[] { "p3:hi" }, chats);
         Assert.InRange(arena.systemTime.adjustment, -0.2f, -0.01f);
+    }
+
+    // I8: arena loading and the fighter build.
+    static TArenaTeamMember Member(string name, int heroId)
+    {
+        return new TArenaTeamMember
+        {
+            Name = name, MHeroId = heroId,
+            TArenaTeamMemberHero = new TArenaTeamMemberHero { MHeroId = heroId, Level = 3, IsActiveSkill_1 = true, ActiveSkillLevel_1 = 2, IsActiveSkill_2 = false, ActiveSkillLevel_2 = 5 },
+            TArenaTeamMemberHeroEquipWeapons = new List<TArenaTeamMemberHeroEquipWeapon>(),
+            TArenaTeamMemberHeroEquipAccessories = new List<TArenaTeamMemberHeroEquipAccessory>(),
+        };
+    }
+
+    [Fact]
+    public void ArenaSetup_LoadsReportsProgressAndStarts()
+    {
+        Heroes(1, 2, 3);
+        Table(Db(), new MPassiveSkills { Id = 70, MaxLevel = 5, EffectType = 3, EffectMinValue_1 = 10, EffectMaxValue_1 = 50 });
+        Table(Db(), new MWeapons { Id = 20, MStyleId = 2, MElementId = 4 });
+        AssetBundles.ABLoader.bundleBaseURL = dir + "/";
+        Run(AssetBundles.ABLoader.Init());
+        AssetBundles.ABLoader.bundleBaseURL = null;
+        AssetBundles.ABLoaderCache.instance.SetInArenaPolicy();
+        AssetBundles.ABLoaderCache.instance.Entry("cage_ally", new GameObject("cage_ally"));
+        AssetBundles.ABLoaderCache.instance.Entry("cage_enemy", new GameObject("cage_enemy"));
+        var info = new BattleInfo { MapId = 2, AMembers = new List<TArenaTeamMember> { Member("a1", 1), Member("a2", 2) }, BMembers = new List<TArenaTeamMember> { Member("b1", 3) } };
+        info.AMembers[1].TArenaTeamMemberHeroEquipWeapons.Add(new TArenaTeamMemberHeroEquipWeapon { MWeaponId = 20, MPassiveSkillId = 70, PassiveSkillLevel = 3 });
+        ArenaBattleSetup.Setup(info, 2, "127.0.0.1", 5055, "room", "plugin", "ticket", 9, info.AMembers);
+
+        var battle = new GameObject("battle").AddComponent<ArenaBattle>();
+        var arena = new GameObject("arena").AddComponent<ArenaController>();
+        arena.battle = battle;
+        arena.spawnCageAllyName = "cage_ally";
+        arena.spawnCageEnemyName = "cage_enemy";
+        var go = new GameObject("ArenaBattleSetup");
+        go.SetActive(false);
+        var setup = go.AddComponent<ArenaBattleSetup>();
+        setup.battle = battle;
+        setup.battleSetup = new GameObject("setup").AddComponent<BattleSetup>();
+        setup.connect = new GameObject("connect").AddComponent<BattleConnect>();
+        setup.arenaController = arena;
+        var progress = new List<float>();
+        PhotonNetwork.OnEventCall += (code, content, sender) =>
+        {
+            if (code == (byte)BattleCode.LoadingProgress) progress.Add(Realize.Net.Protocol.Register.Unpack<Realize.Net.Protocol.SendProgress>((byte[])content).progress);
+        };
+        go.SetActive(true);
+        Assert.True(EngineHost.RunUntil(battle.IsPlaying, 300));
+
+        Assert.Equal(new[] { 1, 2, 3 }, battle.model.players.Select(p => p.id));
+        Assert.Equal(new[] { Team.A, Team.A, Team.B }, battle.model.players.Select(p => p.team));
+        Assert.Equal("a2", battle.ownPlayer.name);
+        Assert.Same(battle.ownPlayer.ownCharacter.view, battle.ownCharacter);
+        Assert.Equal(new[] { 2, 0, 0 }, Enumerable.Range(0, 3).Select(battle.ownCharacter.model.baseParameter.GetActiveSkillLevel));
+        Assert.Equal(30d, battle.ownCharacter.model.baseParameter.SelfPassives.Single().effectValues[0]);
+        Assert.Equal(4, battle.ownCharacter.model.baseParameter.Element);
+        Assert.Equal(1f, progress.Last());
+        Assert.All(progress.Take(progress.Count - 1), p => Assert.InRange(p, 0.01f, 0.99f));
+        Assert.Equal(progress.OrderBy(p => p), progress);
+        Assert.Equal(1f, info.AMembers[1].progress);
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(o => o.name.StartsWith("cage_") && o.name.EndsWith("(Clone)")));
+    }
+
+    [Fact]
+    public void ArenaSetup_DisconnectShowsTheErrorDialog()
+    {
+        ArenaBattleSetup.ClientNetowrkError();
+        Assert.True(Assets.UI.Dialog.DialogControler.Instance.isShowDialog);
+    }
+
+    [Fact]
+    public void BuildInfo_FromPlayerDataAndMaster()
+    {
+        Heroes(1);
+        Table(Db(), new MWeapons { Id = 20, MStyleId = 1, MRareId = 2 }, new MWeapons { Id = 21, MStyleId = 1, MRareId = 1 }, new MWeapons { Id = 5, MStyleId = 2, MRareId = 1 });
+        Table(Db(), new MBattleCharacters { Id = 1, Name = "h", CharacterType = 0 }, new MBattleCharacters { Id = 60, Name = "m", CharacterType = 1 });
+        var info = new BattleCharBuildInfo();
+        info.FromPlayerData(new Parameter { MasterId = 1 }, null, null, new List<int>());
+        Assert.True(info.hasNoWeapon);
+        Assert.Equal(21, info.weapons.Single().MWeaponId);
+        Assert.False(info.isMonsterModelMotion);
+
+        var monster = new MBattleCharacter { Id = 60, MaxLevel = 10, CharacterType = 1, MElementId = 3 };
+        var build = info.FromBattleCharMaster(monster, 5, 99, 2, 30);
+        Run(build);
+        var p = (Parameter)build.Current;
+        Assert.Equal(10, p.Level);
+        Assert.Equal(new[] { 1, 1, 0 }, new[] { p.ActiveSkillLevel_1, p.ActiveSkillLevel_2, p.ActiveSkillLevel_3 });
+        Assert.Equal(30, p.Recovery);
+        Assert.Equal(5, p.entryObjectId);
+        Assert.Null(info.GetAiAssetName());
+        Assert.Throws<ApplicationException>(() => Run(new BattleCharBuildInfo().FromBattleCharMaster(new MBattleCharacter { Id = 61, MaxLevel = 1, CharacterType = 0 }, 1, 1, 0, 0)));
     }
 
     // I9: HUD widgets.

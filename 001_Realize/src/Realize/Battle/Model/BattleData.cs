@@ -30,12 +30,16 @@ namespace Realize.Battle.Model
 		public string[] parameters;
 	}
 
-	/// <summary>A passive skill with its level.</summary>
+	/// <summary>A passive skill at a level: its condition and its effect values (PassiveConditionType/PassiveEffectType).</summary>
 	[Serializable]
 	public class PassiveSkillData
 	{
 		public int id;
 		public int level;
+		public int conditionType;
+		public double[] conditionValues;
+		public int effectType;
+		public double[] effectValues;
 	}
 
 	/// <summary>The score of both teams.</summary>

@@ -4,6 +4,7 @@ namespace Realize.Net.Model {
         public int? Id;
         public string SettingName;
         public int? MaxLevel;
+        public int? MElementId;
         public int? CharacterType;
         /// <summary>CharacterType as in Realize.Battle.Model.CharacterType (0 hero, 1 monster); a hero is built from its setting asset.</summary>
         public bool isMonster { get { return CharacterType == (int)Realize.Battle.Model.CharacterType.Monster; } }
@@ -14,6 +15,7 @@ namespace Realize.Net.Model {
             _sb.Append("  Id: ").Append(Id).Append("\n");
             _sb.Append("  SettingName: ").Append(SettingName).Append("\n");
             _sb.Append("  MaxLevel: ").Append(MaxLevel).Append("\n");
+            _sb.Append("  MElementId: ").Append(MElementId).Append("\n");
             _sb.Append("  CharacterType: ").Append(CharacterType).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
