@@ -689,30 +689,28 @@ public class BattleTests : IDisposable
         public override float localTime { get { return now; } }
     }
 
-    static (Action<float, float> adjust, Action<float> sent) Clock(FakeTime time, List<float> sends)
+    static ArenaClock Clock(FakeTime time, List<float> sends)
     {
-        var type = typeof(ArenaBattle).Assembly.GetType("Realize.Battle.Controller.ArenaClock");
-        var clock = Activator.CreateInstance(type, true);
-        type.GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(clock, new object[] { time });
-        type.GetField("onSendRequest").SetValue(clock, (Action<float>)sends.Add);
-        return ((send, server) => type.GetMethod("OnAdjust").Invoke(clock, new object[] { send, server }),
-            now => { time.now = now; type.GetMethod("Update").Invoke(clock, null); });
+        var clock = new ArenaClock();
+        clock.Init(time);
+        clock.onSendRequest = sends.Add;
+        return clock;
     }
 
     [Fact]
     public void ArenaClock_AveragesKeptLatencies_AndDropsStaleReplies()
     {
         var time = new FakeTime();
-        var (adjust, _) = Clock(time, new List<float>());
+        var clock = Clock(time, new List<float>());
         time.now = 10.4f;
-        adjust(10.0f, 50f);
+        clock.OnAdjust(10.0f, 50f);
         Assert.Equal(39.6f, time.adjustment, 3);
         time.now = 11.4f;
-        adjust(11.0f, 51f);
+        clock.OnAdjust(11.0f, 51f);
         time.now = 12.8f;
-        adjust(12.0f, 52f);
+        clock.OnAdjust(12.0f, 52f);
         Assert.Equal(52f - 12.8f - 0.2f, time.adjustment, 3);
-        adjust(11.5f, 99f);
+        clock.OnAdjust(11.5f, 99f);
         Assert.Equal(52f - 12.8f - 0.2f, time.adjustment, 3);
     }
 
@@ -721,17 +719,17 @@ public class BattleTests : IDisposable
     {
         var time = new FakeTime();
         var sends = new List<float>();
-        var (adjust, update) = Clock(time, sends);
-        for (float t = 0.5f; t <= 4f; t += 0.5f) update(t);
+        var clock = Clock(time, sends);
+        for (time.now = 0.5f; time.now <= 4f; time.now += 0.5f) clock.Update();
         Assert.Equal(new[] { 1.5f, 3f }, sends);
         var lat = new[] { 0.1f, 0.1f, 0.1f, 0.1f, 0.1f, 0.1f, 0.3f };
         for (int i = 0; i < lat.Length; i++)
         {
             time.now = 5f + i + 2 * lat[i];
-            adjust(5f + i, 100f);
+            clock.OnAdjust(5f + i, 100f);
         }
         sends.Clear();
-        for (float t = 12f; t <= 22f; t += 0.5f) update(t);
+        for (time.now = 12f; time.now <= 22f; time.now += 0.5f) clock.Update();
         Assert.Equal(new[] { 12f, 17.5f }, sends);
     }
 
@@ -1047,5 +1045,50 @@ public class BattleTests : IDisposable
         anim.thisSequencer.Play();
         EngineHost.Step();
         Assert.Equal(1f, anim.animator.speed);
+    }
+
+    [Fact]
+    public void TimelineEvents_MotionPlaysUntilTheSequenceStops_UiChangeSwapsTheObject()
+    {
+        var battle = Battle();
+        var own = Own(battle, 4);
+        var body = new GameObject("body");
+        body.transform.SetParent(own.view.transform);
+        var animator = body.AddComponent<Animator>();
+        var original = new AnimatorOverrideController();
+        original["stub_idle"] = new AnimationClip { name = "stub_idle" };
+        animator.runtimeAnimatorController = original;
+        var win = new AnimationClip { name = "h4_stub_win" };
+        var seq = JaltaVan.uSequencerCtrl.Instance;
+        seq.animDataList.Add(new JaltaVan.uSequencerCtrl.AnimData { id = 4, animName = "stub_win", animClip = win });
+        seq.sequencer.Play();
+        var root = new GameObject("timeline");
+        root.AddComponent<JaltaVan.TimelineCtrl>();
+        var motion = new GameObject("motion").AddComponent<JaltaVan.USMotionPlay>();
+        motion.transform.SetParent(root.transform);
+        motion.target = JaltaVan.TimelineCtrl.Target.Own;
+        motion.motion = JaltaVan.USMotionPlay.Motion.Win;
+        motion.FireEvent();
+        EngineHost.Run(3);
+        Assert.Same(win, ((AnimatorOverrideController)animator.runtimeAnimatorController)["uSequencerMotion"]);
+        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("uSequencerMotion"));
+        Assert.True(animator.applyRootMotion);
+        seq.sequencer.Stop();
+        EngineHost.Run(3);
+        Assert.Same(original, animator.runtimeAnimatorController);
+        Assert.False(animator.applyRootMotion);
+
+        var container = new GameObject("container").AddComponent<USTimelineContainer>();
+        var old = new GameObject("old");
+        old.transform.localPosition = new Vector3(1, 2, 3);
+        container.AffectedObject = old.transform;
+        var change = new GameObject("change").AddComponent<JaltaVan.USChangeUI>();
+        change.transform.SetParent(container.transform);
+        change.changeUi = new GameObject("newUi");
+        change.FireEvent();
+        EngineHost.Step();
+        Assert.True(old == null);
+        Assert.Same(change.transform, container.AffectedObject.parent);
+        Assert.Equal(new Vector3(1, 2, 3), container.AffectedObject.position - change.transform.position);
     }
 }
