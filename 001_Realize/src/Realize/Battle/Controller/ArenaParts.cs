@@ -103,13 +103,11 @@ namespace Realize.Battle.Controller
 		public Text allyText;
 		public Text enemyText;
 		public Text chatText;
-		public string ticketNumber { get; private set; }
 		readonly List<TArenaTeamMember> allies = new List<TArenaTeamMember>();
 		readonly List<TArenaTeamMember> enemies = new List<TArenaTeamMember>();
 
 		public void SetPlayers(TArenaTeamMember[] members, bool isAlly, string ticket)
 		{
-			ticketNumber = ticket;
 			(isAlly ? allies : enemies).AddRange(members);
 			UpdateTexts();
 		}

@@ -28,7 +28,10 @@ namespace Realize.Battle.Controller
 		public Action<int, int> onMonsterCreation;
 		public bool sequenceLoaded { get; private set; }
 
-		void Awake() { instance = this; }
+		void Awake()
+		{
+			if (instance == null) instance = this;
+		}
 
 		void OnDestroy()
 		{

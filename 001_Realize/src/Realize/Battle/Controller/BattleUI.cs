@@ -21,12 +21,10 @@ namespace Realize.Battle.Controller
 		public SkillButtonUi[] skillUi = new SkillButtonUi[0];
 		public GameObject pauseButton;
 		[NonSerialized] public MessageWindowEvent messageWindowEvent = new MessageWindowEvent();
-		public bool isArena { get; private set; }
 
 		/// <summary>Shows the own player, binds the skill cut-in to the battle; the pause button only outside the arena.</summary>
 		public void Setup(Game game, Player ownPlayer, bool setIsArena)
 		{
-			isArena = setIsArena;
 			activeSkillCutin.SetupEventHandlers(LocalBattle.Instance);
 			if (ownPlayer != null && ownPlayer.ownCharacter != null)
 				ownPlayerStatusUi.SetPlayer(ownPlayer);

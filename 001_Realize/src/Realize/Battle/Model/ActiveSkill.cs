@@ -72,9 +72,6 @@ namespace Realize.Battle.Model
 		/// <summary>The state of one skill play, passed to skill triggers.</summary>
 		public class SkillPlayData
 		{
-			public short skillIndex;
-			public Character target;
-			public Vector position;
 		}
 	}
 }

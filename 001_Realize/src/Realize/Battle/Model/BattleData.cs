@@ -52,27 +52,20 @@ namespace Realize.Battle.Model
 	/// <summary>An object on the map that can be owned (items and the like).</summary>
 	public class BattleObject
 	{
-		public int id;
 		public Player owner;
-		public Alignment alignment;
 	}
 
 	public class BattleItem : BattleObject
 	{
-		public int itemId;
 	}
 
-	/// <summary>An attack in flight (its collider), sent by one character.</summary>
+	/// <summary>An attack in flight (its collider).</summary>
 	public class AttackData
 	{
-		public Character sender;
-		public short attackIndex;
 	}
 
 	/// <summary>How a status shows on the HUD.</summary>
 	public class StatusViewData
 	{
-		public string iconName;
-		public bool isDebuff;
 	}
 }

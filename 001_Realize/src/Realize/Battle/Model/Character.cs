@@ -88,7 +88,6 @@ namespace Realize.Battle.Model
 		public class AttackState
 		{
 			public bool comboLock;
-			public short lastAttackIndex = -1;
 
 			public bool CanComboInput() { return !comboLock; }
 		}

@@ -22,7 +22,6 @@ namespace Realize.Battle.Model
 		public bool isNetwork;
 		public bool IsStarted { get; private set; }
 		public bool IsEnd { get; private set; }
-		public EndReason endReason { get; private set; }
 		readonly Dictionary<Character, float> reviveTimers = new Dictionary<Character, float>();
 
 		public Game(IGameOutput output, GameConfig config)
@@ -49,7 +48,6 @@ namespace Realize.Battle.Model
 		{
 			IsStarted = false;
 			IsEnd = false;
-			endReason = EndReason.None;
 			time.elapsed = 0f;
 			time.paused = false;
 			score.aScore = score.bScore = 0;
@@ -103,7 +101,6 @@ namespace Realize.Battle.Model
 		{
 			if (IsEnd) return;
 			IsEnd = true;
-			endReason = reason;
 			output.OnBattleEnd(reason);
 		}
 
@@ -175,7 +172,7 @@ namespace Realize.Battle.Model
 			var skill = chr.activeSkill.skills[index];
 			chr.activeSkill.Use(index);
 			if (target != null && target.team != chr.team && chr.position.Distance(target.position) <= skill.range)
-				Hit(chr, target, new HitData { damage = Damage(chr, target, skill.damage), isSkill = true, skillIndex = index });
+				Hit(chr, target, new HitData { damage = Damage(chr, target, skill.damage), isSkill = true });
 			return true;
 		}
 
@@ -183,7 +180,6 @@ namespace Realize.Battle.Model
 		public bool Attack(Character chr, Character target, short attackIndex)
 		{
 			if (!IsPlaying || chr.IsDead() || !chr.attack.CanComboInput()) return false;
-			chr.attack.lastAttackIndex = attackIndex;
 			if (target == null || target.team == chr.team || chr.position.Distance(target.position) > config.attackRange) return false;
 			Hit(chr, target, new HitData { damage = Damage(chr, target, 0f) });
 			return true;
@@ -275,8 +271,6 @@ namespace Realize.Battle.Model
 		public float elapsed;
 		public float limit;
 		public bool paused;
-
-		public float rest { get { return limit > 0 ? Math.Max(0f, limit - elapsed) : 0f; } }
 	}
 
 	/// <summary>Battle rules loaded from the "Config" asset.</summary>

@@ -6,8 +6,5 @@ namespace Realize.Battle.Model
 		public Character sender;
 		public float damage;
 		public bool isSkill;
-		public short skillIndex = -1;
-		public bool isCritical;
-		public AvoidType avoid;
 	}
 }

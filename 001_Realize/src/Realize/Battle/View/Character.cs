@@ -24,14 +24,18 @@ namespace Realize.Battle.View
 		public CharacterMove move;
 		public CharacterCast cast;
 
+		void Awake()
+		{
+			move = new CharacterMove(this);
+			cast = new CharacterCast(this);
+		}
+
 		/// <summary>Binds the view to its model (set by LocalBattle.EntryCharacter) and places it.</summary>
 		public void Init()
 		{
 			mTrans = transform;
 			localParam = model.baseParameter;
 			model.view = this;
-			move = new CharacterMove(this);
-			cast = new CharacterCast(this);
 			if (btAiControl == null)
 				btAiControl = GetComponent<BehaviourTreeAIControl>() ?? gameObject.AddComponent<BehaviourTreeAIControl>();
 			SyncTransform();
@@ -45,7 +49,9 @@ namespace Realize.Battle.View
 
 		void Update()
 		{
-			if (model != null) SyncTransform();
+			if (model == null) return;
+			move.Update(Time.deltaTime);
+			SyncTransform();
 		}
 
 		void SyncTransform()
@@ -54,18 +60,31 @@ namespace Realize.Battle.View
 		}
 	}
 
-	/// <summary>Moves a character: the model's position is the truth, the transform follows.</summary>
+	/// <summary>Moves a character toward its destination at speed (units/s): the model's position is the truth, the transform follows.</summary>
 	public class CharacterMove
 	{
 		readonly Character view;
 		public Vector3? destination;
+		public float speed = 5f;
 
 		public CharacterMove(Character view) { this.view = view; }
 
-		public void SetDestination(Vector3 position)
+		public void SetDestination(Vector3 position) { destination = position; }
+
+		internal void Update(float dt)
 		{
-			destination = position;
-			view.model.position = Model.Vector.FromVector3(position);
+			if (destination == null || view.model.IsDead()) return;
+			var to = Model.Vector.FromVector3(destination.Value);
+			var pos = view.model.position;
+			var d = pos.Distance(to);
+			var step = speed * dt;
+			if (d <= step)
+			{
+				view.model.position = to;
+				destination = null;
+			}
+			else
+				view.model.position = new Model.Vector(pos.x + (to.x - pos.x) * step / d, pos.y + (to.y - pos.y) * step / d);
 		}
 
 		public void Warp(Alignment alignment)
