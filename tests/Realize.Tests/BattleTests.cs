@@ -1048,7 +1048,7 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void TimelineEvents_MotionPlaysUntilTheSequenceStops_UiChangeSwapsTheObject()
+    public void TimelineEvents_MotionUntilTheSequenceStops_EffectsOnTheBoss_UiChange()
     {
         var battle = Battle();
         var own = Own(battle, 4);
@@ -1077,6 +1077,19 @@ public class BattleTests : IDisposable
         EngineHost.Run(3);
         Assert.Same(original, animator.runtimeAnimatorController);
         Assert.False(animator.applyRootMotion);
+
+        var boss = Add(battle, Team.B, 7, true);
+        var effect = new GameObject("effect").AddComponent<JaltaVan.USEffectPlay>();
+        effect.transform.SetParent(root.transform);
+        effect.target = JaltaVan.TimelineCtrl.Target.Boss;
+        effect.effectCount = 2;
+        effect.FireEvent();
+        EngineHost.Run(3);
+        var pool = boss.view.GetComponentInChildren<Realize.Effect.EffectPool>();
+        Assert.Equal(2, pool.transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        foreach (Transform t in pool.transform) t.gameObject.SetActive(false);
+        EngineHost.Run(3);
+        Assert.True(pool == null);
 
         var container = new GameObject("container").AddComponent<USTimelineContainer>();
         var old = new GameObject("old");
