@@ -1,16 +1,8 @@
-using System;
-
 namespace Realize.Battle.Controller
 {
 	/// <summary>The setting asset of a monster battle character.</summary>
 	public class BattleMonsterSetting : BattleCharSettingBase
 	{
 		public BattleMonsterSettingData setting = new BattleMonsterSettingData();
-	}
-
-	[Serializable]
-	public class BattleMonsterSettingData
-	{
-		public string aiAssetName;
 	}
 }
