@@ -17,6 +17,7 @@ namespace Realize.Start
             ["MyroomScene"] = () =>
             {
                 Root<MyroomSceneControler>();
+                Root<MyroomUIObject>();
                 // The main menu's scenes by MyroomSceneControler.eBtnList id.
                 Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
             },

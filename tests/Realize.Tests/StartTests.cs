@@ -315,7 +315,7 @@ namespace Realize.Tests
         }
 
         [Fact]
-        public void TutorialTasks_SwitchTheGuard()
+        public void TutorialTasks_SwitchTheGuard_AndPressButtons()
         {
             var flow = new GameObject("flow").AddComponent<TutorialStartupFlow>();
             var guard = flow.transform.Find("guard").gameObject;
@@ -328,6 +328,15 @@ namespace Realize.Tests
             open.OnStart();
             open.OnUpdate();
             Assert.True(guard.activeSelf);
+
+            // InvokeButtonProgram presses the named UI's button each update and always succeeds.
+            int clicks = 0;
+            var target = new GameObject("StartButton", typeof(RectTransform)).AddComponent<UnityEngine.UI.Button>();
+            target.onClick.AddListener(() => clicks++);
+            var invoke = new InvokeButtonProgram { targetButtonUiName = "StartButton" };
+            invoke.OnStart();
+            Assert.Equal(BehaviorDesigner.Runtime.Tasks.TaskStatus.Success, invoke.OnUpdate());
+            Assert.Equal(1, clicks);
         }
 
         // A3: a category controller changes to the scene of an id and stacks the scene it leaves.
