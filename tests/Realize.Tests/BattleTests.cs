@@ -788,6 +788,7 @@ public class BattleTests : IDisposable
         var info = new BattleInfo { MapId = 2, AMembers = new List<TArenaTeamMember> { Member("a1", 1), Member("a2", 2) }, BMembers = new List<TArenaTeamMember> { Member("b1", 3) } };
         info.AMembers[1].TArenaTeamMemberHeroEquipWeapons.Add(new TArenaTeamMemberHeroEquipWeapon { MWeaponId = 20, MPassiveSkillId = 70, PassiveSkillLevel = 3 });
         ArenaBattleSetup.Setup(info, 2, "127.0.0.1", 5055, "room", "plugin", "ticket", 9, info.AMembers);
+        Resource("Battle/Map/" + AssetImport.AssetNameRules.PvpMapDataName(2), "{aTeam:{position:{x:5,y:1}}, bTeam:{position:{x:-5,y:1}}}");
 
         var battle = new GameObject("battle").AddComponent<ArenaBattle>();
         var arena = new GameObject("arena").AddComponent<ArenaController>();
@@ -812,6 +813,7 @@ public class BattleTests : IDisposable
         Assert.Equal(new[] { 1, 2, 3 }, battle.model.players.Select(p => p.id));
         Assert.Equal(new[] { Team.A, Team.A, Team.B }, battle.model.players.Select(p => p.team));
         Assert.Equal("a2", battle.ownPlayer.name);
+        Assert.Equal(new[] { 5f, 5f, -5f }, battle.model.players.Select(p => p.ownCharacter.position.x));
         Assert.Same(battle.ownPlayer.ownCharacter.view, battle.ownCharacter);
         Assert.Equal(new[] { 2, 0, 0 }, Enumerable.Range(0, 3).Select(battle.ownCharacter.model.baseParameter.GetActiveSkillLevel));
         Assert.Equal(30d, battle.ownCharacter.model.baseParameter.SelfPassives.Single().effectValues[0]);

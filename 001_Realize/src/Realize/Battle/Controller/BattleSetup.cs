@@ -21,7 +21,7 @@ namespace Realize.Battle.Controller
 		public class MapJumpEvent : UnityEvent<int[]> { }
 
 		public string normalBgm;
-		public LevelMap currLevelMap;
+		[NonSerialized] public LevelMap currLevelMap;
 		[NonSerialized] public View.Map currMap;
 		[NonSerialized] public MapJumpEvent onMapJumpEvent = new MapJumpEvent();
 		/// <summary>Called with (index, count) as each map character is created.</summary>
@@ -44,14 +44,11 @@ namespace Realize.Battle.Controller
 				StartCoroutine(SetupQuest(QuestController.Instance));
 		}
 
+		/// <summary>The map and its spawn points (Resources/Battle/Map/{name}).</summary>
 		public IEnumerator LoadMap(string mapName)
 		{
-			var mapObj = new GameObject(string.IsNullOrEmpty(mapName) ? "Map" : mapName);
-			var map = mapObj.AddComponent<View.Map>();
-			if (currLevelMap != null)
-			{
-				map.spawn.aTeam = currLevelMap.allySpawn;
-			}
+			var map = new GameObject(string.IsNullOrEmpty(mapName) ? "Map" : mapName).AddComponent<View.Map>();
+			map.spawn = BattleSetupResource.LoadJson<View.Map.SpawnData>("Map/" + mapName) ?? map.spawn;
 			yield return null;
 			currMap = map;
 		}
@@ -127,6 +124,7 @@ namespace Realize.Battle.Controller
 			currLevelMap = ((LevelMap[])lmLoad.Current)[0] ?? new LevelMap();
 			normalBgm = currLevelMap.bgm;
 			yield return LoadMap(currLevelMap.mapName);
+			currMap.spawn.aTeam = currLevelMap.allySpawn;
 			var cfgLoad = BattleSetupResource.ConfigLoad("Config");
 			yield return cfgLoad;
 			var config = (GameConfig)cfgLoad.Current;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace Realize.Battle.Controller
 {
-	/// <summary>A skill button: a click plays the skill on the own lock-on target, or tells why it cannot.</summary>
+	/// <summary>A skill button: while the player has control, a click plays the skill on the own lock-on target, or tells why it cannot.</summary>
 	public class SkillButtonUi : MonoBehaviour, IPointerClickHandler
 	{
 		public Text nameText;
@@ -23,6 +23,7 @@ namespace Realize.Battle.Controller
 		public void OnPointerClick(PointerEventData eventData)
 		{
 			if (slot == null || !LocalBattle.IsGamePlaying()) return;
+			if (OwnCharacterControl.ExistsInstance() && !OwnCharacterControl.Instance.enableControl) return;
 			var battle = LocalBattle.Instance;
 			var chr = battle.model.GetCharacter(characterId);
 			if (chr == null) return;
