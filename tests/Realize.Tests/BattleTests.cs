@@ -822,7 +822,10 @@ public class BattleTests : IDisposable
         Assert.All(progress.Take(progress.Count - 1), p => Assert.InRange(p, 0.01f, 0.99f));
         Assert.Equal(progress.OrderBy(p => p), progress);
         Assert.Equal(1f, info.AMembers[1].progress);
-        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(o => o.name.StartsWith("cage_") && o.name.EndsWith("(Clone)")));
+        Assert.Equal(5f, GameObject.Find("cage_ally(Clone)").transform.position.x);
+        Assert.Equal(-5f, GameObject.Find("cage_enemy(Clone)").transform.position.x);
+        battle.ownPlayer = battle.model.GetPlayer(3);
+        Assert.True(LocalBattle.IsAlly(Team.B));
     }
 
     [Fact]

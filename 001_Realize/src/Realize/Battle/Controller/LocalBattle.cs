@@ -29,7 +29,14 @@ namespace Realize.Battle.Controller
 		public BattleOptionSetup option { get; private set; }
 		[NonSerialized] public View.Character ownCharacter;
 		public Player ownPlayer;
-		public Team ownTeam = Team.A;
+		[SerializeField] Team defaultTeam = Team.A;
+
+		/// <summary>The local player's team; before an own player is set, the default (team A, the quest side).</summary>
+		public Team ownTeam
+		{
+			get { return ownPlayer != null ? ownPlayer.team : defaultTeam; }
+			set { defaultTeam = value; }
+		}
 		bool isInit;
 		bool isStarted;
 
