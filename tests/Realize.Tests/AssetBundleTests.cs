@@ -363,6 +363,64 @@ namespace Realize.Tests
         // K5
 
 
+        [Fact]
+        public void StageLoadsASceneAndUnloadRemovesItsEffects()
+        {
+            EngineHost.RegisterScene("field01", () => new GameObject("field01_root"));
+            Init();
+            Run(ABStageLoader.Load("field01"));
+            Assert.Equal("field01", ABStageLoader.lastLoadedEnvName);
+            Assert.Equal("field01", SceneManager.GetActiveScene().name);
+            var effect = new GameObject("fx").AddComponent<ABStageEffect>();
+            Run(ABStageLoader.Unload());
+            EngineHost.Step();
+            Assert.Equal(string.Empty, ABStageLoader.lastLoadedEnvName);
+            Assert.True(effect == null);
+        }
+
+        [Fact]
+        public void MapChipTableBuildsChipsOnTheNavMeshPlane()
+        {
+            EngineHost.RegisterScene(ABStageLoader.navMeshBaseScene, () => new GameObject("navmesh"));
+            Init("map0001_01_chip");
+            Cached("map0001_01_chip", "0,1\n-1,4");
+            Run(ABStageLoader.Load("map0001_01_chip"));
+            var builder = ABStageLoader.lastMapchipBuilder;
+            Assert.True(ABStageLoader.isMapchipBuilding);
+            Assert.Equal(3, builder.transform.childCount);
+            Assert.Equal(new Vector3(2, 0, 2), builder.transform.Find("chip_1_1_HalfHalf").localPosition);
+            Run(ABStageLoader.Unload());
+            EngineHost.Step();
+            Assert.False(ABStageLoader.isMapchipBuilding);
+            Assert.True(builder == null);
+            Assert.False(SceneManager.GetSceneByName(ABStageLoader.navMeshBaseScene).isLoaded);
+        }
+
+        [Fact]
+        public void StageExampleCyclesTheStages()
+        {
+            EngineHost.RegisterScene("field02", () => new GameObject("field02_root"));
+            Init();
+            Example<StageLoaderExample>(e => { e.envNames = new[] { "field02" }; e.intervalSec = 1; });
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == "field02", 300));
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == string.Empty, 300));
+        }
+
+        [Fact]
+        public void MonsterProxyBuildsTheMonsterAndGivesItsViewTheAnimator()
+        {
+            Init("mon0012_a00_body00_mdl.prefab");
+            var go = new GameObject("monster", typeof(Realize.Battle.View.Monster), typeof(Realize.Battle.View.BehaviourTreeAIControl));
+            var proxy = go.AddComponent<ABMonsterModelProxy>();
+            Run(proxy.Load(12, null));
+            var monster = go.GetComponent<Realize.Battle.View.Monster>();
+            Assert.Equal("mon0012_a00_body00_mdl", go.transform.GetChild(go.transform.childCount - 1).name);
+            Assert.Same(proxy.loadedAnimator, monster.animator);
+            Assert.NotNull(monster.seEmitter);
+            Assert.True(go.GetComponent<Realize.Battle.View.BehaviourTreeAIControl>().isAIEnabled);
+        }
+
+
         // K6
         static ImportDataWeapon Weapon(WeaponHoldType type = WeaponHoldType.Single)
         {
