@@ -648,6 +648,30 @@ namespace Realize.Tests
         }
 
         [Fact]
+        public void LevelMapExampleLoadsTheQuestMapAndItsForcedPlayer()
+        {
+            var dataPath = EngineHost.DataPath;
+            EngineHost.DataPath = dir;
+            try
+            {
+                Directory.CreateDirectory(dir + "Resources/Battle/LevelMap");
+                Directory.CreateDirectory(dir + "Resources/Battle/CharSetting");
+                File.WriteAllText(dir + "Resources/Battle/LevelMap/quest_7.json", "{\"conditionalPlayer\":{\"masterId\":3,\"level\":5}}");
+                File.WriteAllText(dir + "Resources/Battle/CharSetting/3.json", "{\"baseHeroId\":11}");
+                Init();
+                var ex = Example<BattleLevelMapLoadExample>(e => e.loadQuestId = 7);
+                Func<string, object> field = name => typeof(BattleLevelMapLoadExample).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ex);
+                Assert.True(EngineHost.RunUntil(() => field("condCharSetting") != null, 300));
+                Assert.Equal(5, ((Realize.Battle.Controller.LevelMap)field("levelMap")).conditionalPlayer.level);
+                Assert.Equal(11, ((Realize.Battle.Controller.BattleCharSettingData)field("condCharSetting")).baseHeroId);
+            }
+            finally
+            {
+                EngineHost.DataPath = dataPath;
+            }
+        }
+
+        [Fact]
         public void ExhibitionExampleParentsTheWeapon()
         {
             Init();
