@@ -360,8 +360,21 @@ namespace Realize.Tests
             Assert.NotNull(voices[0].clip);
         }
 
-        // K5
+        [Fact]
+        public void MonsterProxyBuildsTheMonsterAndGivesItsViewTheAnimator()
+        {
+            Init("mon0012_a00_body00_mdl.prefab");
+            var go = new GameObject("monster", typeof(Realize.Battle.View.Monster), typeof(Realize.Battle.View.BehaviourTreeAIControl));
+            var proxy = go.AddComponent<ABMonsterModelProxy>();
+            Run(proxy.Load(12, null));
+            var monster = go.GetComponent<Realize.Battle.View.Monster>();
+            Assert.Equal("mon0012_a00_body00_mdl", go.transform.GetChild(go.transform.childCount - 1).name);
+            Assert.Same(proxy.loadedAnimator, monster.animator);
+            Assert.NotNull(monster.seEmitter);
+            Assert.True(go.GetComponent<Realize.Battle.View.BehaviourTreeAIControl>().isAIEnabled);
+        }
 
+        // K5
 
         [Fact]
         public void StageLoadsASceneAndUnloadRemovesItsEffects()
@@ -395,31 +408,6 @@ namespace Realize.Tests
             Assert.True(builder == null);
             Assert.False(SceneManager.GetSceneByName(ABStageLoader.navMeshBaseScene).isLoaded);
         }
-
-        [Fact]
-        public void StageExampleCyclesTheStages()
-        {
-            EngineHost.RegisterScene("field02", () => new GameObject("field02_root"));
-            Init();
-            Example<StageLoaderExample>(e => { e.envNames = new[] { "field02" }; e.intervalSec = 1; });
-            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == "field02", 300));
-            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == string.Empty, 300));
-        }
-
-        [Fact]
-        public void MonsterProxyBuildsTheMonsterAndGivesItsViewTheAnimator()
-        {
-            Init("mon0012_a00_body00_mdl.prefab");
-            var go = new GameObject("monster", typeof(Realize.Battle.View.Monster), typeof(Realize.Battle.View.BehaviourTreeAIControl));
-            var proxy = go.AddComponent<ABMonsterModelProxy>();
-            Run(proxy.Load(12, null));
-            var monster = go.GetComponent<Realize.Battle.View.Monster>();
-            Assert.Equal("mon0012_a00_body00_mdl", go.transform.GetChild(go.transform.childCount - 1).name);
-            Assert.Same(proxy.loadedAnimator, monster.animator);
-            Assert.NotNull(monster.seEmitter);
-            Assert.True(go.GetComponent<Realize.Battle.View.BehaviourTreeAIControl>().isAIEnabled);
-        }
-
 
         // K6
         static ImportDataWeapon Weapon(WeaponHoldType type = WeaponHoldType.Single)
@@ -635,7 +623,6 @@ namespace Realize.Tests
             Assert.Null(GameObject.Find("chip_1_0_Floor2x2"));
         }
 
-
         [Fact]
         public void EffectPoolExampleFillsThePool()
         {
@@ -669,6 +656,16 @@ namespace Realize.Tests
             {
                 EngineHost.DataPath = dataPath;
             }
+        }
+
+        [Fact]
+        public void StageExampleCyclesTheStages()
+        {
+            EngineHost.RegisterScene("field02", () => new GameObject("field02_root"));
+            Init();
+            Example<StageLoaderExample>(e => { e.envNames = new[] { "field02" }; e.intervalSec = 1; });
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == "field02", 300));
+            Assert.True(EngineHost.RunUntil(() => ABStageLoader.lastLoadedEnvName == string.Empty, 300));
         }
 
         [Fact]
