@@ -375,7 +375,6 @@ namespace Realize.Tests
         }
 
         // K5
-
         [Fact]
         public void StageLoadsASceneAndUnloadRemovesItsEffects()
         {
@@ -407,6 +406,21 @@ namespace Realize.Tests
             Assert.False(ABStageLoader.isMapchipBuilding);
             Assert.True(builder == null);
             Assert.False(SceneManager.GetSceneByName(ABStageLoader.navMeshBaseScene).isLoaded);
+        }
+
+        [Fact]
+        public void PvpSceneLoadsOnceThenIsOnlyReactivated()
+        {
+            int builds = 0;
+            EngineHost.RegisterScene("pvp01", () => { builds++; new GameObject("pvp01_root"); });
+            Init("pvp01.unity");
+            Run(ABStageLoader.Load("pvp01"));
+            var root = GameObject.Find("pvp01_root");
+            root.SetActive(false);
+            Run(ABStageLoader.Load("pvp01"));
+            Assert.Equal(1, builds);
+            Assert.True(root.activeSelf);
+            Assert.Equal("pvp01", ABStageLoader.lastLoadedEnvName);
         }
 
         // K6
