@@ -20,6 +20,7 @@ namespace Realize.Start
                 // The main menu's scenes by MyroomSceneControler.eBtnList id.
                 Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
             },
+            ["GachaTopScene"] = GachaScene.Build,
         };
 
         public static T Root<T>() where T : Component
