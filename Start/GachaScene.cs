@@ -36,7 +36,7 @@ namespace Realize.Start
             }).ToArray());
 
             var get = Scenes.Root<GachaGetSceneCtrl>();
-            var capture = Child(get.transform, "Capture").AddComponent<GachaCaptureController>();
+            var capture = get.capture;
             capture.cutObjs = Enumerable.Range(0, 3).Select(i =>
             {
                 var cut = Child(capture.transform, "Cut" + i);
@@ -44,7 +44,8 @@ namespace Realize.Start
             }).ToArray();
             capture.activeObjs = Enumerable.Range(0, 10).Select(i => Fill(new GachaCaptureController.ActiveObj(), capture.transform)).ToArray();
             capture.maxRareActive = Fill(new GachaCaptureController.ActiveObj(), capture.transform);
-            get.capture = capture;
+            // Draw buttons are pressed through their UIButton.
+            foreach (var button in UnityEngine.Object.FindObjectsOfType<GachaButton>()) button.gameObject.AddComponent<Assets.UI.Button.UIButton>();
         }
 
         /// <summary>An object with the component, as a prefab to instantiate.</summary>
