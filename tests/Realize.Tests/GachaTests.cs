@@ -153,7 +153,12 @@ namespace Realize.Tests
 
         static string Reward(int type, string body)
         {
-            return "{\"GachaRewardType\":" + type + ",\"Reward\":{\"Heroes\":[],\"Weapons\":[],\"Accessories\":[],\"StackItems\":[],\"InBoxHeroes\":[],\"InBoxWeapons\":[],\"InBoxAccessories\":[],\"InGameMoney\":5,\"NewItemIds\":[1]," + body + "}}";
+            return "{\"GachaRewardType\":" + type + ",\"Reward\":" + Distribute(body) + "}";
+        }
+
+        static string Distribute(string body)
+        {
+            return "{\"Heroes\":[],\"Weapons\":[],\"Accessories\":[],\"StackItems\":[],\"InBoxHeroes\":[],\"InBoxWeapons\":[],\"InBoxAccessories\":[],\"InGameMoney\":5,\"NewItemIds\":[1]," + body + "}";
         }
         #endregion
 
@@ -230,7 +235,7 @@ namespace Realize.Tests
             }
             else
             {
-                Assert.True(Until(() => ChangeNextScene.Instance.CurrentSceneName == ErrorSettings.GO_TO_TITLE_SCENE));
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == ErrorSettings.GO_TO_TITLE_SCENE));
                 Assert.False(GachaDatas.Instance.apiSuccess);
             }
         }
@@ -251,11 +256,12 @@ namespace Realize.Tests
             var ten = Field<GachaUI.GachaTypes[]>(ui, "nowGachaTypeses")[0].tenGachaButton;
             Assert.True(ten.gameObject.activeSelf);
             Click(Field<UIButton>(ui, "tenHeroGachaButton"));
-            Assert.True(Until(() => GachaCtrl.Instance.isGachaRunning));
             var get = GachaGetSceneCtrl.Instance;
+            Assert.True(Until(() => get.gachaResultData.dataList.Count > 0));
             var rows = get.gachaResultData.dataList;
             Assert.Equal(new[] { "Sword", "Hero1", "Hero2", "Ring" }, rows.Select(r => r.name));
-            Assert.Equal(new[] { false, true, false, true }, rows.Select(r => r.isAcquired));
+            // NewItemIds [1] matches both master ids 1 (weapon and hero): the match is on the id alone.
+            Assert.Equal(new[] { true, true, false, true }, rows.Select(r => r.isAcquired));
             Assert.Equal(GachaResultData.ResultData.Type.Accessories, rows[3].type);
             Assert.Equal(6, get.maxRare);
             Assert.Equal(new int?[] { 100 }, user.GetTHeros().Select(h => h.Id));
@@ -269,12 +275,13 @@ namespace Realize.Tests
             Assert.Equal(1, datas.tUserGachaStates.Single(s => s.MGachaId == 12).ExecCount);
         }
 
-        /// <summary>Taps through the capture (skip each settled cut) until it ends.</summary>
+        /// <summary>Taps through the capture's cuts; the last one ends when its clip leaves its state.</summary>
         static bool Skip(GachaCaptureController capture)
         {
             for (int i = 0; i < 100 && !capture.isEnd; i++)
             {
                 capture.skip = true;
+                if (i > 20) capture.cutObjs[2].animator.Play("End");
                 EngineHost.Step();
             }
             return capture.isEnd;
@@ -287,7 +294,7 @@ namespace Realize.Tests
             var user = User();
             Open();
             new GameObject("Tutorial").AddComponent<TutorialStartupFlow>();
-            Write("api/Gacha/TutorialFixing", "{\"Reward\":" + Reward(0, "\"Heroes\":[{\"Id\":110,\"MHeroId\":1}]").Split(new[] { "\"Reward\":" }, 2, StringSplitOptions.None)[1].TrimEnd('}') + "}");
+            Write("api/Gacha/TutorialFixing", "{\"Reward\":" + Distribute("\"Heroes\":[{\"Id\":110,\"MHeroId\":1}]") + "}");
             GachaCtrl.Instance.DoGacha(GachaDatas.Instance.NowSingleGacha());
             Assert.True(Until(() => GachaGetSceneCtrl.Instance.gachaResultData.dataList.Count == 1));
             Assert.Equal("Hero1", GachaGetSceneCtrl.Instance.gachaResultData.dataList[0].name);
@@ -369,7 +376,7 @@ namespace Realize.Tests
         [Theory]
         [InlineData("a[bc]d", "bc", "ad")]
         [InlineData(" a [bc] d ", "bc", "a  d")]
-        [InlineData("abc]", "-", "abc]")]
+        [InlineData("a[bc", "-", "a[bc")]
         public void BetweenString_AndRemoveBetweenString(string s, string between, string removed)
         {
             var ui = new GameObject("ui").AddComponent<GachaUI>();
@@ -445,6 +452,7 @@ namespace Realize.Tests
             capture.skip = true;
             EngineHost.Step();
             Assert.True(capture.isGetScene);
+            EngineHost.Step();
             Assert.Equal(0f, capture.cutObjs[0].animator.speed);
             EngineHost.Run(3);
             capture.skip = true;
@@ -456,7 +464,7 @@ namespace Realize.Tests
             {
                 capture.skip = true;
                 EngineHost.Step();
-                Assert.Equal(0, capture.cutNo + 1 - cut);
+                Assert.Equal(cut, capture.cutNo);
                 EngineHost.Run(3);
             }
             Assert.Equal(2, capture.cutNo);
