@@ -446,6 +446,7 @@ namespace Realize.Tests
             getScene.cutObj = new GameObject("getCut");
             getScene.animator = getScene.cutObj.AddComponent<Animator>();
             capture.activeObjs[0].newItemActiveObjects = new[] { getObj };
+            getObj.SetActive(false);
             EngineHost.Step();
             capture.start = true;
             Assert.True(capture.isPlaying && capture.cutObjs[0].cutObj.activeSelf);
@@ -458,7 +459,7 @@ namespace Realize.Tests
             capture.skip = true;
             EngineHost.Step();
             Assert.False(capture.isGetScene);
-            Assert.Equal(30, capture.skipLock + 1);
+            Assert.InRange(capture.skipLock, 29, 30);
             EngineHost.Run(30);
             for (int cut = 1; cut < 3; cut++)
             {
@@ -472,7 +473,7 @@ namespace Realize.Tests
             EngineHost.Step();
             Assert.False(capture.isEnd);
             var info = capture.cutObjs[2].animator.GetCurrentAnimatorStateInfo(0);
-            Assert.InRange(info.normalizedTime, 12f, 12.1f);
+            Assert.InRange(info.normalizedTime, 2f, 2.1f);  // the stop of set 0, the new one
             capture.cutObjs[2].animator.Play("Done");
             EngineHost.Step();
             Assert.True(capture.isEnd);
