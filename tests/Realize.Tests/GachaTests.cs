@@ -493,12 +493,13 @@ namespace Realize.Tests
             Assert.Equal(shown, isNew.newImage.enabled);
         }
 
-        // L2: StarFall sounds only while stars remain; the voice is the jackpot one above rarity 3, else the win one;
-        // the observer's state follows the timeline.
+        // L2: StarFall sounds only while stars remain; ObserverBow has its own voice, the others the jackpot one above
+        // rarity 3, else the win one; the observer's state follows the timeline.
         [Theory]
-        [InlineData(0, 3, "fall", "win")]
-        [InlineData(1, 4, null, "jackpot")]
-        public void GachaTimelineEvents(int star, int maxRare, string se, string voice)
+        [InlineData(0, 3, "fall", USSEData.SEType.StarFall, "win")]
+        [InlineData(1, 4, null, USSEData.SEType.StarFall, "jackpot")]
+        [InlineData(1, 3, null, USSEData.SEType.ObserverBow, "bow")]
+        public void GachaTimelineEvents(int star, int maxRare, string se, USSEData.SEType voiceType, string voice)
         {
             var get = GachaGetSceneCtrl.Instance;
             EngineHost.Step();
@@ -510,13 +511,14 @@ namespace Realize.Tests
                 new USSEData.USSE { type = USSEData.SEType.StarFall, gachaSE = new AudioClip { name = "fall" } },
                 new USSEData.USSE { type = USSEData.SEType.ObserverPreyWin, gachaVoice = Voice("win") },
                 new USSEData.USSE { type = USSEData.SEType.ObserverPreyJackpot, gachaVoice = Voice("jackpot") },
+                new USSEData.USSE { type = USSEData.SEType.ObserverBow, gachaVoice = Voice("bow") },
             };
             var go = new GameObject("timeline");
             var sePlay = go.AddComponent<JaltaVan.USSEPlay>();
             sePlay.type = USSEData.SEType.StarFall;
             sePlay.FireEvent();
             var voicePlay = go.AddComponent<JaltaVan.USVoicePlay>();
-            voicePlay.type = USSEData.SEType.StarFall;
+            voicePlay.type = voiceType;
             voicePlay.FireEvent();
             var anim = go.AddComponent<JaltaVan.USStarObserverAnim>();
             anim.stateNum = 3;
@@ -526,6 +528,32 @@ namespace Realize.Tests
             Assert.Equal(se, seClip == null ? null : seClip.name);
             Assert.Equal(voice, SoundManager.VoiceSource.clip.name);
             Assert.Equal(3, Field<Animator>(get, "observerAnimator").GetInteger("State"));
+        }
+
+        // L2: the get motion plays the drawn hero's stub_win clip through an override of the timeline's controller.
+        [Fact]
+        public void GachaGetMotion_PlaysDrawnHerosWinClip()
+        {
+            var get = GachaGetSceneCtrl.Instance;
+            get.gachaResultData.dataList.Add(new GachaResultData.ResultData { id = 7 });
+            get.getCutSceneHeroObject.model = new GameObject("model");
+            var model = new GameObject("hero");
+            model.transform.SetParent(get.getCutSceneHeroObject.model.transform);
+            var animator = model.AddComponent<Animator>();
+            var idle = new AnimationClip { name = "hero_idle" };
+            animator.runtimeAnimatorController = new AnimatorOverrideController { ["stub_idle"] = idle };
+            var win = new AnimationClip { name = "hero_win" };
+            JaltaVan.uSequencerCtrl.Instance.animDataList.Add(new JaltaVan.uSequencerCtrl.AnimData { id = 7, animName = "stub_win", animClip = win });
+            JaltaVan.uSequencerCtrl.Instance.animDataList.Add(new JaltaVan.uSequencerCtrl.AnimData { id = 8, animName = "stub_win", animClip = new AnimationClip() });
+            var motion = new GameObject("event").AddComponent<JaltaVan.USGachaGetMotionPlay>();
+            motion.uanimCtrl = new RuntimeAnimatorController();
+            motion.FireEvent();
+            Assert.True(Until(() => animator.runtimeAnimatorController is AnimatorOverrideController, 100));
+            var over = (AnimatorOverrideController)animator.runtimeAnimatorController;
+            Assert.Same(win, over["uSequencerMotion"]);
+            Assert.Same(motion.uanimCtrl, over.runtimeAnimatorController);
+            Assert.Same(idle, over["stub_idle"]);
+            Assert.True(animator.GetBool("EndMotion"));
         }
 
         static HeroSetting.VoiceTypeData Voice(string name)
