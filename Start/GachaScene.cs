@@ -28,7 +28,11 @@ namespace Realize.Start
             var ui = Scenes.Root<GachaUI>();
             Set(ui, "infoViewPrefab", Prefab<Assets.Game.Common.WebViewPopup>());
             Set(ui, "gachaRewardInfoPopupPrefab", Prefab<GachaRewardInfoPopup>());
-            Set(ui, "pickupInfos", Types.Select(t => Fill(new GachaUI.PickupItemInfo { emissionItemType = t }, ui.transform)).ToArray());
+            Set(ui, "pickupInfos", Types.Select(t => Fill(new GachaUI.PickupItemInfo
+            {
+                emissionItemType = t,
+                activeSkillUI = Enumerable.Range(1, 3).Select(s => Fill(new GachaUI.ActiveSkillUI { infoType = (GachaUI.ActiveSkillUI.ActiveSkillType)s }, ui.transform)).ToArray(),
+            }, ui.transform)).ToArray());
             Set(ui, "nowGachaTypeses", Types.Select(t => Fill(new GachaUI.GachaTypes { emissionItemType = t }, ui.transform)).ToArray());
             Set(ui, "rareStars", Enumerable.Range(0, 2).Select(r => new GachaUI.Stars
             {
@@ -44,8 +48,12 @@ namespace Realize.Start
             }).ToArray();
             capture.activeObjs = Enumerable.Range(0, 10).Select(i => Fill(new GachaCaptureController.ActiveObj(), capture.transform)).ToArray();
             capture.maxRareActive = Fill(new GachaCaptureController.ActiveObj(), capture.transform);
-            // Draw buttons are pressed through their UIButton.
-            foreach (var button in UnityEngine.Object.FindObjectsOfType<GachaButton>()) button.gameObject.AddComponent<Assets.UI.Button.UIButton>();
+            // Draw buttons (deeper than the engine's placeholders reach) are pressed through their UIButton.
+            foreach (var button in UnityEngine.Object.FindObjectsOfType<GachaButton>())
+            {
+                Fill(button, button.transform);
+                button.gameObject.AddComponent<Assets.UI.Button.UIButton>();
+            }
         }
 
         /// <summary>An object with the component, as a prefab to instantiate.</summary>
@@ -64,9 +72,9 @@ namespace Realize.Start
         /// <summary>Null object fields get a child with that component; null arrays an empty one.</summary>
         static T Fill<T>(T o, Transform parent)
         {
-            foreach (var f in typeof(T).GetFields())
+            foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (f.GetValue(o) != null) continue;
+                if (f.GetValue(o) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                 var t = f.FieldType;
                 if (t == typeof(GameObject)) f.SetValue(o, Child(parent, f.Name));
                 else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(o, Child(parent, f.Name).AddComponent(t));

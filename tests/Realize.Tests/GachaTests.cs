@@ -28,7 +28,7 @@ namespace Realize.Tests
     public class GachaTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "gacha-tests-" + Guid.NewGuid().ToString("N"));
-        readonly string savedFolder = ApiClient.FakeResponseFolder, savedUrl = ApiClient.ServerUrl;
+        readonly string savedFolder = ApiClient.FakeResponseFolder, savedUrl = ApiClient.ServerUrl, savedData = EngineHost.DataPath;
 
         public GachaTests()
         {
@@ -68,7 +68,7 @@ namespace Realize.Tests
             Table<MGachaPickups>(sql);
             Table<MElements>(sql);
             Table<MWeaponActiveSkills>(sql);
-            Table<MHeroActiveSkills>(sql);
+            Table(sql, new MHeroActiveSkills { Id = 11, Name = "Slash", Description = "Deals {damage} damage", IconName = "slash" });
             Info("[]", "[]");
         }
 
@@ -78,6 +78,7 @@ namespace Realize.Tests
             Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
             ApiClient.FakeResponseFolder = savedFolder;
             ApiClient.ServerUrl = savedUrl;
+            EngineHost.DataPath = savedData;
             EngineHost.Reset();
             Directory.Delete(dir, true);
         }
@@ -285,6 +286,37 @@ namespace Realize.Tests
                 EngineHost.Step();
             }
             return capture.isEnd;
+        }
+
+        // E2: a draw that gets no answer opens the game error; nothing is listed or paid and the top takes input again.
+        [Fact]
+        public void Draw_ConnectionError_OpensGameError()
+        {
+            var user = User();
+            Open();
+            ApiClient.Settings.GachaExec = Connection.Server;
+            GachaUI.Instance.OneGachaBtn(null);
+            Assert.True(Until(() => DialogControler.Instance.isShowDialog));
+            Assert.Equal(ErrorSettings.ERROR_TITLE, DialogControler.Instance.CurrentDialog.titleText.text);
+            Assert.False(GachaCtrl.Instance.isGachaRunning);
+            Assert.False(GachaUI.Instance.isWindowShow);
+            Assert.Empty(GachaGetSceneCtrl.Instance.gachaResultData.dataList);
+            Assert.Equal(1000, user.GetManaJewel());
+        }
+
+        // E3: the hero pickup panel shows each slot's active skill at level 1 from the hero's battle data.
+        [Fact]
+        public void HeroPickup_ShowsActiveSkillFromBattleData()
+        {
+            EngineHost.DataPath = dir;
+            Write("Resources/BattleData/Hero/1", "{\"skills\":[{\"id\":[11],\"cost\":[30,28],\"cooldown\":[12],\"damage\":[100,120]}]}");
+            User();
+            Open();
+            var panel = Field<GachaUI.PickupItemInfo[]>(GachaUI.Instance, "pickupInfos")[0].activeSkillUI[0];
+            Assert.True(Until(() => panel.name.text == "Slash", 100));
+            Assert.Equal("30", panel.mp.text);
+            Assert.Equal("12", panel.coolDown.text);
+            Assert.Equal("Deals 100 damage", panel.description.text);
         }
 
         // E2: during the tutorial the draw goes to TutorialFixing and its single reward is listed without type filter.
