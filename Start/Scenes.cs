@@ -21,6 +21,15 @@ namespace Realize.Start
                 Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
             },
             ["GachaTopScene"] = GachaScene.Build,
+            ["GuildScene"] = () =>
+            {
+                Root<GuildSceneControler>();
+                Root<Assets.Game.Guild.GuildBasicData>();
+                // The guild top's panels nest deeper than the default placeholders reach.
+                EngineHost.PlaceholderDepth = 4;
+                Root<Assets.Game.Guild.GuildTop>();
+                EngineHost.PlaceholderDepth = 2;
+            },
         };
 
         public static T Root<T>() where T : Component
