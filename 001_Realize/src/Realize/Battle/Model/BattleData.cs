@@ -30,12 +30,16 @@ namespace Realize.Battle.Model
 		public string[] parameters;
 	}
 
-	/// <summary>A passive skill with its level.</summary>
+	/// <summary>A passive skill at a level: its condition and its effect values (PassiveConditionType/PassiveEffectType).</summary>
 	[Serializable]
 	public class PassiveSkillData
 	{
 		public int id;
 		public int level;
+		public int conditionType;
+		public double[] conditionValues;
+		public int effectType;
+		public double[] effectValues;
 	}
 
 	/// <summary>The score of both teams.</summary>
@@ -48,27 +52,20 @@ namespace Realize.Battle.Model
 	/// <summary>An object on the map that can be owned (items and the like).</summary>
 	public class BattleObject
 	{
-		public int id;
 		public Player owner;
-		public Alignment alignment;
 	}
 
 	public class BattleItem : BattleObject
 	{
-		public int itemId;
 	}
 
-	/// <summary>An attack in flight (its collider), sent by one character.</summary>
+	/// <summary>An attack in flight (its collider).</summary>
 	public class AttackData
 	{
-		public Character sender;
-		public short attackIndex;
 	}
 
 	/// <summary>How a status shows on the HUD.</summary>
 	public class StatusViewData
 	{
-		public string iconName;
-		public bool isDebuff;
 	}
 }
