@@ -129,7 +129,7 @@ namespace Realize.Tests
         static ApiUser User(double hoursOld = 1, int jewels = 1000)
         {
             var user = ApiUser.Instance;
-            user.SetMyHomeResponse(new MyRoomIndexResponse { TUser = new TUser { UserCreateDate = DateTime.Now.AddHours(-hoursOld) }, ManaJewel = jewels });
+            user.SetMyHomeResponse(new MyRoomIndexResponse { TUser = new TUser { UserCreateDate = ApiClient.ServerTime.AddHours(-hoursOld) }, ManaJewel = jewels });
             return user;
         }
 
