@@ -60,7 +60,12 @@ public class GachaCtrl : SingletonMonoBehaviour<GachaCtrl>
 
     public void DoGacha(MGachas mGacha)
     {
-        if (mGacha == null || isGachaRunning) return;
+        if (isGachaRunning) return;
+        if (mGacha == null)
+        {
+            GachaUI.Instance.isWindowShow = false;
+            return;
+        }
         if (!CanPay(mGacha))
         {
             var popup = Instantiate(paymentLessConfirmPopupPrefab).GetComponent<PaymentLessConfirmPopup>();

@@ -26,14 +26,9 @@ public static class SoundManager
     public static AudioSource BgmSource { get { return Source(ref bgm, "Bgm"); } }
     public static AudioSource VoiceSource { get { return Source(ref voice, "Voice"); } }
 
-    /// <summary>Starts loading a music clip by asset name; PlayBgm plays it once loaded.</summary>
+    /// <summary>Starts loading a music clip by asset name (ABLoader is set up); PlayBgm plays it once loaded.</summary>
     public static ABOperationLoadAsset LoadBgm(string name)
     {
-        if (ABLoader.instance == null)
-        {
-            var init = ABLoader.Init();
-            init.MoveNext();
-        }
         return ABLoader.instance.LoadAsset(name);
     }
 
