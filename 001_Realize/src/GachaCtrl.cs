@@ -18,7 +18,7 @@ using UnityEngine;
 /// </summary>
 public class GachaCtrl : SingletonMonoBehaviour<GachaCtrl>
 {
-    [SerializeField] GameObject paymentLessConfirmPopupPrefab;
+    [SerializeField] GameObject paymentLessConfirmPopupPrefab = null;
 
     public bool isGachaRunning { get; private set; }
 

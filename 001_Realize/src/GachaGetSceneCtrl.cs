@@ -20,10 +20,10 @@ public class GachaGetSceneCtrl : SingletonMonoBehaviour<GachaGetSceneCtrl>
 
     public GachaCaptureController capture;
     public CutSceneObject getCutSceneHeroObject;
-    [SerializeField] USSEData seData;
-    [SerializeField] AudioSource seSource;
+    [SerializeField] USSEData seData = null;
+    [SerializeField] AudioSource seSource = null;
     /// <summary>The star observer's animator; its "State" follows the timeline.</summary>
-    [SerializeField] Animator observerAnimator;
+    [SerializeField] Animator observerAnimator = null;
 
     public GachaResultData gachaResultData = new GachaResultData();
     public GachaSet[] gachaSets = new GachaSet[0];

@@ -9,8 +9,8 @@ namespace Assets.Game.Common
     /// </summary>
     public class WebViewPopup : MonoBehaviour
     {
-        [SerializeField] Text titleText;
-        [SerializeField] UIButton closeButton;
+        [SerializeField] Text titleText = null;
+        [SerializeField] UIButton closeButton = null;
 
         public string url { get; private set; }
 

@@ -9,14 +9,14 @@ namespace Realize.UI.Icon
     /// </summary>
     public class UiGachaButtonIcon : MonoBehaviour
     {
-        [SerializeField] Sprite singleButton;
-        [SerializeField] Sprite multiButton;
-        [SerializeField] Sprite singleSummon;
-        [SerializeField] Sprite multiSummon;
+        [SerializeField] Sprite singleButton = null;
+        [SerializeField] Sprite multiButton = null;
+        [SerializeField] Sprite singleSummon = null;
+        [SerializeField] Sprite multiSummon = null;
         /// <summary>Step-up buttons by step (entry 0 = step 1); the last one serves later steps.</summary>
-        [SerializeField] Sprite[] stepButtons;
+        [SerializeField] Sprite[] stepButtons = null;
         /// <summary>Stack item icons, named "icon_item_{id}".</summary>
-        [SerializeField] Sprite[] itemIcons;
+        [SerializeField] Sprite[] itemIcons = null;
 
         public void SetNormalButtonSprite(Image image, int drawCount)
         {

@@ -7,9 +7,9 @@ namespace Realize.UI.Icon
     /// </summary>
     public class UiStatusIcon : MonoBehaviour
     {
-        [SerializeField] Sprite[] elementSprites;
-        [SerializeField] Sprite[] roleBigSprites;
-        [SerializeField] Sprite[] styleBigSprites;
+        [SerializeField] Sprite[] elementSprites = null;
+        [SerializeField] Sprite[] roleBigSprites = null;
+        [SerializeField] Sprite[] styleBigSprites = null;
 
         public Sprite GetElementSprite(int mElementId) { return ById(elementSprites, mElementId); }
         public Sprite GetRoleBigSprite(int mRoleId) { return ById(roleBigSprites, mRoleId); }

@@ -9,7 +9,7 @@ namespace Assets.Game.Gacha.Top {
     /// The strip of gacha group banners; a flick that ends on a banner reports that banner's group.
     /// </summary>
     public class GachaBannerMenu : MonoBehaviour {
-        [SerializeField] Transform bannerRoot;
+        [SerializeField] Transform bannerRoot = null;
 
         public Action<int> onBannerFlickEndCallback;
         readonly List<MGachaGroups> groups = new List<MGachaGroups>();

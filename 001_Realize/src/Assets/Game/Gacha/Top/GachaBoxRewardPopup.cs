@@ -10,8 +10,8 @@ namespace Assets.Game.Gacha.Top {
     /// The contents of a box gacha: one row per reward, "title ×quantity", marked once drawn from the box.
     /// </summary>
     public class GachaBoxRewardPopup : MonoBehaviour {
-        [SerializeField] Transform listRoot;
-        [SerializeField] UIButton closeButton;
+        [SerializeField] Transform listRoot = null;
+        [SerializeField] UIButton closeButton = null;
 
         public List<Text> rows { get; private set; }
 

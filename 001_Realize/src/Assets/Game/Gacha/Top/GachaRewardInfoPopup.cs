@@ -9,10 +9,10 @@ namespace Assets.Game.Gacha.Top {
     /// Details of a pickup hero or weapon; closing reports OnCloseEvent and destroys the popup.
     /// </summary>
     public class GachaRewardInfoPopup : MonoBehaviour {
-        [SerializeField] Text nameText;
-        [SerializeField] Text rareText;
-        [SerializeField] Text descriptionText;
-        [SerializeField] UIButton closeButton;
+        [SerializeField] Text nameText = null;
+        [SerializeField] Text rareText = null;
+        [SerializeField] Text descriptionText = null;
+        [SerializeField] UIButton closeButton = null;
 
         public Action OnCloseEvent;
 
