@@ -376,6 +376,29 @@ namespace Realize.Tests
             Assert.Equal("100", Field<UnityEngine.UI.Text>(types[1].tenGachaButton, "useNumText").text);
         }
 
+        // E3: step-up and box groups draw through their info panels ("STEP n/m", box "left/total"); a stack-item
+        // draw shows that item's quantity instead of the price.
+        [Fact]
+        public void InfoPanels_StepUpBoxAndStackItemCost()
+        {
+            User();
+            Info("[{\"MGachaId\":61,\"ExecCount\":1}]", "[{\"MGachaId\":71,\"MGachaBoxRewardId\":501}]");
+            Open();
+            var ui = GachaUI.Instance;
+            ui.ChangeBannerGachaBtn(6);
+            var stepUp = Field<GachaInfoStepUp>(ui, "gachaInfoStepUp");
+            Assert.True(stepUp.gameObject.activeSelf);
+            Assert.Equal("STEP 2/2", Field<UnityEngine.UI.Text>(Field<GachaButton>(stepUp, "gachaBtn"), "stepText").text);
+            ui.ChangeBannerGachaBtn(7);
+            var box = Field<GachaInfoBox>(ui, "gachaInfoBox");
+            Assert.False(stepUp.gameObject.activeSelf);
+            Assert.Equal("1/2", Field<UnityEngine.UI.Text>(box, "stepNumText").text);
+            ui.ChangeBannerGachaBtn(3);
+            var button = Field<GachaUI.GachaTypes[]>(ui, "nowGachaTypeses")[2].normalGachaButton;
+            Assert.Equal("5", Field<UnityEngine.UI.Text>(button, "useNumText").text);
+            Assert.True(Field<UnityEngine.UI.Image>(button, "stackItemIcon").gameObject.activeSelf);
+        }
+
         // E3: a limited group counts down from the account's creation, minutes rounded up.
         [Fact]
         public void LimitedGroup_CountsDown()
