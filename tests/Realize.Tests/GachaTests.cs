@@ -585,6 +585,27 @@ namespace Realize.Tests
             Assert.Equal(3, Field<Animator>(get, "observerAnimator").GetInteger("State"));
         }
 
+        // L2: the star now falling (starNum) counts the item stops the last cut has passed.
+        [Fact]
+        public void StarNum_FollowsLastCut()
+        {
+            var get = GachaGetSceneCtrl.Instance;
+            get.capture = Capture(3);
+            get.gachaResultData.dataList.AddRange(Enumerable.Range(0, 3).Select(i => new GachaResultData.ResultData { name = "i" + i, rareId = 3 }));
+            get.RefreshData();
+            EngineHost.Step();
+            get.StartCoroutine(get.Play());
+            for (int i = 0; i < 20 && get.capture.cutNo < 2; i++)
+            {
+                get.capture.skip = true;
+                EngineHost.Step();
+            }
+            Assert.Equal(0, get.starNum);
+            get.capture.cutObjs[2].animator.Play("Play", 0, 3.5f);
+            EngineHost.Step();
+            Assert.Equal(2, get.starNum);
+        }
+
         // L2: the get motion plays the drawn hero's stub_win clip through an override of the timeline's controller.
         [Fact]
         public void GachaGetMotion_PlaysDrawnHerosWinClip()
