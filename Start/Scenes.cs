@@ -20,6 +20,15 @@ namespace Realize.Start
                 // The main menu's scenes by MyroomSceneControler.eBtnList id.
                 Root<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene", null, null, null };
             },
+            ["TreasureHuntTop"] = () =>
+            {
+                Root<Assets.Game.TreasureHunt.Top.TreasureHuntTop>();
+                Root<Assets.Game.TreasureHunt.Top.Area.TreasureHuntArea>();
+                Root<Assets.Game.TreasureHunt.Top.Spot.TreasureHuntSpot>();
+                Root<Assets.Game.TreasureHunt.Top.Party.TreasureHuntParty>();
+                Root<Assets.Game.TreasureHunt.Common.Formation.TreasureHuntFormation>();
+                Root<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
+            },
         };
 
         public static T Root<T>() where T : Component

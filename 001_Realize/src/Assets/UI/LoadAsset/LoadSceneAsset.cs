@@ -35,7 +35,10 @@ namespace Assets.UI.LoadAsset
             factory.Accessory(mAccessoryIds.Select(id => cache.Get<MAccessories>(id)).ToArray());
             long stamp = ++lastStamp;
             factories[stamp] = factory;
-            loads[stamp] = StartCoroutine(Build(stamp, factory, callback));
+            loads[stamp] = null;
+            var load = StartCoroutine(Build(stamp, factory, callback));
+            // A build that finished at once has already left the list.
+            if (loads.ContainsKey(stamp)) loads[stamp] = load;
             return stamp;
         }
 

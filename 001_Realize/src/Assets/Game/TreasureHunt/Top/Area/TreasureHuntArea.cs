@@ -60,22 +60,25 @@ namespace Assets.Game.TreasureHunt.Top.Area
         public void SetupTeamPanel(ref List<TTreasureHuntTeam> teams, ref List<TTreasureHuntLogGroup> tTreasureHuntLogGroups)
         {
             logGroups = tTreasureHuntLogGroups;
-            var ctrl = SingletonMonoBehaviour<UIButtonController>.Instance;
             for (int i = 0; i < teams.Count; i++)
             {
-                var panel = Instantiate(teamPanelPrefab, teamRoot);
-                panel.gameObject.SetActive(true);
-                ctrl.SetupButton(panel.formationButton, i, o => OnClickTeamPanelFormation(o));
-                teamPanels.Add(panel);
                 var team = teams[i];
                 UpdatePanelMembers(i, ref team);
             }
         }
 
+        /// <summary>Shows the team on its panel (a team beyond the panels gets a new one).</summary>
         public void UpdatePanelMembers(int index, ref TTreasureHuntTeam team)
         {
-            var panel = teamPanels[index];
             var ctrl = SingletonMonoBehaviour<UIButtonController>.Instance;
+            if (index == teamPanels.Count)
+            {
+                var created = Instantiate(teamPanelPrefab, teamRoot);
+                created.gameObject.SetActive(true);
+                ctrl.SetupButton(created.formationButton, index, o => OnClickTeamPanelFormation(o));
+                teamPanels.Add(created);
+            }
+            var panel = teamPanels[index];
             ctrl.SetupButton(panel.achieveButton, team.Id, o => OnClickTeamPanelAchieve(o));
             ctrl.SetupButton(panel.returnButton, team.Id, o => OnClickTeamPanelReturn(o));
             ctrl.SetupButton(panel.logButton, team.Id, o => OnClickTeamPanelLog(o));

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Assets.API.User;
+using Assets.Game.Common;
+using Assets.Game.Common.Info;
+using Assets.Game.Common.Lists;
+using Assets.Game.Common.Sort;
+using Assets.Game.Hero;
+using Assets.Game.TreasureHunt.Common;
+using Assets.Game.TreasureHunt.Common.Data;
+using Assets.Game.TreasureHunt.Common.Formation;
+using Assets.Game.TreasureHunt.Top;
+using Assets.Game.TreasureHunt.Top.Area;
+using Assets.Game.TreasureHunt.Top.Party;
+using Assets.Game.TreasureHunt.Top.Spot;
+using Assets.UI.Button;
+using Assets.UI.Dialog;
+using Assets.UI.MoveScene;
+using GameServerStandIn;
+using Realize.Api.Models.Enums;
+using Realize.Net.Api;
+using Realize.Net.Master;
+using Realize.Net.Model;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Realize.Tests
+{
+    /// <summary>Jobs G1 and H1-H5: treasure hunt top, weapon row and panel, skill popups, icon lists, model preview.</summary>
+    [Collection("Engine")]
+    public class HeroTests : IDisposable
+    {
+        class Scene : SceneControlerBase { }
+
+        static readonly int port = FreePort();
+        readonly string dir = Directory.CreateTempSubdirectory("hero").FullName, savedUrl = ApiClient.ServerUrl;
+        readonly GameServer server = new GameServer();
+
+        public HeroTests()
+        {
+            EngineHost.Reset();
+            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
+            server.Start(port, dir);
+            var go = new GameObject("db");
+            go.SetActive(false);
+            var db = go.AddComponent<EasySQLiteManager>();
+            db.dataBaseFileName = Path.Combine(dir, "master.db");
+            go.SetActive(true);
+            Table(db, new MWeapons { Id = 1, Name = "Sword", EvoName = "Blade", MStyleId = 1, MElementId = 1, MRareId = 3, MaxLevelLimit = 10, MaxExp = 900, ExpCurve = 1 });
+            Table(db, new MStyles { Id = 1, Name = "剣" });
+            Table(db, new MElements { Id = 1, Name = "火" });
+            Table(db, new MWeaponGrowthPositions { Id = 1, MWeaponId = 1, Level = 1, Atk = 10, Def = 5, Intelligence = 3, Vitality = 20, Curve = 1 },
+                new MWeaponGrowthPositions { Id = 2, MWeaponId = 1, Level = 10, Atk = 100, Def = 50, Intelligence = 30, Vitality = 200, Curve = 1 });
+            Table(db, new MWeaponActiveSkills { Id = 7, Name = "Slash", Description = "cut" });
+            Table(db, new MPassiveSkills { Id = 8, Name = "Guard", Description = "up{倍率(%)}", MaxLevel = 10, EffectType = (int)Realize.Battle.Model.Passive.PassiveEffectType.AttackUp, EffectMinValue_1 = 10, EffectMaxValue_1 = 100 },
+                new MPassiveSkills { Id = 9, Name = "Motif set", Description = "set" });
+            Table(db, new MHeroes { Id = 1, Name = "Ann", MRareId = 3, MRoleId = 1, HeroSkillName = "Rally", MotifMAccessoryId_1 = 1, MotifMAccessoryId_2 = 2, MotifMAccessoryId_3 = 3, MotifAccessoryAllSetMPassiveSkillId = 9 },
+                new MHeroes { Id = 2, Name = "Bob", MRareId = 5, MRoleId = 2 });
+            Table(db, new MAccessories { Id = 1, Name = "Ring" }, new MAccessories { Id = 2, Name = "Cape" }, new MAccessories { Id = 3, Name = "Boots" }, new MAccessories { Id = 4, Name = "Hat" });
+            Table(db, new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.TreasureHuntImmediateMinute, Param = 30 },
+                new MGameParameters { Id = 2, GameParameterType = (int)GameParameterType.TreasureHuntImmediateJewelNum, Param = 10 },
+                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.TreasureHuntTeamHeroNumber, Param = 3 });
+            Table(db, new MTreasureHuntAreas { Id = 1, Name = "Forest" }, new MTreasureHuntAreas { Id = 2, Name = "Cave", ReleaseMQuestId = 50 });
+            Table(db, new MTreasureHuntAreaSpots { Id = 5, MTreasureHuntAreaId = 1, Name = "Lake" }, new MTreasureHuntAreaSpots { Id = 6, MTreasureHuntAreaId = 1, Name = "Hill" });
+            Table(db, new MErrors { Id = 1, ErrorCode = "X", Type = 0 });
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
+            EngineHost.RegisterScene("TreasureHuntTop", () =>
+            {
+                new GameObject("top").AddComponent<TreasureHuntTop>();
+                new GameObject("area").AddComponent<TreasureHuntArea>();
+                new GameObject("spot").AddComponent<TreasureHuntSpot>();
+                new GameObject("party").AddComponent<TreasureHuntParty>();
+                new GameObject("formation").AddComponent<TreasureHuntFormation>();
+                new GameObject("helper").AddComponent<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
+            });
+            EngineHost.RegisterScene("TreasureHuntResult", () => new GameObject("r").AddComponent<Scene>());
+            EngineHost.RegisterScene("TreasureHuntLog", () => new GameObject("l").AddComponent<Scene>());
+        }
+
+        public void Dispose()
+        {
+            EngineHost.Reset();
+            server.Stop();
+            ApiClient.ServerUrl = savedUrl;
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
+            Directory.Delete(dir, true);
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        static void Table<T>(EasySQLiteManager db, params T[] rows)
+        {
+            var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
+            Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
+            db.InsertAll(rows.ToList());
+        }
+
+        void Answer(string path, string json)
+        {
+            string f = Path.Combine(dir, path.TrimStart('/') + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            File.WriteAllText(f, json);
+        }
+
+        static bool Until(Func<bool> done, int frames = 3000)
+        {
+            return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, frames);
+        }
+
+        List<string> Bodies(string path)
+        {
+            lock (server.Requests) return server.Requests.Where(r => r.Path == path).Select(r => r.Body).ToList();
+        }
+
+        static T F<T>(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+        }
+
+        static void Click(UIButton b) { b.OnPointerClick(null); }
+
+        static bool SceneReady(string name)
+        {
+            var c = ChangeNextScene.Instance;
+            return c.CurrentSceneName == name && c.IsSetupEnd && !c.IsChanging;
+        }
+
+        // ---- G1 ----
+
+        static string Team(int id, int no, string heroes, string hunting = null)
+        {
+            return "{\"Id\":" + id + ",\"TeamNo\":" + no + ",\"TTreasureHuntTeamHeros\":[" + heroes + "],\"TTreasureHuntings\":[" + hunting + "]}";
+        }
+
+        static string Hunting(int team, double minutes, int spot = 5)
+        {
+            return "{\"TTreasureHuntTeamId\":" + team + ",\"MTreasureHuntAreaSpotId\":" + spot + ",\"ReturnTime\":\"" + DateTime.Now.AddMinutes(minutes).ToString("yyyy-MM-ddTHH:mm:ss") + "\"}";
+        }
+
+        /// <summary>Teams: 1 {101,102} and 2 {} at home, 3 out for minutesLeft at spot 5 (with logs), 4 back.</summary>
+        TreasureHuntTop OpenTop(double minutesLeft = 95.5)
+        {
+            Answer("/api/TreasureHunt/Info", "{\"TTreasureHuntTeams\":[" + Team(11, 1, "{\"THeroId\":101},{\"THeroId\":102}") + "," + Team(12, 2, "")
+                + "," + Team(13, 3, "{\"THeroId\":103}", Hunting(13, minutesLeft)) + "," + Team(14, 4, "{\"THeroId\":104}", Hunting(14, -1, 7)) + "],"
+                + "\"TTreasureHuntLogGroups\":[{\"TTreasureHuntTeamId\":13,\"LogCount\":2}],\"ClearMQuestIds\":[],"
+                + "\"TTreasureHuntClearStates\":[{\"MTreasureHuntAreaId\":1,\"ClearCount\":4}],\"TPublicInfos\":[{\"PublicId\":\"P9\",\"Name\":\"Helper\"}]}");
+            ApiUser.Instance.UpdateTHeros(new[] { 101, 102, 103, 104 }.Select(i => new THero { Id = i, MHeroId = 1, THeroEquipWeapons = new List<THeroEquipWeapon>(), THeroEquipAccessorys = new List<THeroEquipAccessory>() }).ToList());
+            ChangeNextScene.Instance.ChangeNext("TreasureHuntTop");
+            Assert.True(Until(() => SceneReady("TreasureHuntTop")));
+            return UnityEngine.Object.FindObjectOfType<TreasureHuntTop>();
+        }
+
+        static TreasureHuntTeamPanel TeamPanel(int index)
+        {
+            return F<List<TreasureHuntTeamPanel>>(TreasureHuntArea.Instance, "teamPanels")[index];
+        }
+
+        static UIButton Panel(Transform root, string label)
+        {
+            return root.Cast<Transform>().Select(t => t.GetComponent<TreasureHuntPanel>()).First(p => p.label.text.StartsWith(label)).button;
+        }
+
+        [Fact] // G1: area -> spot -> party -> start; the team panels show each team's state
+        public void TreasureHuntTop_StartsAHuntFromASpotAndReloads()
+        {
+            OpenTop();
+            var area = TreasureHuntArea.Instance;
+            var areas = F<Transform>(area, "areaRoot").Cast<Transform>().Select(t => t.GetComponent<TreasureHuntPanel>().label.text).ToList();
+            Assert.Equal(new[] { "Forest 4" }, areas);  // Cave waits for quest 50
+            Assert.Equal(new[] { "待機中", "待機中", "探索中", "帰還" }, Enumerable.Range(0, 4).Select(i => TeamPanel(i).stateText.text));
+            Assert.True(TeamPanel(2).logButton.gameObject.activeSelf);
+            Assert.False(TeamPanel(0).logButton.gameObject.activeSelf);
+
+            Click(Panel(F<Transform>(area, "areaRoot"), "Forest"));
+            Assert.True(Until(() => TreasureHuntSpot.Instance.gameObject.activeSelf && !area.gameObject.activeSelf));
+            Click(Panel(F<Transform>(TreasureHuntSpot.Instance, "spotRoot"), "Hill"));
+            var party = TreasureHuntParty.Instance;
+            Assert.True(Until(() => party.gameObject.activeSelf));
+            Assert.Equal("1", F<Text>(party, "teamText").text);
+            Click(F<UIButton>(party, "helperButton"));
+            Click(Panel(F<Transform>(Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper.Instance, "panelRoot"), "Helper"));
+            Assert.Equal("Helper", F<Text>(party, "helperText").text);
+            Assert.True(Until(() => party.gameObject.activeSelf && !Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper.Instance.gameObject.activeSelf));
+            Answer("/api/TreasureHunt/ExecStart", "{}");
+            Click(F<UIButton>(party, "startButton"));
+            Assert.True(Until(() => Bodies("/api/TreasureHunt/Info").Count == 2 && SceneReady("TreasureHuntTop")));
+            Assert.Equal(new[] { "{\"MTreasureHuntAreaSpotId\":6,\"TeamNo\":1,\"PublicId\":\"P9\"}" }, Bodies("/api/TreasureHunt/ExecStart"));
+        }
+
+        [Fact] // G1: a team without heroes does not start
+        public void TreasureHuntTop_StartWithAnEmptyTeamOpensDialog22()
+        {
+            OpenTop();
+            var party = TreasureHuntParty.Instance;
+            Click(F<UIButton>(party, "nextTeamButton"));
+            Assert.Equal("2", F<Text>(party, "teamText").text);
+            Click(F<UIButton>(party, "startButton"));
+            Assert.Equal(22, DialogControler.Instance.CurrentDialog.Id);
+            EngineHost.Run(5);
+            Assert.Empty(Bodies("/api/TreasureHunt/ExecStart"));
+        }
+
+        [Theory] // G1: return goes to the result scene even when the server refuses it
+        [InlineData("{}", true)]
+        [InlineData("{\"ErrorCode\":\"X\"}", false)]
+        public void TreasureHuntTop_ReturnGoesToTheResult(string answer, bool stored)
+        {
+            OpenTop();
+            Answer("/api/TreasureHunt/ExecReturn", answer);
+            Click(TeamPanel(3).returnButton);
+            Assert.True(Until(() => SceneReady("TreasureHuntResult")));
+            Assert.Equal(new[] { "{\"TeamNo\":4}" }, Bodies("/api/TreasureHunt/ExecReturn"));
+            Assert.Equal(14, TreasureHuntData.Instance.teamId);
+            Assert.Equal(stored, TreasureHuntData.Instance.responseReturn != null);
+        }
+
+        [Fact] // G1: the log button opens the team's log
+        public void TreasureHuntTop_LogOpensTheTeamsLog()
+        {
+            OpenTop();
+            Click(TeamPanel(2).logButton);
+            Assert.True(Until(() => SceneReady("TreasureHuntLog")));
+            Assert.Equal(13, TreasureHuntData.Instance.teamId);
+        }
+
+        [Theory] // G1: immediate return costs a block's price per whole block left, at least one
+        [InlineData(95.5, "30")]
+        [InlineData(10, "10")]
+        [InlineData(-5, "10")]
+        public void TreasureHuntTop_ImmediateReturnCostsJewelsByTimeLeft(double minutes, string price)
+        {
+            OpenTop(minutes);
+            Click(TeamPanel(2).achieveButton);
+            var dialog = DialogControler.Instance.CurrentDialog;
+            Assert.Equal(11, dialog.Id);
+            Assert.Equal(price, dialog.messageText.text);
+            Answer("/api/TreasureHunt/ExecImmediateReturn", "{\"NowManaJewel\":77}");
+            Click(dialog.okButton);
+            Assert.True(Until(() => SceneReady("TreasureHuntResult")));
+            Assert.Equal(new[] { "{\"TeamNo\":3}" }, Bodies("/api/TreasureHunt/ExecImmediateReturn"));
+            Assert.Equal(77, ApiUser.Instance.GetManaJewel());
+        }
+
+        [Theory] // G1: a formed team takes its heroes from the other teams; an unknown team is added
+        [InlineData(2, "1:1,2:1,3:1,4:1")]
+        [InlineData(9, "1:1,2:0,3:1,4:1,9:1")]
+        public void TreasureHuntTop_FormationMovesHeroesBetweenTeams(int answeredNo, string counts)
+        {
+            OpenTop();
+            Click(TeamPanel(1).formationButton);
+            var formation = TreasureHuntFormation.Instance;
+            Assert.True(Until(() => formation.gameObject.activeSelf));
+            var heroes = F<Transform>(formation, "heroRoot").Cast<Transform>().Select(t => t.GetComponent<TreasureHuntPanel>().button).ToList();
+            Click(heroes.First(b => (int)b.GetArgument == 101));
+            Click(heroes.First(b => (int)b.GetArgument == 103));
+            Click(heroes.First(b => (int)b.GetArgument == 103));
+            Assert.Equal(new int?[] { 101 }, formation.GetHeroIds);
+            Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":" + Team(12, answeredNo, "{\"THeroId\":101}") + "}");
+            Click(F<UIButton>(formation, "decideButton"));
+            Assert.True(Until(() => TreasureHuntArea.Instance.gameObject.activeSelf && !formation.gameObject.activeSelf));
+            Assert.Equal(new[] { "{\"TeamNo\":2,\"THeroIds\":[101]}" }, Bodies("/api/TreasureHunt/TeamOrganization"));
+            var teams = TreasureHuntData.Instance.GetTTreasureHuntTeams;
+            Assert.Equal(new int?[] { 102 }, teams[0].TTreasureHuntTeamHeros.Select(h => h.THeroId));
+            Assert.Equal(counts, string.Join(",", teams.Select(t => t.TeamNo + ":" + t.TTreasureHuntTeamHeros.Count)));
+            Assert.Equal("1", TeamPanel(0).memberText.text);
+        }
+    }
+}
