@@ -10,6 +10,7 @@ using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.Common.Info;
 using Assets.Game.Common.Lists;
+using Assets.Game.Arena.ArenaRoom.Info.HeroInfo;
 using Assets.Game.Common.Sort;
 using Assets.Game.Hero;
 using Assets.Game.TreasureHunt.Common;
@@ -287,6 +288,68 @@ namespace Realize.Tests
             Assert.Equal(new int?[] { 102 }, teams[0].TTreasureHuntTeamHeros.Select(h => h.THeroId));
             Assert.Equal(counts, string.Join(",", teams.Select(t => t.TeamNo + ":" + t.TTreasureHuntTeamHeros.Count)));
             Assert.Equal("1", TeamPanel(0).memberText.text);
+        }
+        // ---- H1 ----
+
+        static TWeapon Weapon(int id, int level, double exp, bool favorite = false)
+        {
+            return new TWeapon { Id = id, MWeaponId = 1, Level = level, Exp = exp, IsFavorite = favorite, LimitBreakCount = 2, BaseAtk = 25, BaseDef = 6, BaseVitality = 21, BaseIntelligence = 4,
+                IsActiveSkill = true, MWeaponActiveSkillId = 7, ActiveSkillLevel = 2, IsPassiveSkill = true, MPassiveSkillId = 8, PassiveSkillLevel = 5, IsEvolution = false };
+        }
+
+        static WeaponDetailItem Row(TWeapon weapon)
+        {
+            var item = new GameObject("row").AddComponent<WeaponDetailItem>();
+            item.Init();
+            item.SetData(weapon);
+            return item;
+        }
+
+        [Theory] // H1: exp bar and exp still needed from the calculator's thresholds (lv n: 100*(n-1)); full at max level
+        [InlineData(5, 450, 0.5f, "50")]
+        [InlineData(5, 500, 0f, "100")]
+        [InlineData(10, 900, 1f, "0")]
+        public void WeaponDetailItem_ShowsExpProgressFromTheThresholds(int level, double exp, float slider, string text)
+        {
+            var item = Row(Weapon(1, level, exp));
+            Assert.Equal(slider, F<Slider>(item, "expSlider").normalizedValue, 3);
+            Assert.Equal(text, F<Text>(item, "expText").text);
+            Assert.Equal(("Sword", "10", "剣", "火", "2"), (F<Text>(item, "nameText").text, F<Text>(item, "maxLvText").text,
+                F<Text>(item, "weaponKindText").text, F<Text>(item, "elementText").text, F<Text>(F<LimitBreakCountInfo>(item, "limitBreakInfo"), "countText").text));
+            Assert.Equal(1, item.GetTWeaponId());
+            item.RemoveData();
+            Assert.Equal(0, item.GetTWeaponId());
+        }
+
+        [Theory] // H1: the preview of stats at a level, from the growth positions, clamped to the max level
+        [InlineData(4, "25<color=#FEB7B8FF> → 40</color>", "21<color=#FEB7B8FF> → 80</color>")]
+        [InlineData(99, "25<color=#FEB7B8FF> → 100</color>", "21<color=#FEB7B8FF> → 200</color>")]
+        public void WeaponDetailItem_PreviewsStatsAtALevel(int level, string atk, string vit)
+        {
+            var item = Row(Weapon(1, 3, 200));
+            item.SetAfterLv(level);
+            Assert.Equal((atk, vit), (F<Text>(item, "atkText").text, F<Text>(item, "physicalText").text));
+        }
+
+        [Theory] // H1: favourite flips at once and sends every favourite's id; the buttons come back only on success
+        [InlineData("{}", true)]
+        [InlineData("{\"ErrorCode\":\"X\"}", false)]
+        public void WeaponDetailItem_FavoriteGoesThroughTheApi(string answer, bool ok)
+        {
+            var weapons = new List<TWeapon> { Weapon(1, 3, 200), Weapon(2, 3, 200, true), Weapon(3, 3, 200) };
+            ApiUser.Instance.UpdateTWeapons(weapons);
+            var item = Row(weapons[0]);
+            bool? asked = null;
+            item.onClickFavoriteCallback = f => asked = f;
+            Answer("/api/Weapon/Favorite", answer);
+            var fav = F<UIButton>(item, "favoriteButton");
+            Click(fav);
+            Assert.True(weapons[0].IsFavorite);
+            Assert.True(asked);
+            Assert.True(Until(() => Bodies("/api/Weapon/Favorite").Count == 1 && (ok ? fav.enabled : DialogControler.Instance.isShowDialog)));
+            Assert.Equal("{\"TWeaponIds\":[1,2]}", Bodies("/api/Weapon/Favorite")[0]);
+            Assert.Equal(ok, fav.enabled);
+            Assert.Equal(ok, F<UIButton>(item, "removefavButton").gameObject.activeSelf);
         }
     }
 }
