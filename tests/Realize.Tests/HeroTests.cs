@@ -351,5 +351,40 @@ namespace Realize.Tests
             Assert.Equal(ok, fav.enabled);
             Assert.Equal(ok, F<UIButton>(item, "removefavButton").gameObject.activeSelf);
         }
+        // ---- H2 ----
+
+        [Fact] // H2: the panel's sections from an owned weapon; favourite pushes reach the chained panel, SetFavo does not
+        public void WeaponInfo_FillsItsSectionsAndTheChainedPanel()
+        {
+            ApiUser.Instance.UpdateTWeapons(new List<TWeapon> { Weapon(1, 5, 450) });
+            int depth = EngineHost.PlaceholderDepth;
+            EngineHost.PlaceholderDepth = 3;
+            WeaponInfo info;
+            try { info = new GameObject("info").AddComponent<WeaponInfo>(); }
+            finally { EngineHost.PlaceholderDepth = depth; }
+            var more = F<WeaponInfo>(info, "moreWeaponInfo");
+            Set(more, "moreWeaponInfo", null);
+            Set(more, "infoBasic", null);
+
+            info.UpdateParameter(1);
+            var basic = F<WeaponInfoBasic>(info, "infoBasic");
+            Assert.Equal(("Sword", "5", "5", "10", "50", "2"), (F<Text>(basic, "nameText").text, F<Text>(basic, "levelText").text,
+                F<Text>(F<UINumber>(basic, "levelNumber"), "numberText").text, F<Text>(basic, "maxLevelText").text, F<Text>(basic, "expText").text,
+                F<Text>(F<LimitBreakCountInfo>(basic, "limitBreakCount"), "countText").text));
+            Assert.Equal(0.5f, info.GetExpBar().normalizedValue, 3);
+            Assert.Equal("25", F<Text>(F<WeaponInfoStatus>(more, "infoStatus"), "atkText").text);
+            var active = F<WeaponInfoSkill>(info, "infoActiveSkill");
+            var passive = F<WeaponInfoSkill>(info, "infoPassiveSkill");
+            Assert.Equal(("Slash", "2", "cut"), (F<Text>(active, "nameText").text, F<Text>(active, "levelText").text, F<Text>(active, "descriptionText").text));
+            Assert.Equal(("Guard", "up50"), (F<Text>(passive, "nameText").text, F<Text>(passive, "descriptionText").text));
+
+            bool? pushed = null;
+            info.SetPushFavo(o => pushed = (bool)o);
+            Click(F<UIButton>(F<ItemInfoFavorite>(more, "infoFavorite"), "favoriteButton"));
+            Assert.True(pushed);
+            info.SetFavo(true);
+            Assert.True(F<GameObject>(F<ItemInfoFavorite>(info, "infoFavorite"), "onMark").activeSelf);
+            Assert.False(F<GameObject>(F<ItemInfoFavorite>(more, "infoFavorite"), "onMark").activeSelf);
+        }
     }
 }
