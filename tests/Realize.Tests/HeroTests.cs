@@ -386,5 +386,58 @@ namespace Realize.Tests
             Assert.True(F<GameObject>(F<ItemInfoFavorite>(info, "infoFavorite"), "onMark").activeSelf);
             Assert.False(F<GameObject>(F<ItemInfoFavorite>(more, "infoFavorite"), "onMark").activeSelf);
         }
+        // ---- H3 ----
+
+        static GameObject Prefab<T>() where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.AddComponent<T>();
+            return go;
+        }
+
+        [Theory] // H3: tabs built when first shown: the hero, up to 2 weapons (the first main), up to 3 accessories and the motif set's name
+        [InlineData(3, "Motif set")]
+        [InlineData(4, "")]
+        public void SkillInfoPopup_BuildsItsTabs(int thirdAccessory, string setEffect)
+        {
+            var hero = new THero { Id = 1, MHeroId = 1,
+                THeroEquipWeapons = new[] { 1, 2, 3 }.Select(i => new THeroEquipWeapon { Id = i, TWeapon = Weapon(i, i, 0) }).ToList(),
+                THeroEquipAccessorys = new[] { 1, 2, thirdAccessory, 1 }.Select(i => new THeroEquipAccessory(i) { Id = i }).ToList() };
+            hero.THeroEquipAccessorys[0].TAccessory.MPassiveSkillId_1 = 8;
+            var popup = new GameObject("popup").AddComponent<SkillInfoPopup>();
+            Set(popup, "heroInfoItemPrefab", Prefab<HeroInfoItem>());
+            Set(popup, "weaponInfoItemPrefab", Prefab<WeaponInfoItem>());
+            Set(popup, "acceInfoItemPrefab", Prefab<AcceInfoItem>());
+            popup.Setup(hero);
+            var heroItem = F<GameObject>(popup, "heroPanel").GetComponentInChildren<HeroInfoItem>();
+            Assert.Equal(("Ann", "Rally"), (F<Text>(heroItem, "nameText").text, F<Text>(heroItem, "skillNameText").text));
+            Assert.False(F<UIButton>(heroItem, "skillButton").enabled);
+            EngineHost.Run(10);
+            Assert.True(F<UIButton>(heroItem, "skillButton").enabled);  // once the window has opened
+
+            Click(F<UIButtonSwitch>(popup, "weaponButton"));
+            var weapons = F<GameObject>(popup, "weaponPanel").GetComponentsInChildren<WeaponInfoItem>();
+            Assert.Equal(new[] { true, false }, weapons.Select(w => F<GameObject>(w, "mainMark").activeSelf));
+            Assert.Equal("2", F<Text>(weapons[1], "levelText").text);
+
+            Click(F<UIButtonSwitch>(popup, "acceButton"));
+            var accessories = F<GameObject>(popup, "accePanel").GetComponentsInChildren<AcceInfoItem>();
+            Assert.Equal(new[] { "Ring", "Cape" }, accessories.Take(2).Select(a => F<Text>(a, "nameText").text));
+            Assert.Equal(3, accessories.Length);
+            Assert.Equal("Guard LV.1\n", F<Text>(accessories[0], "skillText").text);
+            Assert.Equal(setEffect, F<Text>(popup, "acceSetEffectText").text);
+            Assert.True(F<GameObject>(popup, "acceSetEffect").activeSelf);
+        }
+
+        [Theory] // H3: star number = index of the highest threshold reached
+        [InlineData(true, 84, 2)]
+        [InlineData(true, 77, 0)]
+        [InlineData(true, 95, 4)]
+        [InlineData(false, 50, 2)]
+        [InlineData(false, 80, 4)]
+        public void UIHeroSpeedSetting_StarNoIsTheThresholdIndex(bool moving, float value, int star)
+        {
+            Assert.Equal(star, moving ? UIHeroSpeedSetting.MovingSpeed.StarNo(value) : UIHeroSpeedSetting.Capture.StarNo(value));
+        }
     }
 }
