@@ -439,5 +439,103 @@ namespace Realize.Tests
         {
             Assert.Equal(star, moving ? UIHeroSpeedSetting.MovingSpeed.StarNo(value) : UIHeroSpeedSetting.Capture.StarNo(value));
         }
+        // ---- H4 ----
+
+        static int[] Active(Transform boxRoot)
+        {
+            return boxRoot.Cast<Transform>().Select(b => b.GetChild(0).Cast<Transform>().Count(i => i.gameObject.activeSelf)).ToArray();
+        }
+
+        [Theory] // H4: 32 heroes in boxes of 15 (3 pages); sort and filter deal the icons again into the boxes, counting shown ones only
+        [InlineData(false)]
+        [InlineData(true)]
+        public void HeroLists_PageTheIconsInBoxesOf15(bool formation)
+        {
+            ApiUser.Instance.UpdateTHeros(Enumerable.Range(1, 32).Select(i => new THero { Id = i, MHeroId = 1 + i % 2 }).ToList());
+            HeroListScript list = formation ? new GameObject("list").AddComponent<HeroFormationList>() : (HeroListScript)new GameObject("list").AddComponent<HeroBaseSelectList>();
+            var box = new GameObject("box");
+            new GameObject("slot").transform.SetParent(box.transform);
+            Set(list, "boxObject", box);
+            var roles = new[] { new GameObject("r1").AddComponent<UIButton>(), new GameObject("r2").AddComponent<UIButton>() };
+            var filter = F<FilterPopup>(list, "filter");
+            filter.GetType().GetField("roleButtons", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(filter, roles);
+            object tapped = null;
+            list.Setup(o => tapped = o, 0);
+            var boxRoot = F<Transform>(list, "boxRoot");
+            Assert.Equal(new[] { 15, 15, 2 }, Active(boxRoot));
+            Assert.Equal("1/3", F<Text>(F<PageIndicator>(list, "pager"), "pageText").text);
+            Assert.Equal(!formation, F<GameObject>(list, "selector").activeSelf);
+            Click(boxRoot.GetChild(0).GetChild(0).GetChild(0).GetComponent<BaseIcon>().Button);
+            Assert.Equal(1, tapped);
+            Click(F<UIButton>(list, "nextButton"));
+            Assert.Equal("2/3", F<Text>(F<PageIndicator>(list, "pager"), "pageText").text);
+
+            list.GetType().GetMethod("SetupSort").Invoke(list, null);
+            list.GetType().GetMethod("SetupFilter").Invoke(list, null);
+            F<SortPopup>(list, "sort").OnClickCallback(SortHeroType.Rarity);
+            Assert.True(boxRoot.GetChild(0).GetChild(0).Cast<Transform>().All(i => i.GetComponent<BaseIcon>().Index % 2 == 0));  // MHeroId 2: rarity 5
+            Click(roles[1]);
+            Click(F<UIButton>(filter, "decideButton"));
+            F<SortPopup>(list, "sort").OnClickCallback(SortHeroType.THeroId);
+            Assert.Equal(new[] { 15, 1, 0 }, Active(boxRoot));
+        }
+
+        [Fact] // H4: badges up to the limit, numbered in order and renumbered on removal
+        public void BaseIconBadge_ControllerKeepsTheLimitAndRenumbers()
+        {
+            var ctrl = new BaseIconBadge.Controller();
+            var badges = Enumerable.Range(0, 9).Select(i => { var b = new GameObject("b").AddComponent<BaseIconBadge>(); b.text = new GameObject("t").AddComponent<Text>(); b.Setup(ctrl, i); return b; }).ToList();
+            Assert.True(ctrl.IsLimit);
+            Assert.False(ctrl.Exists(8));
+            ctrl.Remove(1);
+            Assert.Equal(new[] { 0, 2, 3, 4, 5, 6, 7 }, ctrl.GetIndexs());
+            Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, ctrl.List.Select(b => b.text.text));
+        }
+
+        [Fact] // H4: a greyed icon drops its callbacks but long press; Enable restores them
+        public void BaseIcon_DisableKeepsLongPressAndEnableRestores()
+        {
+            var icon = new GameObject("icon").AddComponent<BaseIcon>();
+            int clicks = 0, longs = 0;
+            UIButtonController.Instance.SetupButton(icon.Button, 5, o => clicks++);
+            UIButtonController.Instance.SetupButton(icon.Button, 5, o => longs++, eButtonType.OnLongPush);
+            icon.Disable();
+            Click(icon.Button);
+            icon.Button.OnPointerDown(null);
+            EngineHost.Run(40);
+            Assert.Equal((0, 1, Color.gray), (clicks, longs, icon.IconImage.color));
+            icon.Enable();
+            Click(icon.Button);
+            Assert.Equal(1, clicks);
+            var parameter = new GameObject("p").AddComponent<BaseIconParameter>();
+            parameter.UpdateParam(null, "Lv");
+            var quantity = new GameObject("q").AddComponent<BaseIconQuantity>();
+            quantity.UpdateQuantity(null);
+            Assert.Equal(("", "0"), (F<Text>(parameter, "paramNameText").text, F<Text>(quantity, "quantityText").text));
+        }
+
+        [Theory] // H4: where a weapon is equipped, as a label; support weapons greyed out; favourites marked
+        [InlineData(1, "クエスト", false)]
+        [InlineData(2, "アリーナ", false)]
+        [InlineData(3, "装備中", false)]
+        [InlineData(4, "サポート", true)]
+        public void WeaponIconEquipSelectDecorator_LabelsWhereTheWeaponIs(int weaponId, string label, bool disabled)
+        {
+            var weapons = Enumerable.Range(1, 4).Select(i => Weapon(i, 1, 0, i == 1)).ToList();
+            weapons[3].IsSupportSlot = true;
+            ApiUser.Instance.UpdateTWeapons(weapons);
+            ApiUser.Instance.UpdateTHeros(new[] { (1, 2, false), (2, 0, true), (3, 0, false) }.Select(h => new THero { Id = h.Item1, QuestDeckNo_3 = h.Item2, IsArenaDeck = h.Item3,
+                THeroEquipWeapons = new List<THeroEquipWeapon> { new THeroEquipWeapon { TWeapon = weapons[h.Item1 - 1] } } }).ToList());
+            var deco = new GameObject("deco").AddComponent<WeaponIconEquipSelectDecorator>();
+            var message = new GameObject("message");
+            new GameObject("text").AddComponent<Text>().transform.SetParent(message.transform);
+            deco.GetType().GetField("invalidPrefab", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(deco, message);
+            var icon = new GameObject("icon").AddComponent<BaseIcon>();
+            deco.UpdateDecoration(icon, weaponId);
+            var marks = icon.ExtensionRoot.Cast<Transform>().ToList();
+            Assert.Equal(label, marks.Last().GetComponentInChildren<Text>().text);
+            Assert.Equal(weaponId == 1 ? 2 : 1, marks.Count);
+            Assert.Equal(disabled ? Color.gray : Color.white, icon.IconImage.color);
+        }
     }
 }
