@@ -91,6 +91,7 @@ namespace Realize.Tests
             server.Stop();
             ApiClient.ServerUrl = savedUrl;
             Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
+            AssetBundles.ABLoader.bundleBaseURL = null;
             Directory.Delete(dir, true);
         }
 
@@ -536,6 +537,39 @@ namespace Realize.Tests
             Assert.Equal(label, marks.Last().GetComponentInChildren<Text>().text);
             Assert.Equal(weaponId == 1 ? 2 : 1, marks.Count);
             Assert.Equal(disabled ? Color.gray : Color.white, icon.IconImage.color);
+        }
+        // ---- H5 ----
+
+        class Host : MonoBehaviour { }
+
+        [Fact] // H5: an accessory's model (from the bundle cache) placed in the preview at its position and scale; a new load clears it
+        public void CanvasModelLoad_ShowsAModelByName()
+        {
+            AssetBundles.ABLoader.bundleBaseURL = dir + "/";
+            File.WriteAllText(Path.Combine(dir, AssetBundles.Utility.GetPlatformName() + ".manifest"), "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n");
+            var host = new GameObject("host").AddComponent<Host>();
+            bool done = false;
+            host.StartCoroutine(Then(AssetBundles.ABLoader.Init(), () => done = true));
+            Assert.True(Until(() => done));
+            var prefab = Resources.Load<AssetImport.ImportDataAccessory>("acc0002_00_mdl");
+            AssetBundles.ABLoaderCache.instance.SetInQuestPolicy();
+            AssetBundles.ABLoaderCache.instance.Entry("acc0002_00_mdl.prefab", prefab.gameObject);
+            var preview = new GameObject("preview").AddComponent<CanvasModelLoad>();
+            done = false;
+            host.StartCoroutine(Then(preview.LoadModelForModelName("acc0002_00_mdl", new Vector3(1, 2, 3), Vector3.one * 2, 5, 3), () => done = true));
+            Assert.True(Until(() => done));
+            var parent = F<Transform>(preview, "modelParent");
+            Assert.Equal((1, new Vector3(1, 2, 3), Vector3.one * 2), (parent.childCount, parent.GetChild(0).localPosition, parent.GetChild(0).localScale));
+            Assert.Equal((5, 3f), (F<Canvas>(preview, "canvas").sortingOrder, F<Camera>(preview, "modelCamera").depth));
+            host.StartCoroutine(preview.LoadModelForModelName(null, Vector3.zero, Vector3.one, 0, 0));
+            EngineHost.Step();
+            Assert.Equal(0, parent.childCount);
+        }
+
+        static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action end)
+        {
+            yield return routine;
+            end();
         }
     }
 }
