@@ -240,11 +240,19 @@ namespace Realize.Tests
             Assert.Equal(stored, TreasureHuntData.Instance.responseReturn != null);
         }
 
-        [Fact] // G1: the log button opens the team's log
-        public void TreasureHuntTop_LogOpensTheTeamsLog()
+        [Theory] // G1: the team panel's log button, or the spot a team is searching, opens that team's log
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TreasureHuntTop_LogOpensTheTeamsLog(bool fromSpot)
         {
             OpenTop();
-            Click(TeamPanel(2).logButton);
+            if (fromSpot)
+            {
+                Click(Panel(F<Transform>(TreasureHuntArea.Instance, "areaRoot"), "Forest"));
+                Assert.True(Until(() => TreasureHuntSpot.Instance.gameObject.activeSelf));
+                Click(Panel(F<Transform>(TreasureHuntSpot.Instance, "spotRoot"), "Lake"));
+            }
+            else Click(TeamPanel(2).logButton);
             Assert.True(Until(() => SceneReady("TreasureHuntLog")));
             Assert.Equal(13, TreasureHuntData.Instance.teamId);
         }
