@@ -29,6 +29,7 @@ namespace Realize.Start
                 Root<Assets.Game.TreasureHunt.Common.Formation.TreasureHuntFormation>();
                 Root<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
             },
+            ["GachaTopScene"] = GachaScene.Build,
         };
 
         public static T Root<T>() where T : Component

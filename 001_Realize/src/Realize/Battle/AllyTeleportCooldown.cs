@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UI.Common;
+using LocalBattle = Realize.Battle.Controller.LocalBattle;
 using UnityEngine.UI;
 
 namespace Realize.Battle
