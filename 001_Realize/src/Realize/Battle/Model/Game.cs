@@ -11,7 +11,7 @@ namespace Realize.Battle.Model
 	public class Game
 	{
 		public readonly IGameOutput output;
-		public readonly GameConfig config;
+		public GameConfig config { get; private set; }
 		public readonly GameTime time = new GameTime();
 		public readonly List<Player> players = new List<Player>();
 		public readonly List<Character> characters = new List<Character>();
@@ -22,14 +22,19 @@ namespace Realize.Battle.Model
 		public bool isNetwork;
 		public bool IsStarted { get; private set; }
 		public bool IsEnd { get; private set; }
-		public EndReason endReason { get; private set; }
 		readonly Dictionary<Character, float> reviveTimers = new Dictionary<Character, float>();
 
 		public Game(IGameOutput output, GameConfig config)
 		{
 			this.output = output;
-			this.config = config ?? new GameConfig();
-			time.limit = this.config.gameTime;
+			SetConfig(config);
+		}
+
+		/// <summary>The rules; the game time limit comes from them.</summary>
+		public void SetConfig(GameConfig setConfig)
+		{
+			config = setConfig ?? new GameConfig();
+			time.limit = config.gameTime;
 		}
 
 		public bool IsPlaying { get { return IsStarted && !IsEnd && !time.paused; } }
@@ -43,7 +48,6 @@ namespace Realize.Battle.Model
 		{
 			IsStarted = false;
 			IsEnd = false;
-			endReason = EndReason.None;
 			time.elapsed = 0f;
 			time.paused = false;
 			score.aScore = score.bScore = 0;
@@ -97,7 +101,6 @@ namespace Realize.Battle.Model
 		{
 			if (IsEnd) return;
 			IsEnd = true;
-			endReason = reason;
 			output.OnBattleEnd(reason);
 		}
 
@@ -169,7 +172,7 @@ namespace Realize.Battle.Model
 			var skill = chr.activeSkill.skills[index];
 			chr.activeSkill.Use(index);
 			if (target != null && target.team != chr.team && chr.position.Distance(target.position) <= skill.range)
-				Hit(chr, target, new HitData { damage = Damage(chr, target, skill.damage), isSkill = true, skillIndex = index });
+				Hit(chr, target, new HitData { damage = Damage(chr, target, skill.damage), isSkill = true });
 			return true;
 		}
 
@@ -177,7 +180,6 @@ namespace Realize.Battle.Model
 		public bool Attack(Character chr, Character target, short attackIndex)
 		{
 			if (!IsPlaying || chr.IsDead() || !chr.attack.CanComboInput()) return false;
-			chr.attack.lastAttackIndex = attackIndex;
 			if (target == null || target.team == chr.team || chr.position.Distance(target.position) > config.attackRange) return false;
 			Hit(chr, target, new HitData { damage = Damage(chr, target, 0f) });
 			return true;
@@ -269,8 +271,6 @@ namespace Realize.Battle.Model
 		public float elapsed;
 		public float limit;
 		public bool paused;
-
-		public float rest { get { return limit > 0 ? Math.Max(0f, limit - elapsed) : 0f; } }
 	}
 
 	/// <summary>Battle rules loaded from the "Config" asset.</summary>
