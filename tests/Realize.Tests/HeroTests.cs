@@ -438,6 +438,18 @@ namespace Realize.Tests
             Assert.True(F<GameObject>(popup, "acceSetEffect").activeSelf);
         }
 
+        [Fact] // H3: skill popup title "Name(LV.n)", cost and cooldown required, placed half the object's height below worldPosY
+        public void SkillDetailPopup_ShowsTheSkillBelowTheTappedObject()
+        {
+            var popup = new GameObject("popup").AddComponent<SkillDetailPopup>();
+            popup.gameObject.AddComponent<Assets.Game.Util.ActiveSkillCoroutine>();
+            var skill = new MWeaponActiveSkills { Id = 7, Name = "Slash" };
+            popup.SetupWeapon(skill, 3, new Dictionary<string, float> { ["cost"] = 12, ["cooldown"] = 4 }, 100, 30);
+            Assert.Equal(("Slash(LV.3)", "12", "4", 85f), (F<Text>(popup, "skillNameText").text, F<Text>(popup, "useMpText").text,
+                F<Text>(popup, "coolDownTimeText").text, F<Transform>(popup, "bgTransform").position.y));
+            Assert.Throws<KeyNotFoundException>(() => popup.SetupWeapon(skill, 3, new Dictionary<string, float> { ["cooldown"] = 4 }, 0, 0));
+        }
+
         [Theory] // H3: star number = index of the highest threshold reached
         [InlineData(true, 84, 2)]
         [InlineData(true, 77, 0)]
