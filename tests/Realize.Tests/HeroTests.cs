@@ -286,8 +286,9 @@ namespace Realize.Tests
             Assert.True(Until(() => formation.gameObject.activeSelf));
             var heroes = F<Transform>(formation, "heroRoot").Cast<Transform>().Select(t => t.GetComponent<TreasureHuntPanel>().button).ToList();
             Click(heroes.First(b => (int)b.GetArgument == 101));
-            Click(heroes.First(b => (int)b.GetArgument == 103));
-            Click(heroes.First(b => (int)b.GetArgument == 103));
+            Assert.Equal(new[] { 101, 102 }, heroes.Select(b => (int)b.GetArgument));  // 103 and 104 are out hunting
+            Click(heroes[1]);
+            Click(heroes[1]);
             Assert.Equal(new int?[] { 101 }, formation.GetHeroIds);
             Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":" + Team(12, answeredNo, "{\"THeroId\":101}") + "}");
             Click(F<UIButton>(formation, "decideButton"));

@@ -8,8 +8,6 @@ namespace Assets.UI.Anim
     public class UILeanTweenPlayer : MonoBehaviour
     {
         [SerializeField]
-        private LeanTweenType type = LeanTweenType.None;
-        [SerializeField]
         private float time = 1f;
 
         private float endTime = -1f;
@@ -18,7 +16,6 @@ namespace Assets.UI.Anim
         {
             gameObject.SetActive(true);
             endTime = Time.time + time;
-            Debug.Log("Tween " + name + " " + type);
         }
 
         public bool IsTweening()

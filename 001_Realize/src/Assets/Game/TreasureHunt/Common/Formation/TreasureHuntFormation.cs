@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.API.User;
 using Assets.Game.Common;
+using Assets.Game.TreasureHunt.Common.Data;
 using Assets.UI.Button;
 using Realize.Api.Models.Enums;
 using Realize.Net.Master;
@@ -13,7 +14,7 @@ using UnityEngine;
 namespace Assets.Game.TreasureHunt.Common.Formation
 {
     /// <summary>
-    /// The team formation window: one panel per owned hero; a tap adds the hero to the team (up to the team
+    /// The team formation window: one panel per owned hero not out hunting with another team; a tap adds the hero to the team (up to the team
     /// size) or takes it out, and shows its model. Decide passes the team number.
     /// </summary>
     public class TreasureHuntFormation : SingletonMonoBehaviour<TreasureHuntFormation>
@@ -52,7 +53,10 @@ namespace Assets.Game.TreasureHunt.Common.Formation
                 heroIds.AddRange(team.TTreasureHuntTeamHeros.Select(h => h.THeroId));
             }
             TreasureHuntPanel.Clear(heroRoot);
-            foreach (var hero in ApiUser.Instance.GetTHeros())
+            // Heroes out on a hunt stay with their team.
+            var away = teams.Where(t => t.TeamNo != teamNo && TreasureHuntData.GetHunting(t) != null && t.TTreasureHuntTeamHeros != null)
+                .SelectMany(t => t.TTreasureHuntTeamHeros).Select(h => h.THeroId).ToList();
+            foreach (var hero in ApiUser.Instance.GetTHeros().Where(h => !away.Contains(h.Id)))
             {
                 var master = MasterDataCache.Instance.Get<MHeroes>(hero.MHeroId);
                 TreasureHuntPanel.Create(heroPanelPrefab, heroRoot, master != null ? master.Name : string.Empty, hero.Id, OnClickHero);
