@@ -72,15 +72,7 @@ namespace Realize.Tests
             Table(db, new MTreasureHuntAreaSpots { Id = 5, MTreasureHuntAreaId = 1, Name = "Lake" }, new MTreasureHuntAreaSpots { Id = 6, MTreasureHuntAreaId = 1, Name = "Hill" });
             Table(db, new MErrors { Id = 1, ErrorCode = "X", Type = 0 });
             Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
-            EngineHost.RegisterScene("TreasureHuntTop", () =>
-            {
-                new GameObject("top").AddComponent<TreasureHuntTop>();
-                new GameObject("area").AddComponent<TreasureHuntArea>();
-                new GameObject("spot").AddComponent<TreasureHuntSpot>();
-                new GameObject("party").AddComponent<TreasureHuntParty>();
-                new GameObject("formation").AddComponent<TreasureHuntFormation>();
-                new GameObject("helper").AddComponent<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
-            });
+            EngineHost.RegisterScene("TreasureHuntTop", global::Realize.Start.Scenes.Builders["TreasureHuntTop"]);
             EngineHost.RegisterScene("TreasureHuntResult", () => new GameObject("r").AddComponent<Scene>());
             EngineHost.RegisterScene("TreasureHuntLog", () => new GameObject("l").AddComponent<Scene>());
         }
