@@ -788,6 +788,7 @@ public class BattleTests : IDisposable
         var info = new BattleInfo { MapId = 2, AMembers = new List<TArenaTeamMember> { Member("a1", 1), Member("a2", 2) }, BMembers = new List<TArenaTeamMember> { Member("b1", 3) } };
         info.AMembers[1].TArenaTeamMemberHeroEquipWeapons.Add(new TArenaTeamMemberHeroEquipWeapon { MWeaponId = 20, MPassiveSkillId = 70, PassiveSkillLevel = 3 });
         ArenaBattleSetup.Setup(info, 2, "127.0.0.1", 5055, "room", "plugin", "ticket", 9, info.AMembers);
+        Resource("Battle/Map/" + AssetImport.AssetNameRules.PvpMapDataName(2), "{aTeam:{position:{x:5,y:1}}, bTeam:{position:{x:-5,y:1}}}");
 
         var battle = new GameObject("battle").AddComponent<ArenaBattle>();
         var arena = new GameObject("arena").AddComponent<ArenaController>();
@@ -812,6 +813,7 @@ public class BattleTests : IDisposable
         Assert.Equal(new[] { 1, 2, 3 }, battle.model.players.Select(p => p.id));
         Assert.Equal(new[] { Team.A, Team.A, Team.B }, battle.model.players.Select(p => p.team));
         Assert.Equal("a2", battle.ownPlayer.name);
+        Assert.Equal(new[] { 5f, 5f, -5f }, battle.model.players.Select(p => p.ownCharacter.position.x));
         Assert.Same(battle.ownPlayer.ownCharacter.view, battle.ownCharacter);
         Assert.Equal(new[] { 2, 0, 0 }, Enumerable.Range(0, 3).Select(battle.ownCharacter.model.baseParameter.GetActiveSkillLevel));
         Assert.Equal(30d, battle.ownCharacter.model.baseParameter.SelfPassives.Single().effectValues[0]);
@@ -820,7 +822,10 @@ public class BattleTests : IDisposable
         Assert.All(progress.Take(progress.Count - 1), p => Assert.InRange(p, 0.01f, 0.99f));
         Assert.Equal(progress.OrderBy(p => p), progress);
         Assert.Equal(1f, info.AMembers[1].progress);
-        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(o => o.name.StartsWith("cage_") && o.name.EndsWith("(Clone)")));
+        Assert.Equal(5f, GameObject.Find("cage_ally(Clone)").transform.position.x);
+        Assert.Equal(-5f, GameObject.Find("cage_enemy(Clone)").transform.position.x);
+        battle.ownPlayer = battle.model.GetPlayer(3);
+        Assert.True(LocalBattle.IsAlly(Team.B));
     }
 
     [Fact]
@@ -1048,7 +1053,7 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void TimelineEvents_MotionPlaysUntilTheSequenceStops_UiChangeSwapsTheObject()
+    public void TimelineEvents_MotionUntilTheSequenceStops_EffectsOnTheBoss_UiChange()
     {
         var battle = Battle();
         var own = Own(battle, 4);
@@ -1077,6 +1082,19 @@ public class BattleTests : IDisposable
         EngineHost.Run(3);
         Assert.Same(original, animator.runtimeAnimatorController);
         Assert.False(animator.applyRootMotion);
+
+        var boss = Add(battle, Team.B, 7, true);
+        var effect = new GameObject("effect").AddComponent<JaltaVan.USEffectPlay>();
+        effect.transform.SetParent(root.transform);
+        effect.target = JaltaVan.TimelineCtrl.Target.Boss;
+        effect.effectCount = 2;
+        effect.FireEvent();
+        EngineHost.Run(3);
+        var pool = boss.view.GetComponentInChildren<Realize.Effect.EffectPool>();
+        Assert.Equal(2, pool.transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        foreach (Transform t in pool.transform) t.gameObject.SetActive(false);
+        EngineHost.Run(3);
+        Assert.True(pool == null);
 
         var container = new GameObject("container").AddComponent<USTimelineContainer>();
         var old = new GameObject("old");

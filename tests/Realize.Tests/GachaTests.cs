@@ -129,7 +129,7 @@ namespace Realize.Tests
         static ApiUser User(double hoursOld = 1, int jewels = 1000)
         {
             var user = ApiUser.Instance;
-            user.SetMyHomeResponse(new MyRoomIndexResponse { TUser = new TUser { UserCreateDate = DateTime.Now.AddHours(-hoursOld) }, ManaJewel = jewels });
+            user.SetMyHomeResponse(new MyRoomIndexResponse { TUser = new TUser { UserCreateDate = ApiClient.ServerTime.AddHours(-hoursOld) }, ManaJewel = jewels });
             return user;
         }
 
@@ -376,6 +376,29 @@ namespace Realize.Tests
             Assert.Equal("100", Field<UnityEngine.UI.Text>(types[1].tenGachaButton, "useNumText").text);
         }
 
+        // E3: step-up and box groups draw through their info panels ("STEP n/m", box "left/total"); a stack-item
+        // draw shows that item's quantity instead of the price.
+        [Fact]
+        public void InfoPanels_StepUpBoxAndStackItemCost()
+        {
+            User();
+            Info("[{\"MGachaId\":61,\"ExecCount\":1}]", "[{\"MGachaId\":71,\"MGachaBoxRewardId\":501}]");
+            Open();
+            var ui = GachaUI.Instance;
+            ui.ChangeBannerGachaBtn(6);
+            var stepUp = Field<GachaInfoStepUp>(ui, "gachaInfoStepUp");
+            Assert.True(stepUp.gameObject.activeSelf);
+            Assert.Equal("STEP 2/2", Field<UnityEngine.UI.Text>(Field<GachaButton>(stepUp, "gachaBtn"), "stepText").text);
+            ui.ChangeBannerGachaBtn(7);
+            var box = Field<GachaInfoBox>(ui, "gachaInfoBox");
+            Assert.False(stepUp.gameObject.activeSelf);
+            Assert.Equal("1/2", Field<UnityEngine.UI.Text>(box, "stepNumText").text);
+            ui.ChangeBannerGachaBtn(3);
+            var button = Field<GachaUI.GachaTypes[]>(ui, "nowGachaTypeses")[2].normalGachaButton;
+            Assert.Equal("5", Field<UnityEngine.UI.Text>(button, "useNumText").text);
+            Assert.True(Field<UnityEngine.UI.Image>(button, "stackItemIcon").gameObject.activeSelf);
+        }
+
         // E3: a limited group counts down from the account's creation, minutes rounded up.
         [Fact]
         public void LimitedGroup_CountsDown()
@@ -560,6 +583,27 @@ namespace Realize.Tests
             Assert.Equal(se, seClip == null ? null : seClip.name);
             Assert.Equal(voice, SoundManager.VoiceSource.clip.name);
             Assert.Equal(3, Field<Animator>(get, "observerAnimator").GetInteger("State"));
+        }
+
+        // L2: the star now falling (starNum) counts the item stops the last cut has passed.
+        [Fact]
+        public void StarNum_FollowsLastCut()
+        {
+            var get = GachaGetSceneCtrl.Instance;
+            get.capture = Capture(3);
+            get.gachaResultData.dataList.AddRange(Enumerable.Range(0, 3).Select(i => new GachaResultData.ResultData { name = "i" + i, rareId = 3 }));
+            get.RefreshData();
+            EngineHost.Step();
+            get.StartCoroutine(get.Play());
+            for (int i = 0; i < 20 && get.capture.cutNo < 2; i++)
+            {
+                get.capture.skip = true;
+                EngineHost.Step();
+            }
+            Assert.Equal(0, get.starNum);
+            get.capture.cutObjs[2].animator.Play("Play", 0, 3.5f);
+            EngineHost.Step();
+            Assert.Equal(2, get.starNum);
         }
 
         // L2: the get motion plays the drawn hero's stub_win clip through an override of the timeline's controller.
