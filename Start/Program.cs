@@ -11,8 +11,9 @@ using UnityEngine.SceneManagement;
 namespace Realize.Start
 {
     /// <summary>
-    /// Unity's part of a run: data path, the boot scene's persistent objects, the scene builders, the title scene,
-    /// then frames until the given frame count (or Application.Quit).
+    /// Unity's part of a run: data path, the master DB (built from the seed if missing), the boot scene's persistent
+    /// objects, the scene builders, the title scene, then frames until the given frame count (or Application.Quit).
+    /// Exits 1 if login failed or the --then scene was not set up.
     /// Arguments: [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]
     /// </summary>
     public static class Program
@@ -35,6 +36,7 @@ namespace Realize.Start
 
             var scenes = new List<string>();
             var errors = new List<string>();
+            MasterSeed.Build();
             Boot(errors);
             Scenes.RegisterAll();
             SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
@@ -86,7 +88,7 @@ namespace Realize.Start
             var dialog = Assets.UI.Dialog.DialogControler.Instance.CurrentDialog;
             Console.WriteLine("open dialog: " + (dialog == null ? "none" : dialog.Id + " " + dialog.titleText.text + " " + dialog.messageText.text));
             Console.WriteLine("logged in: " + ApiUser.Instance.isLoginFlow + ", user " + ApiUser.Instance.GetPublicId());
-            return ApiUser.Instance.isLoginFlow ? 0 : 1;
+            return ApiUser.Instance.isLoginFlow && (then == null || scenes.Contains(then)) ? 0 : 1;
         }
 
         /// <summary>The boot scene's objects, kept across scene loads.</summary>

@@ -40,6 +40,10 @@ namespace Realize.Start
                 Root<Assets.Game.Guild.GuildTop>();
                 EngineHost.PlaceholderDepth = 2;
             },
+            // Loaded by the code (TreasureHuntTop, ArenaController), but their controllers are not in the first commit: empty.
+            ["TreasureHuntResult"] = () => { },
+            ["TreasureHuntLog"] = () => { },
+            ["BattleResult"] = () => { },
         };
 
         public static T Root<T>() where T : Component

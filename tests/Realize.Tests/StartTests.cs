@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Assets.API.User;
 using Assets.Game.Common;
@@ -355,6 +356,31 @@ namespace Realize.Tests
             Assert.Equal(new[] { "MyroomScene" }, Changer.PrevStack);
             UIControler.Instance.ChangeNextSceneTitle();
             Assert.Empty(Changer.PrevStack);
+        }
+
+        // The seed shipped with the code becomes the master DB (REALIZE_MASTER_DB) that the gacha scene reads.
+        [Fact]
+        public void MasterSeed_BuildsTheDbTheGachaSceneReads()
+        {
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, Path.Combine(fake, "seed", "master.db"));
+            Realize.Start.MasterSeed.Build();
+            ApiClient.Settings.GachaInfo = Connection.FakeResponse;
+            try
+            {
+                EngineHost.RegisterScene("GachaTopScene", Realize.Start.GachaScene.Build);
+                PlayerPrefs.SetString("UUIDTEST", "uuid-1");
+                SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
+                Assert.True(Until(() => SceneReady("MyroomScene")));
+                Changer.ChangeNext("GachaTopScene");
+                Assert.True(Until(() => SceneReady("GachaTopScene")));
+                Assert.Equal(1, GachaDatas.Instance.NowGachaGroup.Id);
+                Assert.Equal(new[] { 1, 2 }, GachaDatas.Instance.gachaList.Select(g => g.Id));
+                Assert.Equal("ユーグ", GachaDatas.Instance.pickupItems.Single().name);
+            }
+            finally
+            {
+                ApiClient.Settings.GachaInfo = Connection.Server;
+            }
         }
     }
 }
