@@ -150,13 +150,7 @@ public class BattleTests : IDisposable
         Resource("Battle/LevelMap/quest_5", "{questName:'Cave', bgm:'bgm_cave', gameTime:60, characters:[{masterId:7, level:3, team:1}]}");
         Assets.API.User.ApiUser.Instance.tQuestClearState = new Realize.Net.Model.TQuestClearState { IsClearBonus_1 = true, IsClearBonus_2 = false, IsClearBonus_3 = false };
         QuestController.Setup(5, new List<Parameter> { new Parameter { MasterId = 1, Name = "hero" } });
-        EngineHost.RegisterScene("LocalBattleScene", () =>
-        {
-            new GameObject("battle").AddComponent<LocalBattle>();
-            new GameObject("quest").AddComponent<QuestController>();
-            new GameObject("setup").AddComponent<BattleSetup>();
-            new GameObject("scene").AddComponent<LocalBattleScene>();
-        });
+        EngineHost.RegisterScene("LocalBattleScene", Realize.Start.Scenes.Builders["LocalBattleScene"]);
         var changer = Assets.UI.MoveScene.ChangeNextScene.Instance;
         changer.ChangeNext("LocalBattleScene");
         Assert.True(EngineHost.RunUntil(() => changer.IsSetupEnd && LocalBattle.IsGamePlaying(), 200));
