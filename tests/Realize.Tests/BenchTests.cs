@@ -271,5 +271,27 @@ namespace Realize.Tests
             Assert.Same(header, SingletonMonoBehaviour<HeaderAccessor>.Instance);
             Assert.Equal("HeaderRoot", HeaderAccessor.Instance.obj.name);
         }
+
+        // The battle record popup: texts filled from the record (anew on each Init), shown from scale zero, gone once closed.
+        [Fact]
+        public void BattleRecordPopup_FillsRecord_OpensAndIsDestroyedOnClose()
+        {
+            var popup = new GameObject("popup").AddComponent<Realize.UI.MainMenu.PlayerStatus.BattleRecordPopup>();
+            var texts = new[] { "Wins {win}", "{win}/{battle}" }.Select(t => { var x = new GameObject("t").AddComponent<UnityEngine.UI.Text>(); x.text = t; return x; }).ToArray();
+            var strings = popup.GetComponentInChildren<Realize.UI.MainMenu.PlayerStatus.PlayerStatusReplaceStrings>();
+            strings.GetType().GetField("battleRecordTexts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(strings, texts);
+            var param = new Realize.UI.MainMenu.PlayerStatus.PlayerStatusReplaceStrings.Param();
+            param.values["win"] = "3"; param.values["battle"] = "5";
+            popup.Init(param);
+            param.values["win"] = "4";
+            popup.Init(param);
+            Assert.Equal(new[] { "Wins 4", "4/5" }, texts.Select(t => t.text));
+            var window = popup.GetComponentInChildren<WindowController>();
+            EngineHost.Run(10);
+            Assert.Equal(Vector3.one, window.transform.localScale);
+            window.StartCloseWindow();
+            EngineHost.Run(10);
+            Assert.True(popup == null);
+        }
     }
 }

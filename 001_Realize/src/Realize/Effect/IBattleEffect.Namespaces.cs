@@ -1,0 +1,2 @@
+// The namespace IBattleEffect imports and no type of the project fills yet.
+namespace Realize.Effect.Model { }
