@@ -9,14 +9,12 @@ namespace BehaviorDesigner.Runtime.Tasks
     {
         public UnityEngine.GameObject gameObject { get; set; }
         public UnityEngine.Transform transform => gameObject?.transform;
-        public virtual void OnAwake() { }
         public virtual void OnStart() { }
         public virtual TaskStatus OnUpdate() => TaskStatus.Success;
         public virtual void OnEnd() { }
         public virtual void OnReset() { }
     }
     public abstract partial class Action : Task { }
-    public abstract partial class Conditional : Task { }
 
     [AttributeUsage(AttributeTargets.Class)] public partial class TaskCategoryAttribute : Attribute { public TaskCategoryAttribute(string category) { Category = category; } public string Category { get; } }
     [AttributeUsage(AttributeTargets.Class)] public partial class TaskDescriptionAttribute : Attribute { public TaskDescriptionAttribute(string description) { Description = description; } public string Description { get; } }

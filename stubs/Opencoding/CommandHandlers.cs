@@ -6,7 +6,6 @@ namespace Opencoding.CommandHandlerSystem
     public static partial class CommandHandlers
     {
         static readonly List<object> handlers = new List<object>();
-        public static IReadOnlyList<object> Registered => handlers;
         public static void RegisterCommandHandlers(object handler) { if (!handlers.Contains(handler)) handlers.Add(handler); }
         public static void UnregisterCommandHandlers(object handler) => handlers.Remove(handler);
     }

@@ -13,7 +13,6 @@ public enum ClientState
 }
 public enum ConnectionState { Disconnected, Connecting, Connected, Disconnecting, InitializingApplication }
 public enum ReceiverGroup : byte { Others = 0, All = 1, MasterClient = 2 }
-public enum EventCaching : byte { DoNotCache = 0, AddToRoomCache = 4, RemoveFromRoomCache = 6 }
 public enum DisconnectCause { DisconnectByServerUserLimit, ExceptionOnConnect, DisconnectByServerTimeout, DisconnectByServerLogic, Exception, InvalidAuthentication, MaxCcuReached, InvalidRegion, SecurityExceptionOnConnect, DisconnectByClientTimeout, InternalReceiveException, AuthenticationTicketExpired }
 
 public partial class RaiseEventOptions
@@ -21,23 +20,16 @@ public partial class RaiseEventOptions
     public static readonly RaiseEventOptions Default = new RaiseEventOptions();
     public ReceiverGroup Receivers;
     public int[] TargetActors;
-    public EventCaching CachingOption;
-    public byte InterestGroup;
 }
 public partial class RoomOptions
 {
-    public byte MaxPlayers;
-    public bool IsVisible = true, IsOpen = true;
     public Hashtable CustomRoomProperties;
-    public string[] CustomRoomPropertiesForLobby;
-    public int PlayerTtl, EmptyRoomTtl;
 }
-public partial class TypedLobby { public static readonly TypedLobby Default = new TypedLobby(); public string Name; }
+public partial class TypedLobby { public static readonly TypedLobby Default = new TypedLobby(); }
 public partial class AuthenticationValues
 {
     public string UserId { get; set; }
     public void AddAuthParameter(string key, string value) { }
-    public void SetAuthPostData(string data) { }
 }
 
 public partial class PhotonPlayer
@@ -52,7 +44,6 @@ public partial class PhotonPlayer
     public bool IsMasterClient => PhotonNetwork.masterClient == this;
     public bool isMasterClient => IsMasterClient;
     public Hashtable CustomProperties { get; } = new Hashtable();
-    public Hashtable customProperties => CustomProperties;
     public void SetCustomProperties(Hashtable props) => PhotonNetwork.SetPlayerCustomProperties(props);
     public override string ToString() => "#" + ID + " '" + NickName + "'";
 }
@@ -62,11 +53,7 @@ public partial class Room
     internal readonly List<PhotonPlayer> players = new List<PhotonPlayer>();
     public string Name { get; internal set; }
     public string name => Name;
-    public byte MaxPlayers { get; set; }
-    public bool IsOpen { get; set; } = true;
-    public bool IsVisible { get; set; } = true;
     public int PlayerCount => players.Count;
-    public int playerCount => PlayerCount;
     public Hashtable CustomProperties { get; } = new Hashtable();
     public void SetCustomProperties(Hashtable props)
     {
@@ -88,28 +75,17 @@ public static partial class PhotonNetwork
     public static ConnectionState connectionState => connectionStateDetailed == ClientState.Disconnected || connectionStateDetailed == ClientState.PeerCreated ? ConnectionState.Disconnected : ConnectionState.Connected;
     public static bool connected => connectionState == ConnectionState.Connected;
     public static bool connectedAndReady => connected;
-    public static bool connecting => false;
-    public static bool insideLobby => connectionStateDetailed == ClientState.JoinedLobby;
     public static bool inRoom => room != null;
-    public static bool offlineMode { get; set; }
     public static bool autoJoinLobby { get; set; } = true;
-    public static bool automaticallySyncScene { get; set; }
     public static bool isMessageQueueRunning { get; set; } = true;
-    public static int sendRate { get; set; } = 20;
-    public static int sendRateOnSerialize { get; set; } = 10;
     public static string gameVersion { get; set; }
     public static AuthenticationValues AuthValues { get; set; }
     public static PhotonPlayer player { get; private set; } = new PhotonPlayer(true, -1, "");
-    public static string playerName { get => player.NickName; set => player.NickName = value; }
     public static Room room { get; private set; }
     public static PhotonPlayer masterClient => room?.players.FirstOrDefault();
     public static bool isMasterClient => inRoom && masterClient == player;
     public static PhotonPlayer[] playerList => room?.players.ToArray() ?? new PhotonPlayer[0];
-    public static PhotonPlayer[] otherPlayers => playerList.Where(p => p != player).ToArray();
-    public static int countOfPlayers => playerList.Length;
     public static double time => Time.timeAsDouble;
-    public static int ServerTimestamp => (int)(Time.timeAsDouble * 1000);
-    public static int GetPing() => 0;
 
     public static bool ConnectUsingSettings(string version)
     {
@@ -123,15 +99,11 @@ public static partial class PhotonNetwork
         return true;
     }
     public static bool ConnectToMaster(string address, int port, string appId, string version) => ConnectUsingSettings(version);
-    public static bool ConnectToBestCloudServer(string version) => ConnectUsingSettings(version);
-    public static bool ConnectToRegion(object region, string version) => ConnectUsingSettings(version);
-    public static bool JoinLobby() { if (!connected) return false; connectionStateDetailed = ClientState.JoinedLobby; Post(b => b.OnJoinedLobby()); return true; }
 
     public static bool CreateRoom(string roomName) => CreateRoom(roomName, null, null);
     public static bool CreateRoom(string roomName, RoomOptions options, TypedLobby lobby) => Join(roomName, options, true);
     public static bool JoinRoom(string roomName) => Join(roomName, null, false);
     public static bool JoinOrCreateRoom(string roomName, RoomOptions options, TypedLobby lobby) => Join(roomName, options, true);
-    public static bool JoinRandomRoom() => Join(null, null, false);
 
     /// <summary>This client is the room's only member: joining an unknown room fails, creating it succeeds.</summary>
     static bool Join(string roomName, RoomOptions options, bool create)
@@ -144,7 +116,7 @@ public static partial class PhotonNetwork
                 b => { if (roomName == null) b.OnPhotonRandomJoinFailed(new object[] { (short)32760, "No match found" }); else b.OnPhotonJoinRoomFailed(new object[] { (short)32758, "Game does not exist" }); });
             return true;
         }
-        var r = new Room { Name = roomName ?? Guid.NewGuid().ToString(), MaxPlayers = options?.MaxPlayers ?? 0 };
+        var r = new Room { Name = roomName ?? Guid.NewGuid().ToString() };
         if (options?.CustomRoomProperties != null) foreach (var k in options.CustomRoomProperties.Keys) r.CustomProperties[k] = options.CustomRoomProperties[k];
         Post(b => b.OnCreatedRoom(), () =>
         {
@@ -162,15 +134,6 @@ public static partial class PhotonNetwork
         connectionStateDetailed = ClientState.Leaving;
         Post(null, () => { room = null; connectionStateDetailed = autoJoinLobby ? ClientState.JoinedLobby : ClientState.ConnectedToMaster; }, b => b.OnLeftRoom());
         return true;
-    }
-
-    public static void Disconnect()
-    {
-        if (connectionStateDetailed == ClientState.Disconnected || connectionStateDetailed == ClientState.PeerCreated) return;
-        bool wasInRoom = inRoom;
-        connectionStateDetailed = ClientState.Disconnecting;
-        Post(null, () => { room = null; connectionStateDetailed = ClientState.Disconnected; },
-            b => { if (wasInRoom) b.OnLeftRoom(); b.OnDisconnectedFromPhoton(); });
     }
 
     /// <summary>Sends an event to the room: with ReceiverGroup.All (or MasterClient, or this actor as target) it reaches this client next frame through OnEventCall.</summary>
@@ -233,22 +196,18 @@ namespace Photon
         public virtual void OnConnectedToPhoton() { }
         public virtual void OnConnectedToMaster() { }
         public virtual void OnJoinedLobby() { }
-        public virtual void OnLeftLobby() { }
         public virtual void OnCreatedRoom() { }
         public virtual void OnJoinedRoom() { }
         public virtual void OnLeftRoom() { }
-        public virtual void OnPhotonCreateRoomFailed(object[] codeAndMsg) { }
         public virtual void OnPhotonJoinRoomFailed(object[] codeAndMsg) { }
         public virtual void OnPhotonRandomJoinFailed(object[] codeAndMsg) { }
         public virtual void OnFailedToConnectToPhoton(DisconnectCause cause) { }
         public virtual void OnConnectionFail(DisconnectCause cause) { }
         public virtual void OnDisconnectedFromPhoton() { }
-        public virtual void OnMasterClientSwitched(PhotonPlayer newMasterClient) { }
         public virtual void OnPhotonPlayerConnected(PhotonPlayer newPlayer) { }
         public virtual void OnPhotonPlayerDisconnected(PhotonPlayer otherPlayer) { }
         public virtual void OnPhotonPlayerPropertiesChanged(object[] playerAndUpdatedProps) { }
         public virtual void OnPhotonCustomRoomPropertiesChanged(Hashtable propertiesThatChanged) { }
-        public virtual void OnCustomAuthenticationFailed(string debugMessage) { }
         public virtual void OnCustomAuthenticationResponse(Dictionary<string, object> data) { }
     }
 }

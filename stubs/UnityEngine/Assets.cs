@@ -26,7 +26,6 @@ namespace UnityEngine
         public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
         public static ResourceRequest LoadAsync(string path, Type type) { var r = new ResourceRequest { asset = Load(path, type) }; r.Complete(); return r; }
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
-        public static void UnloadAsset(Object asset) { }
         internal static void Clear() => cache.Clear();
     }
     public partial class ResourceRequest : AsyncOperation { public Object asset { get; internal set; } }
@@ -50,22 +49,12 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync(string name, Type type) { var r = new AssetBundleRequest { asset = LoadAsset(name, type) }; r.allAssets = new[] { r.asset }; r.Complete(); return r; }
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => LoadAssetAsync(name, typeof(T));
         public AssetBundleRequest LoadAllAssetsAsync() { var r = new AssetBundleRequest { allAssets = new Object[0] }; r.Complete(); return r; }
-        public Object[] LoadAllAssets() => new Object[0];
-        public string[] GetAllAssetNames() => new string[0];
-        public string[] GetAllScenePaths() => new string[0];
-        public bool isStreamedSceneAssetBundle => false;
         public void Unload(bool unloadAllLoadedObjects) => destroyed = true;
         public static AssetBundle LoadFromFile(string path) => new AssetBundle { name = Path.GetFileName(path) };
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { var r = new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }; r.Complete(); return r; }
-        public static AssetBundle LoadFromMemory(byte[] binary) => new AssetBundle();
     }
     public partial class AssetBundleRequest : AsyncOperation { public Object asset { get; internal set; } public Object[] allAssets { get; internal set; } }
-    public partial class AssetBundleCreateRequest : AsyncOperation { public AssetBundle assetBundle { get; internal set; } }
     public partial class AssetBundleManifest : Object
     {
-        public string[] GetAllAssetBundles() => new string[0];
-        public string[] GetAllDependencies(string assetBundleName) => new string[0];
-        public string[] GetDirectDependencies(string assetBundleName) => new string[0];
         public Hash128 GetAssetBundleHash(string assetBundleName) => Hash128.Parse(assetBundleName);
     }
     public partial struct Hash128
@@ -114,10 +103,6 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public bool LoadImage(byte[] data) => data != null && data.Length > 0;
-        public void SetPixel(int x, int y, Color color) { }
-        public Color GetPixel(int x, int y) => Color.white;
-        public void Apply() { }
-        public byte[] EncodeToPNG() => new byte[0];
     }
     public partial class RenderTexture : Texture { public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; } }
     public partial class Sprite : Object
@@ -130,7 +115,6 @@ namespace UnityEngine
     public partial class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
-        public static int PropertyToID(string name) => name.GetHashCode();
     }
     public partial class Material : Object
     {
@@ -142,9 +126,7 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
-        public int renderQueue { get; set; } = 2000;
         public void SetColor(string n, Color v) => props[n] = v;
-        public Color GetColor(string n) => props.TryGetValue(n, out var v) ? (Color)v : Color.white;
         public void SetVector(string n, Vector4 v) => props[n] = v;
         public void SetFloat(string n, float v) => props[n] = v;
         public float GetFloat(string n) => props.TryGetValue(n, out var v) ? (float)v : 0f;
@@ -152,19 +134,14 @@ namespace UnityEngine
         public int GetInt(string n) => props.TryGetValue(n, out var v) ? (int)v : 0;
         public void SetTexture(string n, Texture v) => props[n] = v;
         public Texture GetTexture(string n) => props.TryGetValue(n, out var v) ? (Texture)v : null;
-        public bool HasProperty(string n) => props.ContainsKey(n);
         public void EnableKeyword(string k) => keywords.Add(k);
-        public void DisableKeyword(string k) => keywords.Remove(k);
-        public bool IsKeywordEnabled(string k) => keywords.Contains(k);
     }
     public partial class Mesh : Object
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public int[] triangles { get; set; } = new int[0];
-        public Vector2[] uv { get; set; } = new Vector2[0];
         public Vector3[] normals { get; set; } = new Vector3[0];
         public void RecalculateNormals() => normals = new Vector3[vertices.Length];
-        public void RecalculateBounds() { }
     }
 
     public partial class Renderer : Component
@@ -186,9 +163,7 @@ namespace UnityEngine
         public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
     public partial class MeshRenderer : Renderer { }
-    public partial class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh { get; set; } }
     public partial class SpriteRenderer : Renderer { public Sprite sprite { get; set; } public Color color { get; set; } = Color.white; public bool flipX { get; set; } }
-    public partial class ParticleSystemRenderer : Renderer { }
     public partial class MeshFilter : Component { public Mesh mesh { get; set; } public Mesh sharedMesh { get => mesh; set => mesh = value; } }
     public partial class TextMesh : Component { public string text { get; set; } = ""; public Color color { get; set; } = Color.white; public int fontSize { get; set; } }
 
@@ -199,11 +174,6 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public Color backgroundColor { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public RenderTexture targetTexture { get; set; }
         /// <summary>A plain pinhole projection onto a Screen-sized view (z is the distance along the view axis).</summary>
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
@@ -213,12 +183,8 @@ namespace UnityEngine
             return v.z == 0 ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0) : new Vector3(Screen.width / 2f + v.x * f / v.z, Screen.height / 2f + v.y * f / v.z, v.z);
         }
     }
-    public partial class Light : Behaviour { public Color color { get; set; } = Color.white; public float intensity { get; set; } = 1f; }
 
     public partial class Collider : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } }
-    public partial class BoxCollider : Collider { public Vector3 size { get; set; } = Vector3.one; public Vector3 center { get; set; } }
-    public partial class SphereCollider : Collider { public float radius { get; set; } = 0.5f; }
-    public partial class Rigidbody : Component { public bool isKinematic { get; set; } public Vector3 velocity { get; set; } public bool useGravity { get; set; } = true; }
 
     public partial class LightmapData { public Texture2D lightmapColor { get; set; } public Texture2D lightmapDir { get; set; } }
     public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1 }
@@ -234,9 +200,7 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying => false;
         public float time { get; set; }
@@ -246,7 +210,6 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
-    public partial class AudioListener : Behaviour { public static float volume { get; set; } = 1f; }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
     public partial class Motion : Object { }
@@ -267,12 +230,10 @@ namespace UnityEngine
         internal float time, len;
         public int fullPathHash => Animator.StringToHash(stateName ?? "");
         public int shortNameHash => Animator.StringToHash(stateName ?? "");
-        public int nameHash => fullPathHash;
         public float normalizedTime => len <= 0 ? 0 : time / len;
         public float length => len;
         public bool loop => false;
         public bool IsName(string name) => stateName == name || (stateName != null && stateName.EndsWith("." + name)) || Animator.StringToHash(stateName ?? "") == Animator.StringToHash(name);
-        public bool IsTag(string tag) => false;
     }
     /// <summary>Keeps parameters and the played state; a state's normalizedTime runs with game time over a 1 s length (no clips are evaluated).</summary>
     public partial class Animator : Behaviour
@@ -283,14 +244,11 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
         public bool applyRootMotion { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
-        public bool isInitialized => runtimeAnimatorController != null;
         public static int StringToHash(string name) { unchecked { int h = 17; foreach (var c in name) h = h * 31 + c; return h; } }
         public void Play(string stateName) => Play(stateName, -1, 0f);
         public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
         public void Play(string stateName, int layer, float normalizedTime) { state = stateName; stateStart = Time.timeAsDouble - normalizedTime; }
         public void Play(int stateNameHash, int layer, float normalizedTime) { stateStart = Time.timeAsDouble - normalizedTime; }
-        public void CrossFade(string stateName, float duration) => Play(stateName);
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { stateName = state, time = (float)((Time.timeAsDouble - stateStart) * speed), len = 1f };
         public void SetBool(string n, bool v) => parameters[n] = v;
         public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
@@ -299,11 +257,8 @@ namespace UnityEngine
         public void SetFloat(string n, float v) => parameters[n] = v;
         public float GetFloat(string n) => parameters.TryGetValue(n, out var v) ? (float)v : 0f;
         public void SetTrigger(string n) => parameters[n] = true;
-        public void ResetTrigger(string n) => parameters.Remove(n);
-        public void Rebind() { }
         public void Update(float deltaTime) { }
     }
-    public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }
     public partial class Animation : Behaviour { public bool Play() => true; public bool Play(string animation) => true; public bool isPlaying => false; public void Stop() { } }
 
     public partial struct Keyframe { public float time, value; public Keyframe(float time, float value) { this.time = time; this.value = value; } }
@@ -324,13 +279,4 @@ namespace UnityEngine
         }
     }
 
-    public partial class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public bool isStopped => !isPlaying;
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Clear() { }
-        public bool IsAlive() => isPlaying;
-    }
 }

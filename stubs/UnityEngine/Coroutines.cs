@@ -71,7 +71,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
     public sealed partial class WaitForEndOfFrame : YieldInstruction { }
-    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract partial class CustomYieldInstruction : IEnumerator
     {
@@ -113,7 +112,6 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
         public float progress => isDone ? 1f : allowSceneActivation ? 0f : 0.9f;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
         internal void Complete() { isDone = true; completed?.Invoke(this); }
     }

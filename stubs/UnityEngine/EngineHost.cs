@@ -333,18 +333,12 @@ namespace UnityEngine
         const double Frame = 1.0 / 30;
         static double now, unscaled;
         public static float deltaTime => (float)(Frame * timeScale);
-        public static float unscaledDeltaTime => (float)Frame;
-        public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static float time => (float)now;
-        public static float unscaledTime => (float)unscaled;
         public static float realtimeSinceStartup => (float)unscaled;
-        public static float timeSinceLevelLoad => (float)(now - levelLoad);
         public static int frameCount { get; private set; }
         public static double timeAsDouble => now;
-        internal static double levelLoad;
         internal static void Advance() { frameCount++; now += Frame * timeScale; unscaled += Frame; }
-        internal static void Reset() { frameCount = 0; now = unscaled = levelLoad = 0; timeScale = 1f; }
+        internal static void Reset() { frameCount = 0; now = unscaled = 0; timeScale = 1f; }
     }
 }

@@ -19,12 +19,8 @@ namespace UnityEngine
 
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static string version => "1.0";
-        public static string productName => "Realize";
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
         public static string dataPath => EngineHost.DataPath;
         public static string streamingAssetsPath => Path.Combine(EngineHost.DataPath, "StreamingAssets");
         public static string persistentDataPath => Dir("Persistent");
@@ -38,7 +34,6 @@ namespace UnityEngine
 
     public static partial class Debug
     {
-        public static bool isDebugBuild => true;
         static void Write(LogType type, object message, Object context = null)
         {
             var text = message?.ToString() ?? "Null";
@@ -47,13 +42,10 @@ namespace UnityEngine
         }
         public static void Log(object message) => Write(LogType.Log, message);
         public static void Log(object message, Object context) => Write(LogType.Log, message, context);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, message);
         public static void LogWarning(object message, Object context) => Write(LogType.Warning, message, context);
-        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
         public static void LogError(object message) => Write(LogType.Error, message);
         public static void LogError(object message, Object context) => Write(LogType.Error, message, context);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
         public static void LogException(Exception e) => Write(LogType.Exception, e);
         public static void LogException(Exception e, Object context) => Write(LogType.Exception, e, context);
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
@@ -97,25 +89,19 @@ namespace UnityEngine
         public static int systemMemorySize => 4096;
         public static string deviceModel => "PC";
         public static string deviceName => Environment.MachineName;
-        public static string deviceUniqueIdentifier => "00000000000000000000000000000000";
-        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 
     public static partial class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi => 96f;
-        public static int sleepTimeout { get; set; }
     }
 
     public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13, LeftShift = 304, RightShift = 303, Mouse0 = 323 }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public partial struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -125,14 +111,9 @@ namespace UnityEngine
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
         public static bool GetKey(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
-        public static Vector3 mousePosition => Vector3.zero;
-        public static bool anyKeyDown => false;
-        public static float GetAxis(string axis) => 0f;
     }
 
     public partial class GUIStyle { public GUIStyle() { } public GUIStyle(GUIStyle other) { } public int fontSize { get; set; } public bool wordWrap { get; set; } public bool richText { get; set; } }
@@ -151,11 +132,6 @@ namespace UnityEngine
         public static bool Button(string text, params GUILayoutOption[] options) => false;
         public static void Space(float pixels) { }
         public static string TextArea(string text, params GUILayoutOption[] options) => text;
-        public static string TextField(string text, params GUILayoutOption[] options) => text;
-        public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void EndHorizontal() { }
-        public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void EndVertical() { }
         public static GUILayoutOption Width(float w) => new GUILayoutOption();
         public static GUILayoutOption Height(float h) => new GUILayoutOption();
     }

@@ -13,14 +13,12 @@ namespace UnityEngine.SceneManagement
         public string name => SceneManager.names.TryGetValue(handle, out var n) ? n : null;
         public bool isLoaded => SceneManager.loaded.Contains(this);
         public bool IsValid() => handle != 0;
-        public int buildIndex => -1;
         public string path => name == null ? "" : "Assets/Scenes/" + name + ".unity";
         public GameObject[] GetRootGameObjects()
         {
             var h = handle;
             return EngineHost.objects.Where(g => g.transform.parent == null && g.scene.handle == h).ToArray();
         }
-        public int rootCount => GetRootGameObjects().Length;
         public bool Equals(Scene o) => handle == o.handle;
         public override bool Equals(object o) => o is Scene s && Equals(s);
         public override int GetHashCode() => handle;
@@ -51,7 +49,6 @@ namespace UnityEngine.SceneManagement
         static SceneManager() => Reset();
 
         public static int sceneCount => loaded.Count;
-        public static int sceneCountInBuildSettings => EngineHost.scenes.Count;
         public static Scene GetActiveScene() => active;
         public static bool SetActiveScene(Scene scene)
         {
@@ -104,10 +101,7 @@ namespace UnityEngine.SceneManagement
         static void Load(string name, LoadSceneMode mode)
         {
             if (mode == LoadSceneMode.Single)
-            {
                 foreach (var s in loaded.ToList()) Unload(s);
-                Time.levelLoad = Time.timeAsDouble;
-            }
             var scene = New(name);
             loaded.Add(scene);
             var previous = active;

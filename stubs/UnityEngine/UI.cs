@@ -6,16 +6,11 @@ using UnityEngine.EventSystems;
 namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
     [RequireComponent(typeof(RectTransform))]
     public partial class Canvas : Behaviour
     {
         public int sortingOrder { get; set; }
-        public bool overrideSorting { get; set; }
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public float scaleFactor { get; set; } = 1f;
         public string sortingLayerName { get; set; } = "Default";
     }
 
@@ -24,7 +19,6 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 }
 
@@ -35,11 +29,7 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public virtual Material material { get; set; }
-        public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => transform as RectTransform;
-        public void SetAllDirty() { }
-        public void SetNativeSize() { }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => color = new Color(color.r, color.g, color.b, alpha);
     }
     public abstract partial class MaskableGraphic : Graphic { public bool maskable { get; set; } = true; }
 
@@ -48,11 +38,7 @@ namespace UnityEngine.UI
         public virtual string text { get; set; } = "";
         public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public float lineSpacing { get; set; } = 1f;
         public float preferredWidth => (text ?? "").Length * fontSize * 0.6f;
         public float preferredHeight => fontSize * 1.2f * (1 + (text ?? "").Split('\n').Length - 1);
     }
@@ -60,22 +46,10 @@ namespace UnityEngine.UI
     public partial class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
         public Sprite sprite { get; set; }
-        public Sprite overrideSprite { get => overrideValue ?? sprite; set => overrideValue = value; }
-        Sprite overrideValue;
         public Type type { get; set; }
-        public FillMethod fillMethod { get; set; }
         public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
         float fill = 1f;
-        public bool preserveAspect { get; set; }
-        public bool fillClockwise { get; set; } = true;
-    }
-
-    public partial class RawImage : MaskableGraphic
-    {
-        public Texture texture { get; set; }
-        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
     }
 
     public partial class Selectable : UIBehaviour
@@ -85,7 +59,6 @@ namespace UnityEngine.UI
         /// <summary>The graphic on this object (an Image is added when there is none, as a button's scene data would have).</summary>
         public Graphic targetGraphic { get => target ??= GetComponent<Graphic>() ?? gameObject.AddComponent<Image>(); set => target = value; }
         public Image image { get => targetGraphic as Image; set => target = value; }
-        public bool IsInteractable() => interactable;
         public virtual void Select() { }
     }
 
@@ -129,19 +102,10 @@ namespace UnityEngine.UI
         public float normalizedValue { get => maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue); set => this.value = minValue + (maxValue - minValue) * value; }
     }
 
-    public partial class Scrollbar : Selectable
-    {
-        [Serializable] public partial class ScrollEvent : UnityEvent<float> { }
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        public float value { get; set; }
-        public float size { get; set; } = 1f;
-    }
-
     public partial class InputField : Selectable
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
-        public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
         [Serializable] public partial class OnChangeEvent : UnityEvent<string> { }
         [Serializable] public partial class SubmitEvent : UnityEvent<string> { }
         string value = "";
@@ -149,11 +113,7 @@ namespace UnityEngine.UI
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnValidateInput onValidateInput { get; set; }
         public int characterLimit { get; set; }
-        public ContentType contentType { get; set; }
-        public LineType lineType { get; set; }
         public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
-        public bool isFocused => false;
         public string text
         {
             get => value;
@@ -179,8 +139,6 @@ namespace UnityEngine.UI
             }
             text = t;
         }
-        public void ActivateInputField() { }
-        public void DeactivateInputField() => onEndEdit.Invoke(value);
     }
 
     public partial class ScrollRect : UIBehaviour
@@ -202,30 +160,12 @@ namespace UnityEngine.UI
         public bool vertical { get; set; } = true;
         public Vector2 velocity { get; set; }
         public Vector2 normalizedPosition { get; set; }
-        public float horizontalNormalizedPosition { get => normalizedPosition.x; set => normalizedPosition = new Vector2(value, normalizedPosition.y); }
-        public float verticalNormalizedPosition { get => normalizedPosition.y; set => normalizedPosition = new Vector2(normalizedPosition.x, value); }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
-        public void StopMovement() => velocity = Vector2.zero;
     }
 
     public partial class Mask : UIBehaviour { public bool showMaskGraphic { get; set; } = true; }
-    public partial class RectMask2D : UIBehaviour { }
-    public partial class Shadow : UIBehaviour { public Color effectColor { get; set; } = Color.black; }
-    public partial class Outline : Shadow { }
-    public partial class LayoutElement : UIBehaviour { public float preferredWidth { get; set; } = -1; public float preferredHeight { get; set; } = -1; public bool ignoreLayout { get; set; } }
-    public abstract partial class LayoutGroup : UIBehaviour { public RectOffset padding { get; set; } = new RectOffset(); }
-    public abstract partial class HorizontalOrVerticalLayoutGroup : LayoutGroup { public float spacing { get; set; } }
-    public partial class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public partial class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public partial class GridLayoutGroup : LayoutGroup { public Vector2 cellSize { get; set; } = new Vector2(100, 100); public Vector2 spacing { get; set; } }
-    public partial class ContentSizeFitter : UIBehaviour { }
-    public partial class CanvasScaler : UIBehaviour { }
-    public partial class GraphicRaycaster : UIBehaviour { }
-    public static partial class LayoutRebuilder { public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { } }
 }
 
 namespace UnityEngine
 {
-    public partial class RectOffset { public int left, right, top, bottom; }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 }

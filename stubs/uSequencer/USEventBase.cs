@@ -46,7 +46,6 @@ public abstract partial class USEventBase : MonoBehaviour
 {
     public float FireTime { get; set; }
     public float Duration { get; set; } = -1;
-    public USSequencer Sequence => GetComponentInParent<USSequencer>();
     public USTimelineContainer thisTimeline => GetComponentInParent<USTimelineContainer>();
     public GameObject AffectedObject
     {
@@ -56,7 +55,6 @@ public abstract partial class USEventBase : MonoBehaviour
     public abstract void ProcessEvent(float runningTime);
     public virtual void StopEvent() { }
     public virtual void UndoEvent() { }
-    public virtual void EndEvent() { }
 }
 
 [AttributeUsage(AttributeTargets.Class)] public partial class USequencerEventAttribute : Attribute { public USequencerEventAttribute(string eventPath) { EventPath = eventPath; } public string EventPath { get; } }
