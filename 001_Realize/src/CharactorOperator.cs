@@ -15,8 +15,6 @@ public class CharactorOperator : SingletonMonoBehaviour<CharactorOperator>
 
     private GameObject character;
 
-    public ePlayerType PlayerType { get; private set; }
-
     /// <summary>Removes the character shown before and turns the camera on.</summary>
     public void Setup()
     {
@@ -31,7 +29,6 @@ public class CharactorOperator : SingletonMonoBehaviour<CharactorOperator>
         character = Instantiate(Resources.Load<GameObject>(modelName));
         character.name = objName;
         character.transform.SetParent(transform);
-        PlayerType = type;
     }
 
     public void SetupCameraPos(Vector3 pos)

@@ -18,13 +18,11 @@ namespace Assets.Game.Common
         }
 
         public int heroId { get; private set; }
-        public MODE mode { get; private set; }
         GameObject body;
 
         public void Init(int heroId, MODE mode, Action onLoaded)
         {
             this.heroId = heroId;
-            this.mode = mode;
             StartCoroutine(Load(onLoaded));
         }
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Assets.Game.Common.Notification
@@ -8,8 +7,6 @@ namespace Assets.Game.Common.Notification
     /// </summary>
     public class PushManager : SingletonMonoBehaviour<PushManager>
     {
-        readonly Dictionary<LocalNotificationTag, float> localPushes = new Dictionary<LocalNotificationTag, float>();
-
         /// <summary>Token of the remote push service; this platform has none, so it stays empty.</summary>
         string pushToken = string.Empty;
 
@@ -20,8 +17,7 @@ namespace Assets.Game.Common.Notification
 
         public void DeleteAllLocalPush()
         {
-            Debug.Log("PushManager: " + localPushes.Count + " local pushes deleted");
-            localPushes.Clear();
+            Debug.Log("PushManager: local pushes deleted");
         }
     }
 }
