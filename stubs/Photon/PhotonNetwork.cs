@@ -53,7 +53,6 @@ public partial class Room
     internal readonly List<PhotonPlayer> players = new List<PhotonPlayer>();
     public string Name { get; internal set; }
     public string name => Name;
-    public int PlayerCount => players.Count;
     public Hashtable CustomProperties { get; } = new Hashtable();
     public void SetCustomProperties(Hashtable props)
     {
@@ -203,7 +202,6 @@ namespace Photon
         public virtual void OnPhotonRandomJoinFailed(object[] codeAndMsg) { }
         public virtual void OnFailedToConnectToPhoton(DisconnectCause cause) { }
         public virtual void OnConnectionFail(DisconnectCause cause) { }
-        public virtual void OnDisconnectedFromPhoton() { }
         public virtual void OnPhotonPlayerConnected(PhotonPlayer newPlayer) { }
         public virtual void OnPhotonPlayerDisconnected(PhotonPlayer otherPlayer) { }
         public virtual void OnPhotonPlayerPropertiesChanged(object[] playerAndUpdatedProps) { }

@@ -50,7 +50,6 @@ namespace UnityEngine
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => LoadAssetAsync(name, typeof(T));
         public AssetBundleRequest LoadAllAssetsAsync() { var r = new AssetBundleRequest { allAssets = new Object[0] }; r.Complete(); return r; }
         public void Unload(bool unloadAllLoadedObjects) => destroyed = true;
-        public static AssetBundle LoadFromFile(string path) => new AssetBundle { name = Path.GetFileName(path) };
     }
     public partial class AssetBundleRequest : AsyncOperation { public Object asset { get; internal set; } public Object[] allAssets { get; internal set; } }
     public partial class AssetBundleManifest : Object
@@ -93,8 +92,7 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    public partial class Texture : Object { public virtual int width { get; set; } = 2; public virtual int height { get; set; } = 2; public FilterMode filterMode { get; set; } public TextureWrapMode wrapMode { get; set; } }
-    public enum FilterMode { Point, Bilinear, Trilinear }
+    public partial class Texture : Object { public virtual int width { get; set; } = 2; public virtual int height { get; set; } = 2; public TextureWrapMode wrapMode { get; set; } }
     public enum TextureWrapMode { Repeat, Clamp }
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
     public partial class Texture2D : Texture
@@ -163,8 +161,8 @@ namespace UnityEngine
         public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
     public partial class MeshRenderer : Renderer { }
-    public partial class SpriteRenderer : Renderer { public Sprite sprite { get; set; } public Color color { get; set; } = Color.white; public bool flipX { get; set; } }
-    public partial class MeshFilter : Component { public Mesh mesh { get; set; } public Mesh sharedMesh { get => mesh; set => mesh = value; } }
+    public partial class SpriteRenderer : Renderer { public Sprite sprite { get; set; } public Color color { get; set; } = Color.white; }
+    public partial class MeshFilter : Component { public Mesh mesh { get; set; } }
     public partial class TextMesh : Component { public string text { get; set; } = ""; public Color color { get; set; } = Color.white; public int fontSize { get; set; } }
 
     public partial class Camera : Behaviour
@@ -184,9 +182,9 @@ namespace UnityEngine
         }
     }
 
-    public partial class Collider : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } }
+    public partial class Collider : Component { public bool enabled { get; set; } = true; }
 
-    public partial class LightmapData { public Texture2D lightmapColor { get; set; } public Texture2D lightmapDir { get; set; } }
+    public partial class LightmapData { public Texture2D lightmapColor { get; set; } }
     public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1 }
     public static partial class LightmapSettings
     {
@@ -199,7 +197,6 @@ namespace UnityEngine
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying => false;
@@ -213,8 +210,8 @@ namespace UnityEngine
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
     public partial class Motion : Object { }
-    public partial class AnimationClip : Motion { public float length { get; set; } = 1f; public WrapMode wrapMode { get; set; } public float frameRate { get; set; } = 30f; }
-    public partial class RuntimeAnimatorController : Object { public AnimationClip[] animationClips { get; set; } = new AnimationClip[0]; }
+    public partial class AnimationClip : Motion { public float length { get; set; } = 1f; public WrapMode wrapMode { get; set; } }
+    public partial class RuntimeAnimatorController : Object { }
     public partial class AnimatorOverrideController : RuntimeAnimatorController
     {
         readonly Dictionary<string, AnimationClip> overrides = new Dictionary<string, AnimationClip>();

@@ -199,7 +199,6 @@ namespace UnityEngine
     }
 
     public partial class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public partial class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public partial class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public partial class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public partial class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }

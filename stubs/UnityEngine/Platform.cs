@@ -116,7 +116,7 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => false;
     }
 
-    public partial class GUIStyle { public GUIStyle() { } public GUIStyle(GUIStyle other) { } public int fontSize { get; set; } public bool wordWrap { get; set; } public bool richText { get; set; } }
+    public partial class GUIStyle { public GUIStyle() { } public GUIStyle(GUIStyle other) { } public int fontSize { get; set; } }
     public partial class GUILayoutOption { }
     /// <summary>Immediate-mode GUI draws nothing; buttons are never clicked.</summary>
     public static partial class GUI

@@ -31,7 +31,7 @@ namespace UnityEngine.UI
         public virtual Material material { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
     }
-    public abstract partial class MaskableGraphic : Graphic { public bool maskable { get; set; } = true; }
+    public abstract partial class MaskableGraphic : Graphic { }
 
     public partial class Text : MaskableGraphic
     {
@@ -39,7 +39,6 @@ namespace UnityEngine.UI
         public Font font { get; set; }
         public int fontSize { get; set; } = 14;
         public TextAnchor alignment { get; set; }
-        public float preferredWidth => (text ?? "").Length * fontSize * 0.6f;
         public float preferredHeight => fontSize * 1.2f * (1 + (text ?? "").Split('\n').Length - 1);
     }
 
@@ -79,7 +78,7 @@ namespace UnityEngine.UI
         public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
         public virtual void OnPointerClick(PointerEventData eventData) { if (isActiveAndEnabled && interactable) isOn = !isOn; }
     }
-    public partial class ToggleGroup : UIBehaviour { public bool allowSwitchOff { get; set; } }
+    public partial class ToggleGroup : UIBehaviour { }
 
     public partial class Slider : Selectable
     {
@@ -107,10 +106,8 @@ namespace UnityEngine.UI
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         [Serializable] public partial class OnChangeEvent : UnityEvent<string> { }
-        [Serializable] public partial class SubmitEvent : UnityEvent<string> { }
         string value = "";
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnValidateInput onValidateInput { get; set; }
         public int characterLimit { get; set; }
         public Text textComponent { get; set; }
@@ -159,11 +156,10 @@ namespace UnityEngine.UI
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public Vector2 velocity { get; set; }
-        public Vector2 normalizedPosition { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
     }
 
-    public partial class Mask : UIBehaviour { public bool showMaskGraphic { get; set; } = true; }
+    public partial class Mask : UIBehaviour { }
 }
 
 namespace UnityEngine
