@@ -78,7 +78,7 @@ public class GachaGetSceneCtrl : SingletonMonoBehaviour<GachaGetSceneCtrl>
         if (animator == null) return;
         var info = animator.GetCurrentAnimatorStateInfo(0);
         float t = info.normalizedTime / info.length;
-        starNum = Mathf.Min(capture.cut3SkipTime.Count(stop => stop <= t), gachaSets.Length);
+        starNum = Mathf.Max(0, Mathf.Min(capture.cut3SkipTime.Count(stop => stop <= t), gachaSets.Length - 1));
     }
 
     public void GachaSEPlay(AudioClip clip)

@@ -2,7 +2,6 @@
 namespace Assets.Game.Card.Overall { }
 namespace Realize.Commands.API { }
 namespace Realize.Constants { }
-namespace Realize.Sound { }
 namespace Realize.UI.Common { }
 namespace Realize.UI.DetailWindow { }
 namespace Realize.UI.Stories { }
@@ -22,4 +21,3 @@ namespace Realize.Models.Events.PvP { }
 namespace Realize.Shutter { }
 namespace Assets.UI.Gui.Dialog { }
 namespace Assets.Game.Loading { }
-namespace Assets.Game.Gacha.Top { }

@@ -1,5 +1,2 @@
 // Imported by battle files that use no type from it; it only has to exist.
-namespace Realize.Battle.Monitors
-{
-	internal static class BattleUsingOnly { }
-}
+namespace Realize.Battle.Monitors { }
