@@ -8,7 +8,7 @@ namespace Realize.Battle.Controller
 	/// <summary>Builds character parameters from master data.</summary>
 	public static class CharacterParameterLoader
 	{
-		/// <summary>Hit points grow by a tenth of the base per level.</summary>
+		/// <summary>Hit points and attack grow by a tenth of the base per level.</summary>
 		static void ApplyLevel(Parameter p, int level)
 		{
 			p.Level = level;
