@@ -1,16 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
-using GameServerStandIn;
 using Realize.Net.Api;
 using Realize.Net.Model;
 using Realize.Net.Protocol;
-using UnityEngine;
-using Xunit;
 
 namespace Realize.Tests
 {
@@ -18,38 +9,15 @@ namespace Realize.Tests
     [Collection("Engine")]
     public class ApiTests : IDisposable
     {
-        static readonly int port = FreePort();
-        readonly string folder = Directory.CreateTempSubdirectory("api").FullName, savedUrl = ApiClient.ServerUrl;
-        readonly GameServer server = new GameServer();
+        readonly TestServer server;
 
         public ApiTests()
         {
             EngineHost.Reset();
-            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
+            server = new TestServer(false);
         }
 
-        public void Dispose()
-        {
-            server.Stop();
-            ApiClient.ServerUrl = savedUrl;
-            Directory.Delete(folder, true);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
-        }
-
-        void Answer(string path, string json)
-        {
-            string f = Path.Combine(folder, path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(f));
-            File.WriteAllText(f, json);
-        }
+        public void Dispose() { server.Dispose(); }
 
         // Frames run (the HTTP answer comes on another thread) until the call is finished.
         static T Done<T>(T api) where T : ApiRequest
@@ -76,8 +44,8 @@ namespace Realize.Tests
             Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return errors.Count > 0; }, 5000));
             Assert.Equal((api, true, true), errors[0]);
 
-            Answer("/api/User/Login", "{}");
-            server.Start(port, folder);
+            server.Answer("/api/User/Login", "{}");
+            server.Start();
             Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return api.IsDone && !api.IsError; }, 5000));
             Assert.Equal(("POST", "/api/User/Login", "{\"AdvertisingId\":\"ad\",\"IsTrackingEnabled\":false}"), Arrived());
             Assert.NotNull(api.response);
@@ -86,14 +54,14 @@ namespace Realize.Tests
         [Fact] // B1
         public void An_error_answer_gives_its_ErrorCode_and_raises_serverError()
         {
-            server.Start(port, folder);
+            server.Start();
             new GameObject("api test").AddComponent<TEST._API_TEST>();
             EngineHost.Step();
             var errors = new List<ApiRequest>();
             ApiClient.Instance.serverError.AddListener(errors.Add);
             bool connection = false;
             ApiClient.Instance.connectionError.AddListener(r => connection = true);
-            Answer("/api/User/Login", "{\"ErrorCode\":\"UA00001\"}");
+            server.Answer("/api/User/Login", "{\"ErrorCode\":\"UA00001\"}");
 
             var api = Done(UserApi.UserLogin(new UserLoginRequest()));
 
@@ -107,9 +75,9 @@ namespace Realize.Tests
         [Fact] // B2
         public void Account_calls_post_their_body_and_carry_the_token_they_got()
         {
-            server.Start(port, folder);
-            Answer("/api/User/CreateToken", "{\"Token\":\"t-1\"}");
-            Answer("/Api/Photon/Configs", "{\"BattleCharacters\":[{\"Id\":7,\"CharacterType\":1,\"MaxLevel\":50}]}");
+            server.Start();
+            server.Answer("/api/User/CreateToken", "{\"Token\":\"t-1\"}");
+            server.Answer("/Api/Photon/Configs", "{\"BattleCharacters\":[{\"Id\":7,\"CharacterType\":1,\"MaxLevel\":50}]}");
 
             var token = Done(UserApi.UserCreateToken(new UserCreateTokenRequest { UUID = "u-1", Device = (int)ApiClient.GetDeviceType() }));
             ApiClient.Instance.SetToken(token.response.Token);
@@ -125,8 +93,8 @@ namespace Realize.Tests
         [Fact] // B3
         public void GvE_parties_answer_with_arena_teams_and_their_members()
         {
-            server.Start(port, folder);
-            Answer("/Api/GvE/Parties", "{\"FriendTeams\":[{\"RoomNumber\":\"R1\",\"Members\":[{\"Name\":\"A\",\"TArenaTeamMemberHero\":{\"MHeroId\":3,\"Level\":12}}]}]}");
+            server.Start();
+            server.Answer("/Api/GvE/Parties", "{\"FriendTeams\":[{\"RoomNumber\":\"R1\",\"Members\":[{\"Name\":\"A\",\"TArenaTeamMemberHero\":{\"MHeroId\":3,\"Level\":12}}]}]}");
 
             var api = Done(GvEApi.GvEParties(new GvEPartyRequest()));
 
@@ -139,8 +107,8 @@ namespace Realize.Tests
         [Fact] // B4
         public void Guild_expel_sends_the_public_id_and_reads_the_members_left()
         {
-            server.Start(port, folder);
-            Answer("/api/Guild/Expel", "{\"TGuildMembers\":[{\"TGuildId\":9,\"GuildPositionType\":2,\"JoinDate\":\"2026-03-04T05:06:07\",\"TPublicInfo\":{\"PublicId\":\"P1\",\"Name\":\"Ann\"}}]}");
+            server.Start();
+            server.Answer("/api/Guild/Expel", "{\"TGuildMembers\":[{\"TGuildId\":9,\"GuildPositionType\":2,\"JoinDate\":\"2026-03-04T05:06:07\",\"TPublicInfo\":{\"PublicId\":\"P1\",\"Name\":\"Ann\"}}]}");
 
             var api = Done(GuildApi.GuildExpel(new GuildExpelRequest { PublicId = "P2" }));
 
@@ -152,8 +120,8 @@ namespace Realize.Tests
         [Fact] // B5
         public void MyRoom_sends_the_device_token_and_reads_the_home_data()
         {
-            server.Start(port, folder);
-            Answer("/api/MyRoom", "{\"TUser\":{\"UserCreateDate\":\"2026-01-02T00:00:00\"},\"TPublicInfo\":{\"PublicId\":\"P1\",\"TPublicArenaInfo\":{\"MHeroId\":4}},\"ManaJewel\":30}");
+            server.Start();
+            server.Answer("/api/MyRoom", "{\"TUser\":{\"UserCreateDate\":\"2026-01-02T00:00:00\"},\"TPublicInfo\":{\"PublicId\":\"P1\",\"TPublicArenaInfo\":{\"MHeroId\":4}},\"ManaJewel\":30}");
 
             var api = Done(MyRoomApi.MyRoomIndex(new MyRoomIndexRequest { DeviceTokenType = 3, DeviceToken = "d" }));
 
@@ -165,8 +133,8 @@ namespace Realize.Tests
         [Fact] // B6
         public void Treasure_hunt_team_organization_sends_the_heroes_and_reads_the_team()
         {
-            server.Start(port, folder);
-            Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":{\"Id\":1,\"TeamNo\":2,\"TTreasureHuntTeamHeros\":[{\"THeroId\":5},{\"THeroId\":6}]}}");
+            server.Start();
+            server.Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":{\"Id\":1,\"TeamNo\":2,\"TTreasureHuntTeamHeros\":[{\"THeroId\":5},{\"THeroId\":6}]}}");
 
             var api = Done(TreasureHuntApi.TreasureHuntTeamOrganization(new TreasureHuntTeamOrganizationRequest { TeamNo = 2, THeroIds = new List<int?> { 5, 6 } }));
 
@@ -179,9 +147,9 @@ namespace Realize.Tests
         [Fact] // B7
         public void Debug_time_calls_use_GET_with_the_query_and_DELETE_without_a_body()
         {
-            server.Start(port, folder);
-            Answer("/Api/Debug/PersonalServerTime", "{\"ServerDateTime\":\"2026-05-06T07:08:09\"}");
-            Answer("/Api/Debug/DeleteServerTime", "{}");
+            server.Start();
+            server.Answer("/Api/Debug/PersonalServerTime", "{\"ServerDateTime\":\"2026-05-06T07:08:09\"}");
+            server.Answer("/Api/Debug/DeleteServerTime", "{}");
 
             var time = Done(DebugApi.DebugPersonalServerTime("P 1"));
             var all = Done(DebugApi.DebugPersonalServerTime(null));
@@ -197,7 +165,7 @@ namespace Realize.Tests
         [Fact] // B1: FakeResponse answers the login chain from the client's own files, without the server
         public void FakeResponse_answers_the_login_chain_from_the_shipped_files()
         {
-            server.Start(port, folder);
+            server.Start();
             ApiClient.Settings.SecurityKeyGet = ApiClient.Settings.UserCreateToken = ApiClient.Settings.UserEntry
                 = ApiClient.Settings.UserLogin = ApiClient.Settings.MyRoomIndex = Connection.FakeResponse;
             try

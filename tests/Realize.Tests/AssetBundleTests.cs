@@ -1,15 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using AssetBundles;
 using AssetImport;
 using Realize.MapChip;
 using Realize.UI.Banner;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
+using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
@@ -69,12 +63,6 @@ namespace Realize.Tests
             bool done = false;
             new GameObject("host").AddComponent<Host>().StartCoroutine(Then(routine, () => done = true));
             Assert.True(EngineHost.RunUntil(() => done, maxFrames));
-        }
-
-        static IEnumerator Then(IEnumerator routine, Action end)
-        {
-            yield return routine;
-            end();
         }
 
         static T Example<T>(Action<T> setup) where T : MonoBehaviour

@@ -1,8 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using Assets.Battle.Controller.UI;
 using Realize.Battle;
@@ -12,10 +7,9 @@ using Realize.Battle.Effect;
 using Realize.Battle.Model;
 using Realize.Net.Master;
 using Realize.Net.Model;
-using UnityEngine;
 using UnityEngine.UI;
 using BehaviorDesigner.Runtime.Tasks;
-using Xunit;
+using static Realize.Tests.TestDb;
 using Chr = Realize.Battle.Model.Character;
 using ViewChr = Realize.Battle.View.Character;
 
@@ -41,23 +35,7 @@ public class BattleTests : IDisposable
     }
 
     #region helpers
-    EasySQLiteManager Db()
-    {
-        var go = new GameObject("db");
-        go.SetActive(false);
-        var db = go.AddComponent<EasySQLiteManager>();
-        db.dataBaseFileName = Path.Combine(dir, "master.db");
-        go.SetActive(true);
-        Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
-        return db;
-    }
-
-    static void Table<T>(EasySQLiteManager db, params T[] rows)
-    {
-        var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
-        Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
-        db.InsertAll(rows.ToList());
-    }
+    EasySQLiteManager Db() { return MasterDb(Path.Combine(dir, "master.db")); }
 
     void Heroes(params int[] roles)
     {

@@ -1,14 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
 
 namespace Realize.Tests
 {

@@ -1,10 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
 using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.Gacha.Top;
@@ -17,9 +10,9 @@ using Realize.Net.Api;
 using Realize.Net.Master;
 using Realize.Net.Model;
 using Realize.Start;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
+using static Realize.Tests.TestDb;
+using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
@@ -38,13 +31,8 @@ namespace Realize.Tests
             SetConnection(Connection.FakeResponse);
             EngineHost.RegisterScene("GachaTopScene", GachaScene.Build);
             EngineHost.RegisterScene(ErrorSettings.GO_TO_TITLE_SCENE, () => new GameObject("Title"));
-            var db = new GameObject("db");
-            db.SetActive(false);
-            var sql = db.AddComponent<EasySQLiteManager>();
-            sql.dataBaseFileName = Path.Combine(dir, "master.db");
             Directory.CreateDirectory(dir);
-            db.SetActive(true);
-            Environment.SetEnvironmentVariable(MasterData.DbSetting, sql.dataBaseFileName);
+            var sql = MasterDb(Path.Combine(dir, "master.db"));
             Table(sql,
                 Group(1, 1, 1, 100), Group(2, 2, 1), Group(3, 3, 1), Group(4, 1, 1, end: "2000-01-01"),
                 Group(5, 1, 1), Group(6, 1, 2), Group(7, 1, 1));
@@ -96,13 +84,6 @@ namespace Realize.Tests
             return new MGachaGroups { Id = id, Name = "g" + id, EmissionsItemType = emission, GachaType = type, PickUpMGachaRewardGroupId = pickup, Sort = id, EndDate = end };
         }
 
-        static void Table<T>(EasySQLiteManager db, params T[] rows)
-        {
-            var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
-            Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
-            if (rows.Length > 0) db.InsertAll(rows.ToList());
-        }
-
         void Write(string path, string json)
         {
             string file = Path.Combine(dir, path + ".json");
@@ -113,17 +94,6 @@ namespace Realize.Tests
         void Info(string states, string boxStates)
         {
             Write("api/Gacha/Info", "{\"TUserGachaStates\":" + states + ",\"TUserGachaBoxStates\":" + boxStates + ",\"PaidManaJewelQuantity\":null}");
-        }
-
-        static bool Until(Func<bool> done, int frames = 3000)
-        {
-            for (int i = 0; i < frames; i++)
-            {
-                if (done()) return true;
-                EngineHost.Step();
-                if (i % 20 == 0) Thread.Sleep(1);
-            }
-            return done();
         }
 
         static ApiUser User(double hoursOld = 1, int jewels = 1000)
@@ -140,16 +110,6 @@ namespace Realize.Tests
             Assert.True(Until(() => ChangeNextScene.Instance.IsSetupEnd && GachaDatas.Instance.apiSuccess && GachaDatas.Instance.NowGachaGroup != null));
             EngineHost.Step();
             return GachaDatas.Instance;
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Click(UIButton button)
-        {
-            button.OnPointerClick(null);
         }
 
         static string Reward(int type, string body)

@@ -1,27 +1,18 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using Assets.API.User;
 using Assets.Game.Guild;
 using Assets.UI.Button;
 using Assets.UI.Dialog;
-using GameServerStandIn;
-using Newtonsoft.Json;
 using Realize.Api.Models.Enums;
 using Realize.Net.Api;
 using Realize.Net.Master;
 using Realize.Net.Model;
 using Realize.Net.Photon;
 using Realize.Net.Protocol;
-using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Xunit;
+using static Realize.Tests.TestDb;
+using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
@@ -29,33 +20,22 @@ namespace Realize.Tests
     [Collection("Engine")]
     public class GuildTests : IDisposable
     {
-        static readonly int port = FreePort();
-        readonly string folder = Directory.CreateTempSubdirectory("guild").FullName, savedUrl = ApiClient.ServerUrl;
-        readonly GameServer server = new GameServer();
+        readonly TestServer server;
         readonly List<string> loaded = new List<string>();
 
         public GuildTests()
         {
             EngineHost.Reset();
-            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
-            server.Start(port, folder);
-            var go = new GameObject("db");
-            go.SetActive(false);
-            var db = go.AddComponent<EasySQLiteManager>();
-            db.dataBaseFileName = Path.Combine(folder, "master.db");
-            go.SetActive(true);
-            db.ExecuteNonQuery("CREATE TABLE MGameParameters (Id, GameParameterType, Param)");
-            db.InsertAll(new List<MGameParameters> {
+            server = new TestServer();
+            var db = MasterDb(Path.Combine(server.Folder, "master.db"));
+            Table(db,
                 new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.GuildCreateArenaRank, Param = 5 },
                 new MGameParameters { Id = 2, GameParameterType = 73, Param = 2 },
-                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.HomeGuildBadgeMissionId, Param = 50 } });
-            db.ExecuteNonQuery("CREATE TABLE MGuildLvs (Id, Level, MemberNum)");
-            db.InsertAll(new List<MGuildLvs> { new MGuildLvs { Id = 1, Level = 3, MemberNum = 30 } });
-            db.ExecuteNonQuery("CREATE TABLE MFixedWordings (Id, Description, FixedWordingType, FixedString)");
-            db.InsertAll(new List<MFixedWordings> { new MFixedWordings { Id = (int)Assets.Game.Common.eFixedWordings.GuildBadgeMissionComplConf, FixedString = "badge" } });
-            db.ExecuteNonQuery("CREATE TABLE MItems (Id, IconName)");
-            Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
-            UnityEngine.Object.Destroy(go);
+                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.HomeGuildBadgeMissionId, Param = 50 });
+            Table(db, new MGuildLvs { Id = 1, Level = 3, MemberNum = 30 });
+            Table(db, new MFixedWordings { Id = (int)Assets.Game.Common.eFixedWordings.GuildBadgeMissionComplConf, FixedString = "badge" });
+            Table<MItems>(db);
+            UnityEngine.Object.Destroy(db.gameObject);
             ApiUser.Instance.SetMyHomeResponse(new MyRoomIndexResponse { TPublicInfo = new TPublicInfo { PublicId = "P1" }, Rank = 5 });
             Assert.False(Top.isGuildJoin());
             foreach (var scene in new[] { "GuildScene", "MyroomScene" })
@@ -64,27 +44,9 @@ namespace Realize.Tests
 
         public void Dispose()
         {
-            server.Stop();
-            ApiClient.ServerUrl = savedUrl;
+            server.Dispose();
             Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
             EngineHost.Reset();
-            Directory.Delete(folder, true);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
-        }
-
-        void Answer(string path, object response)
-        {
-            string f = Path.Combine(folder, path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(f));
-            File.WriteAllText(f, response as string ?? JsonConvert.SerializeObject(response));
         }
 
         string[] Sent() { return server.Requests.Select(r => r.Path + " " + r.Body).ToArray(); }
@@ -94,24 +56,12 @@ namespace Realize.Tests
             return EngineHost.RunUntil(() => { Thread.Sleep(1); return done(); }, 5000);
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(o, value);
-        }
-
         static T Make<T>() where T : Component { return new GameObject(typeof(T).Name).AddComponent<T>(); }
 
         /// <summary>GuildTop as the holder of the guild, without its scene start.</summary>
         static GuildTop Top { get { var top = GuildTop.Instance; top.enabled = false; return top; } }
 
         static DialogControler Dialogs { get { return DialogControler.Instance; } }
-
-        static void Click(UIButton b) { b.OnPointerClick(null); }
 
         /// <summary>Waits for a dialog with that title and presses ok (or cancel).</summary>
         static void Press(string title, bool ok = true)
@@ -143,9 +93,9 @@ namespace Realize.Tests
         public void GuildScene_LoadsTheGuild(bool member)
         {
             var guild = Guild(7, Member("P1", 1), Member("x", 0));
-            Answer("api/Guild/Info", new GuildInfoResponse { TGuild = member ? guild : null });
-            Answer("api/Guild/SearchRecommendedGuild", "{\"TGuild\": null}");
-            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            server.Answer("api/Guild/Info", new GuildInfoResponse { TGuild = member ? guild : null });
+            server.Answer("api/Guild/SearchRecommendedGuild", "{\"TGuild\": null}");
+            server.Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
             var top = Top;
             var list = Members();
             Top.SetTGuild(null);
@@ -165,7 +115,7 @@ namespace Realize.Tests
 
         GuildConnect Connected()
         {
-            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            server.Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
             var connect = GuildConnect.Instance;
             Top.SetTGuild(Guild(7, Member("P1", 1)));
             connect.SetGateResponse(new ChatGateResponse { RoomName = "guild-7" });
@@ -205,11 +155,11 @@ namespace Realize.Tests
         [Fact]
         public void ChatGateFailure_RetriesUntilTheRoomConnects()
         {
-            Answer("Api/Chat/Gate", "{\"ErrorCode\": \"E1\"}");
+            server.Answer("Api/Chat/Gate", "{\"ErrorCode\": \"E1\"}");
             Top.SetTGuild(Guild(7, Member("P1", 1)));
             Top.CheckChatGateRetry();
             Assert.True(Until(() => Dialogs.isShowDialog));
-            Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
+            server.Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
             Press(GuildStringConstants.POPUP_CHAT_GATE_TITLE);
             Assert.True(Until(() => PhotonNetwork.inRoom));
             Assert.Equal(2, server.Requests.Count);
@@ -320,7 +270,7 @@ namespace Realize.Tests
         [Fact]
         public void MakePopup_TrimsTheName_EmptyGreysTheButton_SuccessGoesToGuildScene()
         {
-            Answer("api/Guild/Create", "{}");
+            server.Answer("api/Guild/Create", "{}");
             var popup = Make<GuildMakePopup>();
             popup.Setup();
             var name = Field<InputField>(popup, "guildNameText");
@@ -352,8 +302,8 @@ namespace Realize.Tests
             var open = Guild(9, Member("M9", 1));
             open.Comment = "join us";
             open.IsManualApproval = true;
-            Answer("api/Guild/SearchRecruitingGuild", new GuildSearchRecruitingGuildResponse { TGuilds = new List<TGuild> { asked, open } });
-            Answer("api/Guild/JoinAdd", "{}");
+            server.Answer("api/Guild/SearchRecruitingGuild", new GuildSearchRecruitingGuildResponse { TGuilds = new List<TGuild> { asked, open } });
+            server.Answer("api/Guild/JoinAdd", "{}");
             var top = NonJoinTop();
             var popup = Make<GuildChatListPopup>();
             Set(popup, "wantedChatItemPrefab", Make<WantedChatItem>());
@@ -401,7 +351,7 @@ namespace Realize.Tests
                 Field<Text>(item, "guildRankText").text, Field<Text>(item, "formationDateText").text));
             if (!listed) return;
 
-            Answer("api/Guild/JoinAdd", "{}");
+            server.Answer("api/Guild/JoinAdd", "{}");
             Click(Field<UIButton>(popup, "execButton"));
             Press(GuildStringConstants.POPUP_GUILD_JOIN_TITLE);
             Assert.Equal(new[] { "/api/Guild/JoinAdd {\"TGuildId\":9,\"Comment\":\"\"}" }, Sent());
@@ -439,7 +389,7 @@ namespace Realize.Tests
         [Fact]
         public void MemberList_ExpelAfterConfirm()
         {
-            Answer("api/Guild/Expel", new GuildExpelResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1) } });
+            server.Answer("api/Guild/Expel", new GuildExpelResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1) } });
             var list = Members(Member("P1", 1), Member("x", 0));
             var row = Rows(list)[1];
             Click(Field<UIButton>(row, "expelButton"));
@@ -464,7 +414,7 @@ namespace Realize.Tests
         public void MemberList_SubMasterOnOff(int position, string button, bool on, string message)
         {
             var after = Member("x", on ? 2 : 0);
-            Answer("api/Guild/UpdateSubMaster", new GuildUpdateSubMasterResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1), after } });
+            server.Answer("api/Guild/UpdateSubMaster", new GuildUpdateSubMasterResponse { TGuildMembers = new List<TGuildMember> { Member("P1", 1), after } });
             var list = Members(Member("P1", 1), Member("x", position));
             Click(Field<UIButton>(Rows(list)[1], button));
             var confirm = UnityEngine.Object.FindObjectsOfType<GuildConfirmPopup>().Last();
@@ -479,7 +429,7 @@ namespace Realize.Tests
         [Fact]
         public void MemberList_MasterChangeReloadsTheGuildScene()
         {
-            Answer("api/Guild/MasterChange", "{}");
+            server.Answer("api/Guild/MasterChange", "{}");
             var list = Members(Member("P1", 1), Member("x", 2));
             Click(Field<UIButton>(Rows(list)[1], "masterChangeButton"));
             Click(Field<UIButton>(UnityEngine.Object.FindObjectsOfType<GuildConfirmPopup>().Last(), "execButton"));
@@ -532,7 +482,7 @@ namespace Realize.Tests
         [Fact]
         public void OtherTop_ShowsDetails_AndCancelsAnExistingRequest()
         {
-            Answer("api/Guild/JoinRemove", "{}");
+            server.Answer("api/Guild/JoinRemove", "{}");
             var guild = Guild(9, Member("a", 0, level: 10), Member("M", 1, level: 21));
             guild.IsManualApproval = true;
             guild.TPlayerToGuildJoinRequests = new List<TPlayerToGuildJoinRequest>();
@@ -558,7 +508,7 @@ namespace Realize.Tests
         [Fact]
         public void OtherTop_JoinRequestTurnsTheButtonToCancel_HiddenForAMember()
         {
-            Answer("api/Guild/JoinAdd", "{}");
+            server.Answer("api/Guild/JoinAdd", "{}");
             var guild = Guild(9, Member("M", 1));
             guild.IsManualApproval = true;
             var top = OtherTop(guild);

@@ -1,9 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Assets.API.User;
@@ -23,14 +17,13 @@ using Assets.Game.TreasureHunt.Top.Spot;
 using Assets.UI.Button;
 using Assets.UI.Dialog;
 using Assets.UI.MoveScene;
-using GameServerStandIn;
 using Realize.Api.Models.Enums;
 using Realize.Net.Api;
 using Realize.Net.Master;
 using Realize.Net.Model;
-using UnityEngine;
 using UnityEngine.UI;
-using Xunit;
+using static Realize.Tests.TestDb;
+using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
@@ -40,20 +33,13 @@ namespace Realize.Tests
     {
         class Scene : SceneControlerBase { }
 
-        static readonly int port = FreePort();
-        readonly string dir = Directory.CreateTempSubdirectory("hero").FullName, savedUrl = ApiClient.ServerUrl;
-        readonly GameServer server = new GameServer();
+        readonly TestServer server;
 
         public HeroTests()
         {
             EngineHost.Reset();
-            ApiClient.ServerUrl = "http://127.0.0.1:" + port;
-            server.Start(port, dir);
-            var go = new GameObject("db");
-            go.SetActive(false);
-            var db = go.AddComponent<EasySQLiteManager>();
-            db.dataBaseFileName = Path.Combine(dir, "master.db");
-            go.SetActive(true);
+            server = new TestServer();
+            var db = MasterDb(Path.Combine(server.Folder, "master.db"));
             Table(db, new MWeapons { Id = 1, Name = "Sword", EvoName = "Blade", MStyleId = 1, MElementId = 1, MRareId = 3, MaxLevelLimit = 10, MaxExp = 900, ExpCurve = 1 });
             Table(db, new MStyles { Id = 1, Name = "剣" });
             Table(db, new MElements { Id = 1, Name = "火" });
@@ -71,7 +57,6 @@ namespace Realize.Tests
             Table(db, new MTreasureHuntAreas { Id = 1, Name = "Forest" }, new MTreasureHuntAreas { Id = 2, Name = "Cave", ReleaseMQuestId = 50 });
             Table(db, new MTreasureHuntAreaSpots { Id = 5, MTreasureHuntAreaId = 1, Name = "Lake" }, new MTreasureHuntAreaSpots { Id = 6, MTreasureHuntAreaId = 1, Name = "Hill" });
             Table(db, new MErrors { Id = 1, ErrorCode = "X", Type = 0 });
-            Environment.SetEnvironmentVariable(MasterData.DbSetting, db.dataBaseFileName);
             EngineHost.RegisterScene("TreasureHuntTop", global::Realize.Start.Scenes.Builders["TreasureHuntTop"]);
             EngineHost.RegisterScene("TreasureHuntResult", () => new GameObject("r").AddComponent<Scene>());
             EngineHost.RegisterScene("TreasureHuntLog", () => new GameObject("l").AddComponent<Scene>());
@@ -80,34 +65,9 @@ namespace Realize.Tests
         public void Dispose()
         {
             EngineHost.Reset();
-            server.Stop();
-            ApiClient.ServerUrl = savedUrl;
+            server.Dispose();
             Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
             AssetBundles.ABLoader.bundleBaseURL = null;
-            Directory.Delete(dir, true);
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
-        }
-
-        static void Table<T>(EasySQLiteManager db, params T[] rows)
-        {
-            var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
-            Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
-            db.InsertAll(rows.ToList());
-        }
-
-        void Answer(string path, string json)
-        {
-            string f = Path.Combine(dir, path.TrimStart('/') + ".json");
-            Directory.CreateDirectory(Path.GetDirectoryName(f));
-            File.WriteAllText(f, json);
         }
 
         static bool Until(Func<bool> done, int frames = 3000)
@@ -130,13 +90,6 @@ namespace Realize.Tests
             throw new MissingFieldException(name);
         }
 
-        static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
-        }
-
-        static void Click(UIButton b) { b.OnPointerClick(null); }
-
         static bool SceneReady(string name)
         {
             var c = ChangeNextScene.Instance;
@@ -158,7 +111,7 @@ namespace Realize.Tests
         /// <summary>Teams: 1 {101,102} and 2 {} at home, 3 out for minutesLeft at spot 5 (with logs), 4 back.</summary>
         TreasureHuntTop OpenTop(double minutesLeft = 95.5)
         {
-            Answer("/api/TreasureHunt/Info", "{\"TTreasureHuntTeams\":[" + Team(11, 1, "{\"THeroId\":101},{\"THeroId\":102}") + "," + Team(12, 2, "")
+            server.Answer("/api/TreasureHunt/Info", "{\"TTreasureHuntTeams\":[" + Team(11, 1, "{\"THeroId\":101},{\"THeroId\":102}") + "," + Team(12, 2, "")
                 + "," + Team(13, 3, "{\"THeroId\":103}", Hunting(13, minutesLeft)) + "," + Team(14, 4, "{\"THeroId\":104}", Hunting(14, -1, 7)) + "],"
                 + "\"TTreasureHuntLogGroups\":[{\"TTreasureHuntTeamId\":13,\"LogCount\":2}],\"ClearMQuestIds\":[],"
                 + "\"TTreasureHuntClearStates\":[{\"MTreasureHuntAreaId\":1,\"ClearCount\":4}],\"TPublicInfos\":[{\"PublicId\":\"P9\",\"Name\":\"Helper\"}]}");
@@ -199,7 +152,7 @@ namespace Realize.Tests
             Click(Panel(F<Transform>(Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper.Instance, "panelRoot"), "Helper"));
             Assert.Equal("Helper", F<Text>(party, "helperText").text);
             Assert.True(Until(() => party.gameObject.activeSelf && !Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper.Instance.gameObject.activeSelf));
-            Answer("/api/TreasureHunt/ExecStart", "{}");
+            server.Answer("/api/TreasureHunt/ExecStart", "{}");
             Click(F<UIButton>(party, "startButton"));
             Assert.True(Until(() => Bodies("/api/TreasureHunt/Info").Count == 2 && SceneReady("TreasureHuntTop")));
             Assert.Equal(new[] { "{\"MTreasureHuntAreaSpotId\":6,\"TeamNo\":1,\"PublicId\":\"P9\"}" }, Bodies("/api/TreasureHunt/ExecStart"));
@@ -224,7 +177,7 @@ namespace Realize.Tests
         public void TreasureHuntTop_ReturnGoesToTheResult(string answer, bool stored)
         {
             OpenTop();
-            Answer("/api/TreasureHunt/ExecReturn", answer);
+            server.Answer("/api/TreasureHunt/ExecReturn", answer);
             Click(TeamPanel(3).returnButton);
             Assert.True(Until(() => SceneReady("TreasureHuntResult")));
             Assert.Equal(new[] { "{\"TeamNo\":4}" }, Bodies("/api/TreasureHunt/ExecReturn"));
@@ -260,7 +213,7 @@ namespace Realize.Tests
             var dialog = DialogControler.Instance.CurrentDialog;
             Assert.Equal(11, dialog.Id);
             Assert.Equal(price, dialog.messageText.text);
-            Answer("/api/TreasureHunt/ExecImmediateReturn", "{\"NowManaJewel\":77}");
+            server.Answer("/api/TreasureHunt/ExecImmediateReturn", "{\"NowManaJewel\":77}");
             Click(dialog.okButton);
             Assert.True(Until(() => SceneReady("TreasureHuntResult")));
             Assert.Equal(new[] { "{\"TeamNo\":3}" }, Bodies("/api/TreasureHunt/ExecImmediateReturn"));
@@ -282,7 +235,7 @@ namespace Realize.Tests
             Click(heroes[1]);
             Click(heroes[1]);
             Assert.Equal(new int?[] { 101 }, formation.GetHeroIds);
-            Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":" + Team(12, answeredNo, "{\"THeroId\":101}") + "}");
+            server.Answer("/api/TreasureHunt/TeamOrganization", "{\"TTreasureHuntTeam\":" + Team(12, answeredNo, "{\"THeroId\":101}") + "}");
             Click(F<UIButton>(formation, "decideButton"));
             Assert.True(Until(() => TreasureHuntArea.Instance.gameObject.activeSelf && !formation.gameObject.activeSelf));
             Assert.Equal(new[] { "{\"TeamNo\":2,\"THeroIds\":[101]}" }, Bodies("/api/TreasureHunt/TeamOrganization"));
@@ -343,7 +296,7 @@ namespace Realize.Tests
             var item = Row(weapons[0]);
             bool? asked = null;
             item.onClickFavoriteCallback = f => asked = f;
-            Answer("/api/Weapon/Favorite", answer);
+            server.Answer("/api/Weapon/Favorite", answer);
             var fav = F<UIButton>(item, "favoriteButton");
             Click(fav);
             Assert.True(weapons[0].IsFavorite);
@@ -558,8 +511,8 @@ namespace Realize.Tests
         [Fact] // H5: an accessory's model (from the bundle cache) placed in the preview at its position and scale; a new load clears it
         public void CanvasModelLoad_ShowsAModelByName()
         {
-            AssetBundles.ABLoader.bundleBaseURL = dir + "/";
-            File.WriteAllText(Path.Combine(dir, AssetBundles.Utility.GetPlatformName() + ".manifest"), "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n");
+            AssetBundles.ABLoader.bundleBaseURL = server.Folder + "/";
+            File.WriteAllText(Path.Combine(server.Folder, AssetBundles.Utility.GetPlatformName() + ".manifest"), "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n");
             var host = new GameObject("host").AddComponent<Host>();
             bool done = false;
             host.StartCoroutine(Then(AssetBundles.ABLoader.Init(), () => done = true));
@@ -577,12 +530,6 @@ namespace Realize.Tests
             host.StartCoroutine(preview.LoadModelForModelName(null, Vector3.zero, Vector3.one, 0, 0));
             EngineHost.Step();
             Assert.Equal(0, parent.childCount);
-        }
-
-        static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action end)
-        {
-            yield return routine;
-            end();
         }
     }
 }

@@ -1,13 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using Realize.Api.Models.Enums;
 using Realize.Battle.Model.Passive;
 using Realize.Net.Master;
 using Realize.Net.Model;
-using UnityEngine;
-using Xunit;
+using static Realize.Tests.TestDb;
 
 [Collection("Engine")]
 public class MasterDataTests : IDisposable {
@@ -40,21 +35,7 @@ public class MasterDataTests : IDisposable {
         Directory.Delete(dir, true);
     }
 
-    EasySQLiteManager Open(string file) {
-        var go = new GameObject("db");
-        go.SetActive(false);
-        var db = go.AddComponent<EasySQLiteManager>();
-        db.dataBaseFileName = Path.Combine(dir, file);
-        go.SetActive(true);
-        return db;
-    }
-
-    /// <summary>CREATE TABLE from the class's properties (the table the manager maps), then the rows.</summary>
-    static void Create<T>(EasySQLiteManager db, params T[] rows) {
-        var cols = typeof(T).GetProperties().Where(p => p.CanWrite).Select(p => p.Name);
-        Assert.True(db.ExecuteNonQuery("CREATE TABLE " + typeof(T).Name + " (" + string.Join(",", cols) + ")"));
-        db.InsertAll(rows.ToList());
-    }
+    EasySQLiteManager Open(string file) { return Realize.Tests.TestDb.Open(Path.Combine(dir, file)); }
 
     static MPassiveSkills Passive(int condition, int effect, string text) {
         return new MPassiveSkills { Name = "p", Description = text, MaxLevel = 10, ConditionType = condition, ConditionValue_1 = 30, ConditionValue_2 = 5,
@@ -95,7 +76,7 @@ public class MasterDataTests : IDisposable {
     public void EasySQLiteManager_RunsItsCallsOnAFile() {
         var db = Open("t.db");
         Assert.False(db.ExistTable<SqlRow>());
-        Create(db, new SqlRow { Id = 1, Name = "a", Big = 5000000000, F = 1.5f, D = 2.25 }, new SqlRow { Id = 2, Name = "b", Flag = true });
+        Table(db, new SqlRow { Id = 1, Name = "a", Big = 5000000000, F = 1.5f, D = 2.25 }, new SqlRow { Id = 2, Name = "b", Flag = true });
         Assert.True(db.ExistTable<SqlRow>());
         Assert.True(db.HasColumn<SqlRow>("Big"));
         Assert.False(db.HasColumn<SqlRow>("Nope"));
@@ -118,13 +99,13 @@ public class MasterDataTests : IDisposable {
     [Fact]
     public void EasySQLiteManager_QuotesEscapesKeysByThePrimaryKeyAndWritesBoolsAs1Or0() {
         var db = Open("t.db");
-        Create(db, new SqlCode { Code = "it's", Num = 1 }, new SqlCode { Code = "b", Num = 2 });
+        Table(db, new SqlCode { Code = "it's", Num = 1 }, new SqlCode { Code = "b", Num = 2 });
         db.UpdateRecord(new SqlCode { Code = "it's", Num = 10 });
         db.Put(new SqlCode { Code = "b", Num = 20 });
         db.Put(new SqlCode { Code = "o'k", Num = 30 });
         Assert.Equal(new[] { "b 20 ", "it's 10 ", "o'k 30 " }, db.ExecuteQueryString("SELECT Code, Num FROM SqlCode ORDER BY Code").Skip(1));
 
-        Create(db, new SqlRow { Id = 1, Flag = true }, new SqlRow { Id = 2 });
+        Table(db, new SqlRow { Id = 1, Flag = true }, new SqlRow { Id = 2 });
         db.UpdateRecord(new SqlRow { Id = 2, Flag = true });
         db.Put(new SqlRow { Id = 1, Flag = false });
         Assert.Equal(new[] { 0, 1 }, db.ExecuteSelectInt("SELECT Flag FROM SqlRow ORDER BY Id"));
@@ -151,7 +132,7 @@ public class MasterDataTests : IDisposable {
     [Fact]
     public void EasySQLiteManager_SetDatabaseFilenameSwitchesTheFile() {
         var db = Open("a.db");
-        Create(db, new SqlRow { Id = 1 });
+        Table(db, new SqlRow { Id = 1 });
         db.SetDatabaseFilename(Path.Combine(dir, "b.db"));
         Assert.False(db.ExistTable<SqlRow>());
         Assert.True(File.Exists(Path.Combine(dir, "b.db")));
@@ -161,9 +142,9 @@ public class MasterDataTests : IDisposable {
     public void MasterData_AndItsCache_ReadTheDbTheSettingNames() {
         Environment.SetEnvironmentVariable(MasterData.DbSetting, Path.Combine(dir, "master.db"));
         var db = Open("master.db");
-        Create(db, new MQuests { Id = 7, MQuestConditionGroupId = 3 }, new MQuests { Id = 8 });
-        Create(db, new MItems { Id = 5, IconName = "icon_5" });
-        Create(db, new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.GuildCreateArenaRank, Param = 2.5f });
+        Table(db, new MQuests { Id = 7, MQuestConditionGroupId = 3 }, new MQuests { Id = 8 });
+        Table(db, new MItems { Id = 5, IconName = "icon_5" });
+        Table(db, new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.GuildCreateArenaRank, Param = 2.5f });
         Assert.Equal(3, MasterData.Select<MQuests>(7).Single().MQuestConditionGroupId);
         Assert.Equal(2, MasterData.SelectAll<MQuests>().Count);
         Assert.Equal("icon_5", new TInbox { ItemId = 5 }.IconName());

@@ -1,8 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.Mission;
@@ -13,9 +8,8 @@ using Realize.Scenario;
 using Realize.Scenario.Common;
 using Realize.Scenario.Data;
 using Realize.Scenario.Resource;
-using UnityEngine;
 using UnityEngine.UI;
-using Xunit;
+using static Realize.Tests.TestSupport;
 using ActionParam = Realize.Scenario.Data.ScenarioChapterData.ChapterActionParam;
 using Type_ = Realize.Scenario.Data.ScenarioChapterData.ActionType;
 
@@ -55,11 +49,6 @@ namespace Realize.Tests {
 			S<ScenarioManager>().StartCoroutine( Then( routine, () => done = true ) );
 			Assert.True( EngineHost.RunUntil( () => done, 3000 ) );
 			return Time.time - start;
-		}
-
-		static IEnumerator Then( IEnumerator routine, Action end ){
-			yield return routine;
-			end();
 		}
 
 		static void Setup( ScenarioChapterData chapter ){
@@ -354,12 +343,9 @@ namespace Realize.Tests {
 
 		static void MasterDb( params MItems[] items ){
 			string path = Path.Combine( Path.GetTempPath(), "realize_scenario_master.db" );
-			Environment.SetEnvironmentVariable( MasterData.DbSetting, path );
-			var db = new GameObject( "db" ).AddComponent<EasySQLiteManager>();
-			db.SetDatabaseFilename( path );
+			var db = TestDb.MasterDb( path );
 			db.ExecuteNonQuery( "DROP TABLE IF EXISTS MItems" );
-			db.ExecuteNonQuery( "CREATE TABLE MItems (Id INTEGER, ItemType INTEGER, IconName TEXT)" );
-			foreach( var item in items ) db.Insert( item );
+			TestDb.Table( db, items );
 		}
 	}
 }

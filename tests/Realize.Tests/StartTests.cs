@@ -1,9 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Threading;
 using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.MainMenu.Login;
@@ -14,9 +8,9 @@ using Assets.UI.Dialog;
 using Assets.UI.MoveScene;
 using Realize.Net.Api;
 using Realize.Net.Master;
-using UnityEngine;
 using UnityEngine.SceneManagement;
-using Xunit;
+using static Realize.Tests.TestDb;
+using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
@@ -72,30 +66,12 @@ namespace Realize.Tests
             File.WriteAllText(file, json);
         }
 
-        /// <summary>Runs frames (letting HTTP answers arrive) until done.</summary>
-        static bool Until(Func<bool> done, int frames = 3000)
-        {
-            for (int i = 0; i < frames; i++)
-            {
-                if (done()) return true;
-                EngineHost.Step();
-                if (i % 20 == 0) Thread.Sleep(1);
-            }
-            return done();
-        }
-
         static bool Run(IEnumerator routine)
         {
             bool finished = false;
             new GameObject("host").AddComponent<Host>().StartCoroutine(Then(routine, () => finished = true));
             Until(() => finished);
             return finished;
-        }
-
-        static IEnumerator Then(IEnumerator routine, Action end)
-        {
-            yield return routine;
-            end();
         }
 
         static ChangeNextScene Changer { get { return ChangeNextScene.Instance; } }
@@ -109,11 +85,6 @@ namespace Realize.Tests
         static T Child<T>(Component c, string name) where T : Component
         {
             return c.transform.Find(name).GetComponent<T>();
-        }
-
-        static void Click(UIButton button)
-        {
-            button.OnPointerClick(null);
         }
 
         // A1 + A3: saved UUID -> keys, token, login, my room -> MyroomScene set up with its back stack cleared.
@@ -268,15 +239,7 @@ namespace Realize.Tests
         [InlineData(2, true)]
         public void UserCreate_GameError_EndsTheTutorialUnlessType1(int type, bool ends)
         {
-            string file = Path.Combine(fake, "master.db");
-            var go = new GameObject("db");
-            go.SetActive(false);
-            var db = go.AddComponent<EasySQLiteManager>();
-            db.dataBaseFileName = file;
-            go.SetActive(true);
-            Assert.True(db.ExecuteNonQuery("CREATE TABLE MErrors (Id, ErrorCode, Type)"));
-            db.InsertAll(new List<MErrors> { new MErrors { Id = 1, ErrorCode = "E2001", Type = type } });
-            Environment.SetEnvironmentVariable(MasterData.DbSetting, file);
+            Table(MasterDb(Path.Combine(fake, "master.db")), new MErrors { Id = 1, ErrorCode = "E2001", Type = type });
             Write("api/User/Entry", "{\"ErrorCode\": \"E2001\"}");
             new GameObject("flow").AddComponent<TutorialStartupFlow>();
             var form = new GameObject("form").AddComponent<UserCreate>();
