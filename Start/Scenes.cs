@@ -33,7 +33,6 @@ namespace Realize.Start
             ["GachaTopScene"] = GachaScene.Build,
             ["GuildScene"] = () =>
             {
-                Root<GuildSceneControler>();
                 Root<Assets.Game.Guild.GuildBasicData>();
                 // The guild top's panels nest deeper than the default placeholders reach.
                 EngineHost.PlaceholderDepth = 4;

@@ -39,7 +39,7 @@ namespace Realize.Tests
             ApiUser.Instance.SetMyHomeResponse(new MyRoomIndexResponse { TPublicInfo = new TPublicInfo { PublicId = "P1" }, Rank = 5 });
             Assert.False(Top.isGuildJoin());
             foreach (var scene in new[] { "GuildScene", "MyroomScene" })
-                EngineHost.RegisterScene(scene, () => { loaded.Add(scene); new GameObject("s").AddComponent<GuildSceneControler>(); });
+                EngineHost.RegisterScene(scene, () => loaded.Add(scene));
         }
 
         public void Dispose()

@@ -61,7 +61,14 @@ namespace Assets.UI.MoveScene
             SceneBGM = null;
             Debug.Log("ChangeNextScene: load " + sceneName);
             SceneManager.LoadScene(sceneName);
-            // The new scene's controller calls SetupScene from its Start.
+            // The new scene's controller calls SetupScene from its Start; a scene without one is set up once loaded.
+            yield return null;
+            yield return null;
+            if (currentScene == null && UnityEngine.Object.FindObjectOfType<SceneControlerBase>() == null)
+            {
+                CurrentSceneName = sceneName;
+                IsSetupEnd = true;
+            }
             yield return new WaitUntil(() => IsSetupEnd);
             yield return fade.FadeIn(fadeIn);
             IsChanging = false;
