@@ -1,4 +1,4 @@
-// Namespaces that HeaderAccessor names only in using directives and no type of the project fills yet.
+// Namespaces that first-commit files name only in using directives and no type of the project fills: they only have to exist.
 namespace Assets.Game.Card.Overall { }
 namespace Realize.Commands.API { }
 namespace Realize.Constants { }
@@ -21,3 +21,12 @@ namespace Realize.Models.Events.PvP { }
 namespace Realize.Shutter { }
 namespace Assets.UI.Gui.Dialog { }
 namespace Assets.Game.Loading { }
+namespace Realize.Security { }
+namespace Assets.API.Net { }
+namespace Assets.Game.Menu { }
+namespace Assets.Game.Const.Battle { }
+namespace Assets.UI.Ad { }
+namespace Realize.Battle.Monitors { }
+namespace Realize.Master { }
+namespace UI.Common { }
+namespace Realize.Effect.Model { }

@@ -1,2 +1,0 @@
-// The namespace IBattleEffect imports and no type of the project fills yet.
-namespace Realize.Effect.Model { }

@@ -1,5 +1,0 @@
-// Imported by battle files that use no type from it; it only has to exist.
-namespace UI.Common
-{
-	internal static class BattleUsingOnly { }
-}
