@@ -90,6 +90,17 @@ namespace Realize.Tests
             Assert.Equal((7, 50, true), (chara.Id, chara.MaxLevel, chara.isMonster));
         }
 
+        [Fact] // B2: the player's typed name and comment reach the server
+        public void Name_and_comment_changes_send_what_the_player_typed()
+        {
+            server.Start();
+            Done(UserApi.UserChangeUserName(new UserChangeUserNameRequest { Name = "Ann" }));
+            Done(UserApi.UserChangeUserNameAndComment(new UserChangeUserNameAndCommentRequest { Name = "Ann", Comment = "hi" }));
+
+            Assert.Equal(("POST", "/api/User/ChangeUserName", "{\"Name\":\"Ann\"}"), Arrived(0));
+            Assert.Equal(("POST", "/api/User/ChangeUserNameAndComment", "{\"Name\":\"Ann\",\"Comment\":\"hi\"}"), Arrived(1));
+        }
+
         [Fact] // B3
         public void GvE_parties_answer_with_arena_teams_and_their_members()
         {
@@ -199,6 +210,18 @@ namespace Realize.Tests
             Assert.StartsWith("class MyRoomIndexResponse {\n  TUser: class TUser {\n", text);
             Assert.Contains("\n}\n\n  TPublicInfo: \n  ManaJewel: \n", text);
             Assert.Contains("\n  LoginBonusRewards: System.Collections.Generic.List`1[Realize.Net.Model.LoginBonusReward]\n", text);
+        }
+
+        [Fact] // B8: every model that prints itself names each field it holds
+        public void Every_model_prints_each_of_its_fields()
+        {
+            var silent = typeof(RequestModel).Assembly.GetTypes()
+                .Where(t => t.Namespace == typeof(RequestModel).Namespace && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null
+                    && t.GetMethod("ToString").DeclaringType == t)
+                .SelectMany(t => t.GetFields().Where(f => !f.IsStatic && !Activator.CreateInstance(t).ToString().Contains("\n  " + f.Name + ": "))
+                    .Select(f => t.Name + "." + f.Name))
+                .ToList();
+            Assert.True(silent.Count == 0, string.Join(", ", silent));
         }
 
         [Fact] // the arena's loading progress event payload

@@ -131,10 +131,12 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public partial class GuildInfoResponse : ResponseModel {
+    public class GuildInfoResponse : ResponseModel {
+        public TGuild TGuild;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildInfoResponse {\n");
+            _sb.Append("  TGuild: ").Append(TGuild).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -315,10 +317,14 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public partial class GuildJoinAddRequest : RequestModel {
+    public class GuildJoinAddRequest : RequestModel {
+        public int? TGuildId;
+        public string Comment;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildJoinAddRequest {\n");
+            _sb.Append("  TGuildId: ").Append(TGuildId).Append("\n");
+            _sb.Append("  Comment: ").Append(Comment).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -511,26 +517,32 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public partial class GuildSearchGuildRequest : RequestModel {
+    public class GuildSearchGuildRequest : RequestModel {
+        public string Name;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchGuildRequest {\n");
+            _sb.Append("  Name: ").Append(Name).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
     }
-    public partial class GuildSearchGuildResponse : ResponseModel {
+    public class GuildSearchGuildResponse : ResponseModel {
+        public List<TGuild> TGuilds;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchGuildResponse {\n");
+            _sb.Append("  TGuilds: ").Append(TGuilds).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
     }
-    public partial class GuildSearchRecruitingGuildResponse : ResponseModel {
+    public class GuildSearchRecruitingGuildResponse : ResponseModel {
+        public List<TGuild> TGuilds;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class GuildSearchRecruitingGuildResponse {\n");
+            _sb.Append("  TGuilds: ").Append(TGuilds).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }

@@ -21,6 +21,7 @@ namespace Realize.Net.Model {
             _sb.Append("  QuestDeckNo_2: ").Append(QuestDeckNo_2).Append("\n");
             _sb.Append("  QuestDeckNo_3: ").Append(QuestDeckNo_3).Append("\n");
             _sb.Append("  IsArenaDeck: ").Append(IsArenaDeck).Append("\n");
+            _sb.Append("  isEquipAcceSetEffect: ").Append(isEquipAcceSetEffect).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }

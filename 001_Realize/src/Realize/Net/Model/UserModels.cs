@@ -18,9 +18,11 @@ namespace Realize.Net.Model {
         }
     }
     public class UserChangeUserCommentRequest : RequestModel {
+        public string Comment;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserChangeUserCommentRequest {\n");
+            _sb.Append("  Comment: ").Append(Comment).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -34,9 +36,11 @@ namespace Realize.Net.Model {
         }
     }
     public class UserChangeUserNameRequest : RequestModel {
+        public string Name;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserChangeUserNameRequest {\n");
+            _sb.Append("  Name: ").Append(Name).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -50,9 +54,13 @@ namespace Realize.Net.Model {
         }
     }
     public class UserChangeUserNameAndCommentRequest : RequestModel {
+        public string Name;
+        public string Comment;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserChangeUserNameAndCommentRequest {\n");
+            _sb.Append("  Name: ").Append(Name).Append("\n");
+            _sb.Append("  Comment: ").Append(Comment).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
@@ -131,18 +139,22 @@ namespace Realize.Net.Model {
             return _sb.ToString();
         }
     }
-    public partial class UserOtherPlayerStatusRequest : RequestModel {
+    public class UserOtherPlayerStatusRequest : RequestModel {
+        public string PublicId;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserOtherPlayerStatusRequest {\n");
+            _sb.Append("  PublicId: ").Append(PublicId).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
     }
-    public partial class UserOtherPlayerStatusResponse : ResponseModel {
+    public class UserOtherPlayerStatusResponse : ResponseModel {
+        public TPublicInfo TPublicInfo;
         public override string ToString() {
             var  _sb = new System.Text.StringBuilder();
             _sb.Append("class UserOtherPlayerStatusResponse {\n");
+            _sb.Append("  TPublicInfo: ").Append(TPublicInfo).Append("\n");
             _sb.Append("}\n");
             return _sb.ToString();
         }
