@@ -13,7 +13,7 @@ namespace Realize.Start
     /// <summary>
     /// Unity's part of a run: data path, the master DB (built from the seed if missing), the boot scene's persistent
     /// objects, the scene builders, the title scene, then frames until the given frame count (or Application.Quit).
-    /// Exits 1 if login failed or the --then scene was not set up.
+    /// Exits 1 if login failed, the --then scene has no builder or was not set up, or an exception escaped a frame or a coroutine.
     /// Arguments: [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]
     /// </summary>
     public static class Program
@@ -34,22 +34,31 @@ namespace Realize.Start
                 }
             }
 
+            if (then != null && !Scenes.Builders.ContainsKey(then))
+            {
+                Console.Error.WriteLine("no builder for scene " + then + " (Start/Scenes.cs)");
+                return 1;
+            }
+
             var scenes = new List<string>();
             var errors = new List<string>();
+            string exception = null;
+            Application.logMessageReceived += (text, stack, type) => { if (type == LogType.Exception && exception == null) exception = text; };
             MasterSeed.Build();
             Boot(errors);
             Scenes.RegisterAll();
             SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
 
             var changer = ChangeNextScene.Instance;
-            bool thenDone = then == null;
+            bool menuDone = false;
             UserCreate entered = null;
             LoginSession watched = null;
             var steps = new List<string>();
             int frame = 0;
             for (; frame < frames && !EngineHost.QuitRequested; frame++)
             {
-                EngineHost.Step();
+                try { EngineHost.Step(); }
+                catch (Exception e) { Debug.LogException(e); break; }
                 // Game time is fixed per frame; the short sleep lets the server's answers arrive between frames.
                 System.Threading.Thread.Sleep(1);
                 if (changer.IsSetupEnd && (scenes.Count == 0 || scenes[scenes.Count - 1] != changer.CurrentSceneName))
@@ -73,13 +82,14 @@ namespace Realize.Start
                     Console.WriteLine("new user: " + field.text);
                     form.transform.Find("Button").GetComponent<Assets.UI.Button.UIButton>().OnPointerClick(null);
                 }
-                // The scene asked for opens once the main menu after login is set up.
-                if (!thenDone && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
+                // After login, once the main menu is set up: the start asked for.
+                if (!menuDone && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
                 {
-                    thenDone = true;
-                    changer.ChangeNext(then);
+                    menuDone = true;
+                    if (then != null) MainMenu.Open(then);
                 }
             }
+            EngineHost.Quit();
 
             Console.WriteLine("frames run: " + frame);
             Console.WriteLine("scenes set up: " + string.Join(", ", scenes));
@@ -87,8 +97,10 @@ namespace Realize.Start
             Console.WriteLine("failed requests: " + (errors.Count == 0 ? "none" : string.Join(", ", errors)));
             var dialog = Assets.UI.Dialog.DialogControler.Instance.CurrentDialog;
             Console.WriteLine("open dialog: " + (dialog == null ? "none" : dialog.Id + " " + dialog.titleText.text + " " + dialog.messageText.text));
-            Console.WriteLine("logged in: " + ApiUser.Instance.isLoginFlow + ", user " + ApiUser.Instance.GetPublicId());
-            return ApiUser.Instance.isLoginFlow && (then == null || scenes.Contains(then)) ? 0 : 1;
+            Console.WriteLine("logged in: " + ApiUser.Instance.isLoginFlow + ", user " + ApiUser.Instance.GetPublicId()
+                + ", " + ApiUser.Instance.GetTHeros().Count + " heroes, " + ApiUser.Instance.GetTWeapons().Count + " weapons");
+            Console.WriteLine("first exception: " + (exception ?? "none"));
+            return ApiUser.Instance.isLoginFlow && (then == null || scenes.Contains(then)) && exception == null ? 0 : 1;
         }
 
         /// <summary>The boot scene's objects, kept across scene loads.</summary>

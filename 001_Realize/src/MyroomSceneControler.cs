@@ -62,6 +62,16 @@ public class MyroomSceneControler : SceneControlerBase
     /// </summary>
     private void SetupButton()
     {
+        var ui = FindObjectOfType<MyroomUIObject>();
+        var buttons = new[] { ui.Story_Btn, ui.Arena_Btn, ui.Shop_Btn, ui.Gatya_Btn, ui.Character_Btn, ui.Generation_Btn, ui.Menu_Btn };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            SingletonMonoBehaviour<Assets.UI.Button.UIButtonController>.Instance.SetupButton(buttons[i], (eBtnList)(i + 1), arg => this.OnClick((eBtnList)arg));
+        }
+
+        // The scene's menu changes to the scene of the pressed button.
+        var menu = FindObjectOfType<MainMenuControler>();
+        this.OnBtnCB = id => menu.ChangeNextScene((int)id);
     }
 
 
@@ -110,6 +120,10 @@ public class MyroomSceneControler : SceneControlerBase
                 break;
             default:
                 break;
+        }
+        if (this.OnBtnCB != null)
+        {
+            this.OnBtnCB(_btn);
         }
     }
 }

@@ -1,12 +1,15 @@
 using System.Collections;
+using Assets.API.User;
 using Assets.Game.MainMenu.Login;
 using Assets.Game.Tutorial;
 using Assets.UI.MoveScene;
+using Realize.Net.Api;
+using Realize.Net.Model;
 using UnityEngine;
 
 /// <summary>
 /// The title (boot) scene: security keys, a new user's entry (or take-over by UUID) when no UUID is saved, login,
-/// then the main menu.
+/// the user's box (heroes, weapons, accessories), then the main menu.
 /// </summary>
 public class TitleSceneControler : SceneControlerBase
 {
@@ -27,7 +30,6 @@ public class TitleSceneControler : SceneControlerBase
         // Setup ends before the fade-in of the change that opened this scene.
         yield return new WaitWhile(() => SingletonMonoBehaviour<ChangeNextScene>.Instance.IsChanging);
         Session = new LoginSession();
-        Session.onSucceeded.AddListener(step => SingletonMonoBehaviour<ChangeNextScene>.Instance.ChangeNext("MyroomScene"));
 
         yield return Session.RequestSecuritKeyGet();
         // A cancel is already on its way back to this scene; a game error waits on its dialog.
@@ -44,6 +46,20 @@ public class TitleSceneControler : SceneControlerBase
         {
             yield return Session.Login();
         }
+        if (!Session.isLoginSucceeded) yield break;
+
+        var box = BoxApi.BoxIndex(new BoxIndexRequest());
+        yield return box.WaitForDone();
+        if (box.IsError)
+        {
+            UIControler.Instance.OpenGameError(box);
+            yield break;
+        }
+        var user = SingletonMonoBehaviour<ApiUser>.Instance;
+        user.UpdateTHeros(box.response.THeros);
+        user.UpdateTWeapons(box.response.TWeapons);
+        user.UpdateTAccessory(box.response.TAccessorys);
+        SingletonMonoBehaviour<ChangeNextScene>.Instance.ChangeNext("MyroomScene");
     }
 
     IEnumerator NewUser()

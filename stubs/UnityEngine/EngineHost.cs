@@ -31,6 +31,9 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
 
+        /// <summary>The player quits (Application.Quit, or the host ends its run): PlayerPrefs are written, as Unity does.</summary>
+        public static void Quit() { QuitRequested = true; PlayerPrefs.Save(); }
+
         public static void Reset()
         {
             foreach (var g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);

@@ -26,7 +26,7 @@ namespace UnityEngine
         public static string persistentDataPath => Dir("Persistent");
         public static string temporaryCachePath => Dir("Cache");
         static string Dir(string n) { var d = Path.Combine(EngineHost.DataPath, n); Directory.CreateDirectory(d); return d; }
-        public static void Quit() => EngineHost.QuitRequested = true;
+        public static void Quit() => EngineHost.Quit();
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
         /// <summary>No advertising ID on a desktop player: returns false and never calls back.</summary>
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback callback) => false;
@@ -56,7 +56,7 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
-    /// <summary>Kept in memory; Save writes them to DataPath/PlayerPrefs.json, which is read back at first use.</summary>
+    /// <summary>Kept in memory; Save (and the quit, EngineHost.Quit) writes them to DataPath/PlayerPrefs.json, which is read back at first use.</summary>
     public static partial class PlayerPrefs
     {
         static Dictionary<string, JsonElement> prefs;
