@@ -20,6 +20,7 @@ namespace Realize.Tests
     {
         class Host : MonoBehaviour { }
         class GachaScene : SceneControlerBase { }
+        class Throwing : MonoBehaviour { void Start() { throw new InvalidOperationException("thrown in Start"); } }
 
         readonly string fake = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
         readonly string savedFolder = ApiClient.FakeResponseFolder, savedUrl = ApiClient.ServerUrl;
@@ -38,6 +39,7 @@ namespace Realize.Tests
             EngineHost.RegisterScene("MyroomScene", () =>
             {
                 new GameObject("Myroom").AddComponent<MyroomSceneControler>();
+                new GameObject("MenuUI").AddComponent<MyroomUIObject>();
                 new GameObject("Menu").AddComponent<MainMenuControler>().sceneNames = new[] { null, null, null, null, "GachaTopScene" };
             });
             EngineHost.RegisterScene("GachaTopScene", () => new GameObject("Gacha").AddComponent<GachaScene>());
@@ -56,7 +58,7 @@ namespace Realize.Tests
         static void SetConnection(Connection c)
         {
             ApiClient.Settings.SecurityKeyGet = ApiClient.Settings.UserCreateToken = ApiClient.Settings.UserLogin = c;
-            ApiClient.Settings.UserEntry = ApiClient.Settings.MyRoomIndex = ApiClient.Settings.MissionActives = c;
+            ApiClient.Settings.UserEntry = ApiClient.Settings.MyRoomIndex = ApiClient.Settings.MissionActives = ApiClient.Settings.BoxIndex = c;
         }
 
         void Write(string path, string json)
@@ -101,6 +103,22 @@ namespace Realize.Tests
             Assert.Equal("P0000001", PartyTrackManager.Instance.UserId);
             Assert.Equal("uuid-1", RealizeSmartBeatManager.Instance.Uuid);
             Assert.False(Dialogs.isShowDialog);
+            // The box asked after login (the shipped api/Box.json) fills ApiUser.
+            Assert.Equal(new int?[] { 1, 2 }, ApiUser.Instance.GetTHeros().Select(h => h.Id));
+            Assert.Equal(1, ApiUser.Instance.GetTWeapons().Single().MWeaponId);
+        }
+
+        [Fact]
+        public void Title_BoxError_OpensTheGameError_AndStaysOnTheTitle()
+        {
+            Write("api/Box", "{\"ErrorCode\": \"E1001\"}");
+            PlayerPrefs.SetString("UUIDTEST", "uuid-1");
+            SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
+
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            Assert.Equal("E1001", Dialogs.CurrentDialog.messageText.text);
+            Assert.Equal(ErrorSettings.GO_TO_TITLE_SCENE, Changer.CurrentSceneName);
+            Assert.Empty(ApiUser.Instance.GetTHeros());
         }
 
         [Fact]
@@ -303,17 +321,17 @@ namespace Realize.Tests
             Assert.Equal(1, clicks);
         }
 
-        // A3: a category controller changes to the scene of an id and stacks the scene it leaves.
+        // A3: a main menu button hands its eBtnList id to the menu, which changes to that scene and stacks the one it leaves.
         [Fact]
-        public void MainMenu_ChangeNextScene_OpensTheSceneOfTheId()
+        public void MainMenu_Button_OpensTheSceneOfItsId()
         {
             SceneManager.LoadScene("MyroomScene");
             Assert.True(Until(() => SceneReady("MyroomScene")));
-            var menu = UnityEngine.Object.FindObjectOfType<MainMenuControler>();
+            var ui = UnityEngine.Object.FindObjectOfType<MyroomUIObject>();
 
-            menu.ChangeNextScene(3);  // no scene for this id: stays
+            Click(ui.Shop_Btn);  // no scene for this id: stays
             Assert.False(Changer.IsChanging);
-            menu.ChangeNextScene(4);
+            Click(ui.Gatya_Btn);
 
             Assert.True(Until(() => SceneReady("GachaTopScene")));
             Assert.Equal(new[] { "MyroomScene" }, Changer.PrevStack);
@@ -343,6 +361,27 @@ namespace Realize.Tests
             finally
             {
                 ApiClient.Settings.GachaInfo = Connection.Server;
+            }
+        }
+
+        // The program: a run exits 1 when the --then scene has no builder, or when an exception escaped a frame; the
+        // run's end writes PlayerPrefs, so the new user's UUID is there for the next run.
+        [Fact]
+        public void Program_ExitsOne_OnNoBuilderOrAnException_AndSavesPlayerPrefs()
+        {
+            string savedData = EngineHost.DataPath;
+            Realize.Start.Scenes.Builders["Throwing"] = () => new GameObject("x").AddComponent<Throwing>();
+            try
+            {
+                Assert.Equal(1, Realize.Start.Program.Main(new[] { "--then", "NoSuchScene" }));
+                Assert.Equal(1, Realize.Start.Program.Main(new[] { "--data", fake, "--then", "Throwing", "--frames", "300" }));
+                EngineHost.DataPath = fake;
+                Assert.True(Guid.TryParse(PlayerPrefs.GetString("UUIDTEST"), out _));
+            }
+            finally
+            {
+                Realize.Start.Scenes.Builders.Remove("Throwing");
+                EngineHost.DataPath = savedData;
             }
         }
     }
