@@ -8,7 +8,7 @@ using Realize.Net.Model;
 using UnityEngine;
 
 /// <summary>
-/// The title (boot) scene: security keys, a new user's entry (or take-over by UUID) when no UUID is saved, login,
+/// The title (boot) scene: the asset loader, security keys, a new user's entry (or take-over by UUID) when no UUID is saved, login,
 /// the user's box (heroes, weapons, accessories), then the main menu.
 /// </summary>
 public class TitleSceneControler : SceneControlerBase
@@ -29,6 +29,8 @@ public class TitleSceneControler : SceneControlerBase
     {
         // Setup ends before the fade-in of the change that opened this scene.
         yield return new WaitWhile(() => SingletonMonoBehaviour<ChangeNextScene>.Instance.IsChanging);
+        // The asset loader, once at boot, before the screens that load models.
+        yield return AssetBundles.ABLoader.Init();
         Session = new LoginSession();
 
         yield return Session.RequestSecuritKeyGet();

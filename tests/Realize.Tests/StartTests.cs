@@ -106,6 +106,8 @@ namespace Realize.Tests
             // The box asked after login (the shipped api/Box.json) fills ApiUser.
             Assert.Equal(new int?[] { 1, 2 }, ApiUser.Instance.GetTHeros().Select(h => h.Id));
             Assert.Equal(1, ApiUser.Instance.GetTWeapons().Single().MWeaponId);
+            // The asset loader started at boot, for the screens that load models.
+            Assert.NotNull(GameObject.Find("ABLoader"));
         }
 
         [Fact]
