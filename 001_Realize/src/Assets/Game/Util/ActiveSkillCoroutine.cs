@@ -96,7 +96,8 @@ namespace Assets.Game.Util
             return fields.TryGetValue(key, out v) ? v.ToString("0.##") : "-";
         }
 
-        static string Describe(string text, Dictionary<string, float> fields)
+        /// <summary>text with each {key} replaced by its value (text as it is without values).</summary>
+        public static string Describe(string text, Dictionary<string, float> fields)
         {
             if (string.IsNullOrEmpty(text) || fields == null) return text;
             foreach (var f in fields) text = text.Replace("{" + f.Key + "}", f.Value.ToString("0.##"));

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Assets.API.User;
 using Assets.Game.Common;
+using Assets.Game.Shop;
 using UnityEngine;
 
 namespace Assets.UI.Dialog
@@ -39,10 +41,14 @@ namespace Assets.UI.Dialog
             return Open(id, ErrorSettings.ERROR_TITLE, null, arg, onClose, onCancel);
         }
 
-        /// <summary>Purchase confirmation for a price in jewels; ok passes arg on.</summary>
+        /// <summary>
+        /// Purchase confirmation for a price in jewels: ok passes arg on, or, with fewer jewels than the price, opens
+        /// the shop instead (as the gacha's PaymentLessConfirmPopup); cancel only closes it.
+        /// </summary>
         public UIDialog OpenShopDialog(int id, int price, object arg, Action<object> onOk, Action<object> onCancel)
         {
-            return Open(id, null, price.ToString(), arg, onOk, onCancel);
+            if (ApiUser.Instance.GetManaJewel().GetValueOrDefault() < price) onOk = o => ShopIAPScene.OpenShop(null);
+            return Open(id, null, price.ToString(), arg, onOk, onCancel ?? (o => { }));
         }
 
         UIDialog Open(int id, string title, string message, object arg, Action<object> onOk, Action<object> onCancel)

@@ -15,6 +15,12 @@ namespace Realize.Net.Master {
         public string ModelName { get; set; }
         public string HeroSkillName { get; set; }
         public string HeroSkillDescription { get; set; }
+        public double HpCurve { get; set; }
+        public double MpCurve { get; set; }
+        public double AtkCurve { get; set; }
+        public double DefCurve { get; set; }
+        public double MAtkCurve { get; set; }
+        public double MDefCurve { get; set; }
 
         #endregion Accesser
     }

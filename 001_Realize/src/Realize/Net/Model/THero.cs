@@ -4,6 +4,16 @@ namespace Realize.Net.Model {
     public partial class THero : BaseModel {
         public int? Id;
         public int? MHeroId;
+        public int? Level;
+        public int? LimitBreakCount;
+        public int? Fame;
+        public int? BaseVitality;
+        public int? BaseIntelligence;
+        public int? BaseAtk;
+        public int? BaseDef;
+        public int? BaseMAtk;
+        public int? BaseMDef;
+        public bool? IsFavorite;
         public List<THeroEquipWeapon> THeroEquipWeapons;
         public List<THeroEquipAccessory> THeroEquipAccessorys;
         public int? QuestDeckNo_1;
@@ -15,6 +25,16 @@ namespace Realize.Net.Model {
             _sb.Append("class THero {\n");
             _sb.Append("  Id: ").Append(Id).Append("\n");
             _sb.Append("  MHeroId: ").Append(MHeroId).Append("\n");
+            _sb.Append("  Level: ").Append(Level).Append("\n");
+            _sb.Append("  LimitBreakCount: ").Append(LimitBreakCount).Append("\n");
+            _sb.Append("  Fame: ").Append(Fame).Append("\n");
+            _sb.Append("  BaseVitality: ").Append(BaseVitality).Append("\n");
+            _sb.Append("  BaseIntelligence: ").Append(BaseIntelligence).Append("\n");
+            _sb.Append("  BaseAtk: ").Append(BaseAtk).Append("\n");
+            _sb.Append("  BaseDef: ").Append(BaseDef).Append("\n");
+            _sb.Append("  BaseMAtk: ").Append(BaseMAtk).Append("\n");
+            _sb.Append("  BaseMDef: ").Append(BaseMDef).Append("\n");
+            _sb.Append("  IsFavorite: ").Append(IsFavorite).Append("\n");
             _sb.Append("  THeroEquipWeapons: ").Append(THeroEquipWeapons).Append("\n");
             _sb.Append("  THeroEquipAccessorys: ").Append(THeroEquipAccessorys).Append("\n");
             _sb.Append("  QuestDeckNo_1: ").Append(QuestDeckNo_1).Append("\n");

@@ -1,3 +1,5 @@
+using System.Collections;
+using Assets.Game.Util;
 using Realize.Net.Master;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,7 +33,15 @@ namespace Assets.Game.Common.Info
             if (skill == null) return;
             UpdateIcon(iconImage, skill.IconName);
             UpdateText(nameText, skill.Name);
-            UpdateText(descriptionText, skill.Description);
+            StartCoroutine(UpdateActiveDescription(skill, data.skillLevel.GetValueOrDefault()));
+        }
+
+        /// <summary>As SkillDetailPopup: the description once the skill's battle data has loaded, its {keys} filled at the level.</summary>
+        IEnumerator UpdateActiveDescription(MWeaponActiveSkills skill, int level)
+        {
+            var loader = skill.GetBattleDataLoader();
+            yield return loader.Load();
+            UpdateText(descriptionText, ActiveSkillCoroutine.Describe(loader.description, loader.Fields(1, level)));
         }
 
         public void UpdateWeaponPassiveSkill(Data data)

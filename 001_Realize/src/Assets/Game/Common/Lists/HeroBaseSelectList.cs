@@ -170,7 +170,8 @@ namespace Assets.Game.Common.Lists
         }
 
         /// <summary>
-        /// No sound plays when there is no scroll snap. The index is not clamped here.
+        /// No sound plays when there is no scroll snap. The index is not clamped here: the scroll snap and the pager
+        /// keep it within the pages.
         /// </summary>
         void OnClickNext()
         {

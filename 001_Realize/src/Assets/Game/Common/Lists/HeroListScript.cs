@@ -4,6 +4,8 @@ using System.Linq;
 using Assets.API.User;
 using Assets.Game.Common.Sort;
 using Assets.UI.Button;
+using Realize;
+using Realize.Calculators.Results;
 using Realize.Net.Master;
 using Realize.Net.Model;
 using UnityEngine;
@@ -80,19 +82,29 @@ namespace Assets.Game.Common.Lists
         }
 
         /// <summary>
-        /// Orders the icons in the content by the key (obj: a SortHeroType): rarity and role highest first, ids
-        /// lowest first; equal keys by hero id. toTop scrolls back to the first page.
+        /// Orders the icons in the content by the key (obj: a SortHeroType): ids (THeroId, Number) lowest first,
+        /// favourites first, the rest highest first: rarity and role from the master, level, fame (Frame) and limit breaks
+        /// from the hero, the stats from its calculated battle parameters; equal keys by hero id. toTop scrolls back to
+        /// the first page.
         /// </summary>
         protected void OnClickSortCallback(object obj, bool toTop)
         {
             var key = (SortHeroType)obj;
-            Func<BaseIcon, int> by;
+            Func<BaseIcon, double> by;
             switch (key)
             {
+                case SortHeroType.THeroId: case SortHeroType.Number: by = i => 0; break;
                 case SortHeroType.Rarity: by = i => -Master(i.Index).MRareId; break;
                 case SortHeroType.Role: by = i => -Master(i.Index).MRoleId; break;
                 case SortHeroType.MHeroId: by = i => heroes[i.Index].MHeroId.GetValueOrDefault(); break;
-                default: by = i => 0; break;
+                case SortHeroType.Level: by = i => -heroes[i.Index].Level.GetValueOrDefault(); break;
+                case SortHeroType.Frame: by = i => -heroes[i.Index].Fame.GetValueOrDefault(); break;
+                case SortHeroType.LimitBreak: by = i => -heroes[i.Index].LimitBreakCount.GetValueOrDefault(); break;
+                case SortHeroType.Favorite: by = i => heroes[i.Index].IsFavorite == true ? 0 : 1; break;
+                default:
+                    var stats = heroes.Select(RealizeCalculatorClient.Hero.GetBattleParameters).ToList();
+                    by = i => -Stat(key, stats[i.Index]);
+                    break;
             }
             var sorted = content.Cast<Transform>().Select(t => t.GetComponent<BaseIcon>())
                 .OrderBy(by).ThenBy(i => heroes[i.Index].Id).ToList();
@@ -101,6 +113,23 @@ namespace Assets.Game.Common.Lists
                 sorted[i].transform.SetSiblingIndex(i);
             }
             if (toTop) scrollSnap.SetHorizontalIndex = 0;
+        }
+
+        static double Stat(SortHeroType key, HeroBattleParameterResult r)
+        {
+            switch (key)
+            {
+                case SortHeroType.Vitality: return r.BaseVitality;
+                case SortHeroType.BaseAtk: return r.BaseAttack;
+                case SortHeroType.MAtk: return r.MAtk;
+                case SortHeroType.Intelligence: return r.BaseIntelligence;
+                case SortHeroType.BaseDef: return r.BaseDefense;
+                case SortHeroType.MDef: return r.MDef;
+                case SortHeroType.Hp: return r.Hp;
+                case SortHeroType.Mp: return r.Mp;
+                case SortHeroType.Atk: return r.Atk;
+                default: return r.Def;
+            }
         }
 
         /// <summary>Shows only the icons whose hero's role the filter lets pass.</summary>

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 namespace Assets.Game.Common.Lists
 {
     /// <summary>
-    /// Shows which page of how many is in view ("2/3").
+    /// Shows which page of how many is in view ("2/3"): like ScrollSnap, it keeps the index within the pages.
     /// </summary>
     public class PageIndicator : MonoBehaviour
     {
@@ -12,7 +12,7 @@ namespace Assets.Game.Common.Lists
 
         public void Initialize(int pageCount, int index)
         {
-            pageText.text = (index + 1) + "/" + pageCount;
+            pageText.text = (Mathf.Clamp(index, 0, pageCount - 1) + 1) + "/" + pageCount;
         }
     }
 }
