@@ -34,6 +34,7 @@ namespace Realize.Tests
         class Scene : SceneControlerBase { }
 
         readonly TestServer server;
+        readonly string savedData = EngineHost.DataPath;
 
         public HeroTests()
         {
@@ -45,15 +46,17 @@ namespace Realize.Tests
             Table(db, new MElements { Id = 1, Name = "火" });
             Table(db, new MWeaponGrowthPositions { Id = 1, MWeaponId = 1, Level = 1, Atk = 10, Def = 5, Intelligence = 3, Vitality = 20, Curve = 1 },
                 new MWeaponGrowthPositions { Id = 2, MWeaponId = 1, Level = 10, Atk = 100, Def = 50, Intelligence = 30, Vitality = 200, Curve = 1 });
-            Table(db, new MWeaponActiveSkills { Id = 7, Name = "Slash", Description = "cut" });
+            Table(db, new MWeaponActiveSkills { Id = 7, Name = "Slash", Description = "Deals {damage}% damage" });
             Table(db, new MPassiveSkills { Id = 8, Name = "Guard", Description = "up{倍率(%)}", MaxLevel = 10, EffectType = (int)Realize.Battle.Model.Passive.PassiveEffectType.AttackUp, EffectMinValue_1 = 10, EffectMaxValue_1 = 100 },
                 new MPassiveSkills { Id = 9, Name = "Motif set", Description = "set" });
-            Table(db, new MHeroes { Id = 1, Name = "Ann", MRareId = 3, MRoleId = 1, HeroSkillName = "Rally", MotifMAccessoryId_1 = 1, MotifMAccessoryId_2 = 2, MotifMAccessoryId_3 = 3, MotifAccessoryAllSetMPassiveSkillId = 9 },
-                new MHeroes { Id = 2, Name = "Bob", MRareId = 5, MRoleId = 2 });
+            Table(db, new MHeroes { Id = 1, Name = "Ann", MRareId = 3, MRoleId = 1, HeroSkillName = "Rally", MotifMAccessoryId_1 = 1, MotifMAccessoryId_2 = 2, MotifMAccessoryId_3 = 3, MotifAccessoryAllSetMPassiveSkillId = 9,
+                HpCurve = 1, MpCurve = 1, AtkCurve = 1, DefCurve = 1, MAtkCurve = 1, MDefCurve = 1 },
+                new MHeroes { Id = 2, Name = "Bob", MRareId = 5, MRoleId = 2, HpCurve = 3, MpCurve = 3, AtkCurve = 3, DefCurve = 3, MAtkCurve = 3, MDefCurve = 3 });
             Table(db, new MAccessories { Id = 1, Name = "Ring" }, new MAccessories { Id = 2, Name = "Cape" }, new MAccessories { Id = 3, Name = "Boots" }, new MAccessories { Id = 4, Name = "Hat" });
             Table(db, new MGameParameters { Id = 1, GameParameterType = (int)GameParameterType.TreasureHuntImmediateMinute, Param = 30 },
                 new MGameParameters { Id = 2, GameParameterType = (int)GameParameterType.TreasureHuntImmediateJewelNum, Param = 10 },
-                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.TreasureHuntTeamHeroNumber, Param = 3 });
+                new MGameParameters { Id = 3, GameParameterType = (int)GameParameterType.TreasureHuntTeamHeroNumber, Param = 3 },
+                new MGameParameters { Id = 4, GameParameterType = (int)GameParameterType.BattleParameterCurve, Param = 1 });
             Table(db, new MTreasureHuntAreas { Id = 1, Name = "Forest" }, new MTreasureHuntAreas { Id = 2, Name = "Cave", ReleaseMQuestId = 50 });
             Table(db, new MTreasureHuntAreaSpots { Id = 5, MTreasureHuntAreaId = 1, Name = "Lake" }, new MTreasureHuntAreaSpots { Id = 6, MTreasureHuntAreaId = 1, Name = "Hill" });
             Table(db, new MErrors { Id = 1, ErrorCode = "X", Type = 0 });
@@ -68,6 +71,7 @@ namespace Realize.Tests
             server.Dispose();
             Environment.SetEnvironmentVariable(MasterData.DbSetting, null);
             AssetBundles.ABLoader.bundleBaseURL = null;
+            EngineHost.DataPath = savedData;
         }
 
         static bool Until(Func<bool> done, int frames = 3000)
@@ -209,6 +213,7 @@ namespace Realize.Tests
         public void TreasureHuntTop_ImmediateReturnCostsJewelsByTimeLeft(double minutes, string price)
         {
             OpenTop(minutes);
+            ApiUser.Instance.SetManaJewel(30);
             Click(TeamPanel(2).achieveButton);
             var dialog = DialogControler.Instance.CurrentDialog;
             Assert.Equal(11, dialog.Id);
@@ -218,6 +223,23 @@ namespace Realize.Tests
             Assert.True(Until(() => SceneReady("TreasureHuntResult")));
             Assert.Equal(new[] { "{\"TeamNo\":3}" }, Bodies("/api/TreasureHunt/ExecImmediateReturn"));
             Assert.Equal(77, ApiUser.Instance.GetManaJewel());
+        }
+
+        [Theory] // G1: the price dialog's cancel only closes it; with fewer jewels than the price its OK opens the shop instead
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TreasureHuntTop_ImmediateReturnCanBeDeclinedAndAShortPurseGoesToTheShop(bool ok)
+        {
+            OpenTop();
+            ApiUser.Instance.SetManaJewel(ok ? 29 : 30);
+            Click(TeamPanel(2).achieveButton);
+            var dialog = DialogControler.Instance.CurrentDialog;
+            Assert.True(dialog.cancelButton.gameObject.activeSelf);
+            Click(ok ? dialog.okButton : dialog.cancelButton);
+            EngineHost.Run(10);
+            Assert.Equal((false, ok), (DialogControler.Instance.isShowDialog, UnityEngine.Object.FindObjectOfType<Assets.Game.Shop.ShopIAPScene>() != null));
+            Assert.True(SceneReady("TreasureHuntTop"));
+            Assert.Empty(Bodies("/api/TreasureHunt/ExecImmediateReturn"));
         }
 
         [Theory] // G1: a formed team takes its heroes from the other teams; an unknown team is added
@@ -312,6 +334,8 @@ namespace Realize.Tests
         public void WeaponInfo_FillsItsSectionsAndTheChainedPanel()
         {
             ApiUser.Instance.UpdateTWeapons(new List<TWeapon> { Weapon(1, 5, 450) });
+            EngineHost.DataPath = server.Folder;
+            server.Answer("Resources/BattleData/WeaponActiveSkill/7", "{\"skills\":[{\"damage\":[100,200,300]}]}");
             int depth = EngineHost.PlaceholderDepth;
             EngineHost.PlaceholderDepth = 3;
             WeaponInfo info;
@@ -330,7 +354,8 @@ namespace Realize.Tests
             Assert.Equal("25", F<Text>(F<WeaponInfoStatus>(more, "infoStatus"), "atkText").text);
             var active = F<WeaponInfoSkill>(info, "infoActiveSkill");
             var passive = F<WeaponInfoSkill>(info, "infoPassiveSkill");
-            Assert.Equal(("Slash", "2", "cut"), (F<Text>(active, "nameText").text, F<Text>(active, "levelText").text, F<Text>(active, "descriptionText").text));
+            Assert.Equal(("Slash", "2"), (F<Text>(active, "nameText").text, F<Text>(active, "levelText").text));
+            Assert.True(Until(() => F<Text>(active, "descriptionText").text == "Deals 200% damage", 10));
             Assert.Equal(("Guard", "up50"), (F<Text>(passive, "nameText").text, F<Text>(passive, "descriptionText").text));
 
             bool? pushed = null;
@@ -436,6 +461,9 @@ namespace Realize.Tests
             Assert.Equal(1, tapped);
             Click(F<UIButton>(list, "nextButton"));
             Assert.Equal("2/3", F<Text>(F<PageIndicator>(list, "pager"), "pageText").text);
+            Click(F<UIButton>(list, "nextButton"));
+            Click(F<UIButton>(list, "nextButton"));
+            Assert.Equal("3/3", F<Text>(F<PageIndicator>(list, "pager"), "pageText").text);  // the page in view
 
             list.GetType().GetMethod("SetupSort").Invoke(list, null);
             list.GetType().GetMethod("SetupFilter").Invoke(list, null);
@@ -445,6 +473,30 @@ namespace Realize.Tests
             Click(F<UIButton>(filter, "decideButton"));
             F<SortPopup>(list, "sort").OnClickCallback(SortHeroType.THeroId);
             Assert.Equal(new[] { 15, 1, 0 }, Active(boxRoot));
+        }
+
+        [Fact] // H4: each sort key orders by the value it names: the hero's, its master's, or its calculated stats (own and weapon base along the master's curves)
+        public void HeroLists_SortByTheValueEachKeyNames()
+        {
+            var heroes = new List<THero> {
+                new THero { Id = 1, MHeroId = 1, Level = 5, Fame = 20, LimitBreakCount = 0, BaseVitality = 100, BaseIntelligence = 10, BaseAtk = 30, BaseDef = 20, BaseMAtk = 5, BaseMDef = 40 },
+                new THero { Id = 2, MHeroId = 2, Level = 1, Fame = 10, LimitBreakCount = 2, IsFavorite = true, BaseVitality = 50, BaseIntelligence = 20, BaseAtk = 12, BaseDef = 30, BaseMAtk = 1, BaseMDef = 5 },
+                new THero { Id = 3, MHeroId = 1, Level = 3, Fame = 30, LimitBreakCount = 1, BaseVitality = 10, BaseIntelligence = 5, BaseAtk = 20, BaseDef = 10, BaseMAtk = 9, BaseMDef = 20,
+                    THeroEquipWeapons = new List<THeroEquipWeapon> { new THeroEquipWeapon { TWeapon = new TWeapon { BaseVitality = 200 } } } } };
+            ApiUser.Instance.UpdateTHeros(heroes);
+            var list = new GameObject("list").AddComponent<HeroBaseSelectList>();
+            var box = new GameObject("box");
+            new GameObject("slot").transform.SetParent(box.transform);
+            Set(list, "boxObject", box);
+            list.Setup(o => { }, 0);
+            list.SetupSort();
+            var order = Enumerable.Range(0, (int)SortHeroType.Max).Select(k =>
+            {
+                F<SortPopup>(list, "sort").OnClickCallback((SortHeroType)k);
+                return string.Concat(F<Transform>(list, "boxRoot").GetChild(0).GetChild(0).Cast<Transform>().Select(t => heroes[t.GetComponent<BaseIcon>().Index].Id));
+            });
+            // THeroId MHeroId Rarity Role Level Vitality BaseAtk MAtk Intelligence BaseDef MDef Frame LimitBreak Number Hp Mp Atk Def Favorite
+            Assert.Equal(new[] { "123", "132", "213", "213", "132", "312", "132", "312", "213", "213", "132", "312", "231", "123", "321", "213", "213", "213", "213" }, order);
         }
 
         [Fact] // H4: badges up to the limit, numbered in order and renumbered on removal
