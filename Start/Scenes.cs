@@ -39,14 +39,7 @@ namespace Realize.Start
                 Root<Assets.Game.Guild.GuildTop>();
                 EngineHost.PlaceholderDepth = 2;
             },
-            // A quest's battle: QuestController.Setup(questId, party) names the quest before the change to this scene.
-            ["LocalBattleScene"] = () =>
-            {
-                Root<Realize.Battle.Controller.LocalBattle>();
-                Root<Realize.Battle.Controller.QuestController>();
-                Root<Realize.Battle.Controller.BattleSetup>();
-                Root<Realize.Battle.Controller.LocalBattleScene>();
-            },
+            ["LocalBattleScene"] = BattleScene.Build,
             // Loaded by the code (TreasureHuntTop, ArenaController), but their controllers are not in the first commit: empty.
             ["TreasureHuntResult"] = () => { },
             ["TreasureHuntLog"] = () => { },

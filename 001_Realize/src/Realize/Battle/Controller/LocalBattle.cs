@@ -202,7 +202,11 @@ namespace Realize.Battle.Controller
 
 		public void OnHealthUpdate(Model.Character character, float health, short healthDelta) { }
 
-		public void OnGetItem(BattleItem item, Model.Character character, int index) { }
+		/// <summary>A pickup counts for the quest's item conditions (a quest scene has QuestTerms).</summary>
+		public void OnGetItem(BattleItem item, Model.Character character, int index)
+		{
+			if (QuestTerms.ExistsInstance()) QuestTerms.Instance.OnItem();
+		}
 
 		public void OnSpawnItem(BattleItem item, Alignment alignment) { }
 
