@@ -1081,4 +1081,97 @@ public class BattleTests : IDisposable
         Assert.Same(change.transform, container.AffectedObject.parent);
         Assert.Equal(new Vector3(1, 2, 3), container.AffectedObject.position - change.transform.position);
     }
+    // Issue 19: `--quest ID` and the quest scene as Start/BattleScene builds it.
+    LocalBattle QuestScene(params Parameter[] party)
+    {
+        if (party.Length > 0) QuestController.Setup(5, party.ToList());
+        EngineHost.RegisterScene("LocalBattleScene", Realize.Start.Scenes.Builders["LocalBattleScene"]);
+        var changer = Assets.UI.MoveScene.ChangeNextScene.Instance;
+        changer.ChangeNext(party.Length > 0 ? "LocalBattleScene" : "MyroomScene");
+        Assert.True(Realize.Tests.TestSupport.Until(() => changer.IsSetupEnd && LocalBattle.IsGamePlaying()));
+        return LocalBattle.Instance;
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void QuestStart_TakesTheClearStateAndDeckOne_FromBoxWhenNoHeroes(bool box)
+    {
+        QuestMaster();
+        Heroes(1, 2, 3);
+        using var server = new Realize.Tests.TestServer();
+        server.Answer("api/Quest/Info", new QuestInfoResponse { TQuestClearStates = new List<TQuestClearState> {
+            new TQuestClearState { MQuestId = 4, IsClearBonus_1 = true, IsClearBonus_2 = true, IsClearBonus_3 = true },
+            new TQuestClearState { MQuestId = 5, IsClearBonus_1 = false, IsClearBonus_2 = true, IsClearBonus_3 = false } } });
+        var heroes = new List<THero> { new THero { Id = 1, MHeroId = 1, QuestDeckNo_1 = 2 }, new THero { Id = 2, MHeroId = 2, QuestDeckNo_2 = 1 }, new THero { Id = 3, MHeroId = 3, QuestDeckNo_1 = 1 } };
+        if (box) server.Answer("api/Box", new BoxIndexResponse { THeros = heroes, TWeapons = new List<TWeapon>(), TAccessorys = new List<TAccessory>() });
+        else Assets.API.User.ApiUser.Instance.UpdateTHeros(heroes);
+        EngineHost.RegisterScene("MyroomScene", () => { });
+        Realize.Start.QuestStart.Begin(5);
+        var battle = QuestScene();
+
+        Assert.Equal(new[] { "h2", "h0" }, QuestController.Instance.party.Select(p => p.Name));
+        Assert.Equal(3, battle.ownCharacter.model.baseParameter.MasterId);
+        Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(QuestTerms.Instance.GetClearFlg));
+        Assert.Equal(new[] { "Defeat the boss", "Take no damage" }, QuestTerms.Instance.conditions.Select(c => c.description));
+        Assert.Equal(box, server.Requests.Any(r => r.Path == "/api/Box"));
+        Assert.Equal(3, Assets.API.User.ApiUser.Instance.GetTHeros().Count);
+    }
+
+    [Fact]
+    public void QuestScene_AKillByThePartyHealsTheLiving_PickupsCount()
+    {
+        QuestMaster();
+        Db().InsertAll(new List<MBattleCharacters> { new MBattleCharacters { Id = 50, Name = "slime", CharacterType = 1, KillingHp = 10 } });
+        Resource("Battle/LevelMap/quest_5", "{characters:[{masterId:7, team:1}, {masterId:50}, {masterId:50}]}");
+        var battle = QuestScene(new Parameter { MasterId = 1, Name = "hero" }, new Parameter { MasterId = 2, Name = "ally" }, new Parameter { MasterId = 3, Name = "down" });
+        var party = battle.GetAllyTeamMember();
+        var slimes = battle.model.characters.Where(c => c.baseParameter.MasterId == 50).ToList();
+        var boss = battle.model.characters.Single(c => c.baseParameter.MasterId == 7);
+        party[0].health.hp = party[1].health.hp = 50f;
+        Kill(battle, party[2], boss);
+        Kill(battle, slimes[0], boss);
+        EngineHost.Run(10);
+        Assert.Equal(50f, party[0].health.hp);
+        Kill(battle, slimes[1], party[1]);
+        EngineHost.Run(10);
+        Assert.Equal(new[] { 60f, 60f, 0f }, party.Select(c => c.health.hp));
+
+        var terms = QuestTerms.Instance;
+        terms.InsertCondition(new[] { Tpl(QuestConditionType.GetCertainCountItem, 2) });
+        battle.OnGetItem(null, party[0], 0);
+        Assert.False(terms.conditions[0].IsAchieve());
+        battle.OnGetItem(null, party[0], 0);
+        Assert.True(terms.conditions[0].IsAchieve());
+    }
+
+    [Fact]
+    public void QuestScene_PauseButtonFreezesAndShowsConditions_CloseResumes_OptionOpens_RetireFails()
+    {
+        QuestMaster();
+        var battle = QuestScene(new Parameter { MasterId = 1, Name = "hero" });
+        var pause = BattleUI.Instance.pauseButton.GetComponent<Button>();
+        var hud = UnityEngine.Object.FindObjectOfType<QuestPauseControlHUD>();
+        var conditions = Get<QuestConditionHUD>(hud, "questConditionHUD");
+        EngineHost.Run(30);
+        pause.onClick.Invoke();
+        Assert.True(battle.model.time.paused);
+        Assert.True(conditions.panel.activeSelf);
+        Assert.Equal("- Defeat the boss\n○ [Bonus] Take no damage\n", conditions.conditionText.text);
+        var elapsed = battle.model.time.elapsed;
+        EngineHost.Run(10);
+        Assert.Equal(elapsed, battle.model.time.elapsed);
+
+        Get<Button>(hud, "buttonOption").onClick.Invoke();
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Assets.Game.Common.Option.OptionPopup>(), p => p.gameObject.activeSelf);
+        hud.transform.Find("ButtonClose").GetComponent<Button>().onClick.Invoke();
+        Assert.False(battle.model.time.paused);
+        Assert.False(conditions.panel.activeSelf);
+
+        pause.onClick.Invoke();
+        Get<Button>(hud, "buttonRetire").onClick.Invoke();
+        QuestController.Instance.continueRetireControl.yesButton.onClick.Invoke();
+        Assert.Equal(EndReason.QuestFail, QuestController.Instance.result);
+        Assert.True(battle.model.IsEnd);
+    }
 }
