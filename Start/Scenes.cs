@@ -31,14 +31,7 @@ namespace Realize.Start
                 Root<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
             },
             ["GachaTopScene"] = GachaScene.Build,
-            ["GuildScene"] = () =>
-            {
-                Root<Assets.Game.Guild.GuildBasicData>();
-                // The guild top's panels nest deeper than the default placeholders reach.
-                EngineHost.PlaceholderDepth = 4;
-                Root<Assets.Game.Guild.GuildTop>();
-                EngineHost.PlaceholderDepth = 2;
-            },
+            ["GuildScene"] = GuildScene.Build,
             // A quest's battle: QuestController.Setup(questId, party) names the quest before the change to this scene.
             ["LocalBattleScene"] = () =>
             {

@@ -9,7 +9,8 @@ using UnityEngine.UI;
 namespace Assets.Game.Guild
 {
     /// <summary>
-    /// Guild search by name (/api/Guild/SearchGuild): one result row per guild found.
+    /// Guild search by name (/api/Guild/SearchGuild): one result row per guild found; a tapped row opens that
+    /// guild's view, whose back button closes it.
     /// </summary>
     public class GuildSearch : MonoBehaviour
     {
@@ -17,6 +18,7 @@ namespace Assets.Game.Guild
         [SerializeField] private UIButton searchButton = null;
         [SerializeField] private Transform resultRoot = null;
         [SerializeField] private Text resultPrefab = null;
+        [SerializeField] private GuildOtherTop guildOtherTop = null;
 
         private readonly List<Text> results = new List<Text>();
 
@@ -35,8 +37,18 @@ namespace Assets.Game.Guild
             {
                 var row = Instantiate(resultPrefab, resultRoot);
                 row.text = tGuild.Name + "  Lv" + tGuild.Level.GetValueOrDefault() + "  " + GuildStringConstants.GetGuildStyleText(tGuild.GuildStyleType.GetValueOrDefault());
+                var guild = tGuild;
+                SingletonMonoBehaviour<UIButtonController>.Instance.SetupButton(row.GetComponent<UIButton>(), () => OpenGuild(guild));
                 results.Add(row);
             }
+        }
+
+        /// <summary>The search answer carries no investment info, so the view shows no coins.</summary>
+        void OpenGuild(TGuild tGuild)
+        {
+            guildOtherTop.gameObject.SetActive(true);
+            guildOtherTop.onTapBackButton = () => guildOtherTop.gameObject.SetActive(false);
+            guildOtherTop.Init(tGuild, null);
         }
 
         /// <summary>Removes the result rows and the entered name.</summary>
