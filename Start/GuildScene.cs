@@ -21,9 +21,11 @@ namespace Realize.Start
             var drag = Scenes.Root<GuildCameraDrag>();
             // The scene's field of view is the code's own default.
             Set(drag, "defaultScale", Get<float>(drag, "defaultFieldOfView"));
+            var icon = Prefab<PlayerIconParts>();
+            var profile = Prefab<UserProfilePopup>();
             var hero = Scenes.Root<GuildHero>();
-            Set(hero, "heroPrefab", Prefab<PlayerIconParts>());
-            Set(hero, "userProfilePrefab", Prefab<UserProfilePopup>());
+            Set(hero, "heroPrefab", icon);
+            Set(hero, "userProfilePrefab", profile);
 
             // The guild top's and the other guild's panels nest deeper than the default placeholders reach.
             EngineHost.PlaceholderDepth = 4;
@@ -31,8 +33,15 @@ namespace Realize.Start
             var other = Scenes.Root<GuildOtherTop>();
             EngineHost.PlaceholderDepth = 2;
             other.gameObject.SetActive(false);
-            Members(Get<GuildMember>(top, "guildMember"));
-            Members(Get<GuildMember>(other, "guildMember"));
+            // The member view and the other guild's member list share the row, confirm and profile prefabs.
+            var row = Prefab<GuildMemberListItem>();
+            var confirm = Prefab<GuildConfirmPopup>();
+            foreach (var members in new[] { Get<GuildMember>(top, "guildMember"), Get<GuildMember>(other, "guildMember") })
+            {
+                Set(members, "guildMemberListItem", row);
+                Set(members, "confirmPrefab", confirm);
+                Set(members, "userProfilePrefab", profile);
+            }
 
             var nonJoin = Get<GuildNonJoinTop>(top, "guildNonJoinTop");
             Set(nonJoin, "guildMakePopup", Prefab<GuildMakePopup>());
@@ -40,25 +49,17 @@ namespace Realize.Start
             Set(chat, "wantedChatItemPrefab", Scenes.Root<WantedChatItem>());
             Set(nonJoin, "chatPrefab", chat.gameObject);
             var item = Scenes.Root<GuildRecommendItem>();
-            Set(item, "userIconButtonPrefab", Prefab<PlayerIconParts>());
+            Set(item, "userIconButtonPrefab", icon);
             var recommend = Scenes.Root<GuildRecommendPopup>();
             Set(recommend, "guildRecommendListItemPrefab", item.gameObject);
             Set(nonJoin, "recommendPrefab", recommend.gameObject);
 
-            // A search result row is a text to tap.
+            // A search result row is a text to tap; it opens the other guild's view.
             var search = Get<GuildSearch>(nonJoin, "guildSearch");
-            var row = Scenes.Root<Text>();
-            row.gameObject.AddComponent<UIButton>();
-            Set(search, "resultPrefab", row);
+            var result = Scenes.Root<Text>();
+            result.gameObject.AddComponent<UIButton>();
+            Set(search, "resultPrefab", result);
             Set(search, "guildOtherTop", other);
-        }
-
-        /// <summary>The member list's row, confirm and profile prefabs.</summary>
-        static void Members(GuildMember members)
-        {
-            Set(members, "guildMemberListItem", Prefab<GuildMemberListItem>());
-            Set(members, "confirmPrefab", Prefab<GuildConfirmPopup>());
-            Set(members, "userProfilePrefab", Prefab<UserProfilePopup>());
         }
 
         /// <summary>An object with the component, as a prefab to instantiate.</summary>

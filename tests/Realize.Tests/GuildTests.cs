@@ -86,29 +86,93 @@ namespace Realize.Tests
             return new TGuild { Id = id, Name = "g" + id, Level = 3, GuildStyleType = 3, GuildCreateDate = DateTime.Now.AddDays(-4).AddHours(-1), TGuildMembers = members.ToList() };
         }
 
-        // The guild scene: a member gets the member list, the guild's heroes and the room; a player without a guild the top and a recommendation.
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void GuildScene_LoadsTheGuild(bool member)
+        /// <summary>The guild scene as the program builds it, on the shipped master seed alone (in place of the constructor's bare GuildTop).</summary>
+        void BuildScene()
         {
-            var guild = Guild(7, Member("P1", 1), Member("x", 0));
-            server.Answer("api/Guild/Info", new GuildInfoResponse { TGuild = member ? guild : null });
-            server.Answer("api/Guild/SearchRecommendedGuild", "{\"TGuild\": null}");
+            Environment.SetEnvironmentVariable(MasterData.DbSetting, Path.Combine(server.Folder, "seed.db"));
+            Realize.Start.MasterSeed.Build();
+            UnityEngine.Object.DestroyImmediate(GuildTop.Instance.gameObject);
+            Realize.Start.GuildScene.Build();
+        }
+
+        static T Clone<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().Single(c => c.name.EndsWith("(Clone)"));
+        }
+
+        // A member gets the rows (master first, "n / max" from the seed's level row), the heroes, the room, the confirm popup and the camera drag.
+        [Fact]
+        public void GuildScene_Member_RowsRoomConfirmAndCameraDrag()
+        {
+            var guild = Guild(7, Member("x", 0), Member("P1", 1), Member("sub", 2));
+            guild.Level = 1;
+            server.Answer("api/Guild/Info", new GuildInfoResponse { TGuild = guild });
             server.Answer("Api/Chat/Gate", new ChatGateResponse { RoomName = "guild-7" });
-            var top = Top;
-            var list = Members();
-            Top.SetTGuild(null);
-            var nonJoin = NonJoinTop();
-            Set(top, "guildMember", list);
-            Set(top, "guildNonJoinTop", nonJoin);
-            top.enabled = true;
-            Assert.True(Until(() => member ? PhotonNetwork.inRoom : server.Requests.Count == 2));
-            Assert.Equal(member, Top.isGuildJoin());
-            Assert.Equal((member, !member), (list.gameObject.activeSelf, nonJoin.gameObject.activeSelf));
-            Assert.Equal(member ? 2 : 0, Rows(list).Count);
-            Assert.Equal(member ? new[] { "P1", "x" } : new string[0], GuildHero.Instance.transform.Cast<Transform>().Select(c => c.name).Where(n => n.Length < 3));
-            Assert.EndsWith(member ? "Gate {}" : "SearchRecommendedGuild {}", Sent()[1]);
+            BuildScene();
+            Assert.True(Until(() => PhotonNetwork.inRoom));
+            var list = Field<GuildMember>(GuildTop.Instance, "guildMember");
+            Assert.Equal(new[] { "P1", "sub", "x" }, Rows(list).Select(r => r.GetPublicId()));
+            Assert.Equal("3 / 10", Field<Text>(list, "memberNumText").text);
+            Assert.Equal(3, GuildHero.Instance.GetComponentsInChildren<Assets.Game.Common.PlayerIconParts>().Length);
+            Assert.False(Field<GuildNonJoinTop>(GuildTop.Instance, "guildNonJoinTop").gameObject.activeSelf);
+            // One sub-master of the seed's cap of two: "x" can still be appointed.
+            Click(Field<UIButton>(Rows(list)[2], "appointmentButton"));
+            Assert.Equal(GuildStringConstants.POPUP_GUILD_APPOINTMENT_TEXT_SUBMASTER_ON, Field<Text>(Clone<GuildConfirmPopup>(), "titleText").text);
+            Assert.Equal(50f, Field<Camera>(UnityEngine.Object.FindObjectOfType<GuildCameraDrag>(), "dragCamera").fieldOfView);
+        }
+
+        // A player without a guild gets the recommendation (the seed's badge wording), and the make and recruiting chat popups.
+        [Fact]
+        public void GuildScene_NonMember_RecommendMakeAndChat()
+        {
+            server.Answer("api/Guild/Info", "{\"TGuild\": null}");
+            server.Answer("api/Guild/SearchRecommendedGuild", new GuildSearchRecommendedGuildResponse
+            {
+                TGuild = Guild(9, Member("M", 1)), GuildMasterMHeroId = 1, AverageLv = 10,
+                Info = new Info { Missions = new List<TMission> { new TMission { MMissionId = 1 } }, MissionsIsAchieved = new List<TMissionAchieved>() },
+            });
+            server.Answer("api/Guild/SearchRecruitingGuild", new GuildSearchRecruitingGuildResponse { TGuilds = new List<TGuild> { Guild(8, Member("M8", 1)) } });
+            BuildScene();
+            Assert.True(Until(() => UnityEngine.Object.FindObjectsOfType<GuildRecommendPopup>().Length == 2));
+            Assert.False(Field<GuildMember>(GuildTop.Instance, "guildMember").gameObject.activeSelf);
+            Assert.Equal(MasterDataCache.Instance.Get<MFixedWordings>(11).FixedString, Field<Text>(Clone<GuildRecommendPopup>(), "subText").text);
+            Assert.Equal("g9", Field<Text>(Clone<GuildRecommendItem>(), "guildNameText").text);
+
+            var top = Field<GuildNonJoinTop>(GuildTop.Instance, "guildNonJoinTop");
+            Click(Field<UIButtonSwitch>(top, "makeButton"));
+            Assert.NotNull(Clone<GuildMakePopup>());
+            Click(Field<UIButtonSwitch>(top, "chatButton"));
+            Assert.True(Until(() => Field<Transform>(Clone<GuildChatListPopup>(), "itemParent").childCount == 1));
+            Assert.Equal("g8", Clone<WantedChatItem>().otherBalloon.nameText.text);
+        }
+
+        // A search row opens that guild's view; its back button closes it.
+        [Fact]
+        public void GuildScene_SearchRowOpensTheOtherGuild()
+        {
+            server.Answer("api/Guild/Info", "{\"TGuild\": null}");
+            server.Answer("api/Guild/SearchRecommendedGuild", "{\"TGuild\": null}");
+            var found = Guild(9, Member("a", 0), Member("M", 1));
+            found.Level = 2;
+            server.Answer("api/Guild/SearchGuild", new GuildSearchGuildResponse { TGuilds = new List<TGuild> { found } });
+            BuildScene();
+            Assert.True(Until(() => server.Requests.Count == 2));
+            var top = Field<GuildNonJoinTop>(GuildTop.Instance, "guildNonJoinTop");
+            Click(Field<UIButtonSwitch>(top, "searchButton"));
+            var search = Field<GuildSearch>(top, "guildSearch");
+            Click(Field<UIButton>(search, "searchButton"));
+            var rows = Field<List<Text>>(search, "results");
+            Assert.True(Until(() => rows.Count == 1));
+            Click(rows[0].GetComponent<UIButton>());
+            var other = Field<GuildOtherTop>(search, "guildOtherTop");
+            Assert.True(other.gameObject.activeSelf);
+            var menu = Field<GuildDetailOtherMenu>(other, "guildDetailOtherMenu");
+            Assert.Equal(("nM", "2 / 15"), (Field<Text>(menu, "guildMasterNameText").text, string.Join(" / ", Field<GuildBasicData>(other, "guildBasicData").GetComponentsInChildren<Text>().Skip(2).Select(t => t.text))));
+            Click(Field<UIButtonSwitch>(other, "memberButton"));
+            Assert.Equal(new[] { "M", "a" }, Rows(Field<GuildMember>(other, "guildMember")).Select(r => r.GetPublicId()));
+            Click(Field<UIButtonSwitch>(other, "memberButton"));
+            Click(Field<UIButtonSwitch>(other, "backButton"));
+            Assert.False(other.gameObject.activeSelf);
         }
 
         // ---- F1: the guild room ----
