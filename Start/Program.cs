@@ -30,6 +30,7 @@ namespace Realize.Start
                     case "--then": then = args[i + 1]; break;
                     case "--frames": frames = int.Parse(args[i + 1]); break;
                     case "--name": name = args[i + 1]; break;
+                    case "--arena": ArenaStart.battleId = int.Parse(args[i + 1]); break;
                     default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]"); return 2;
                 }
             }
@@ -39,6 +40,7 @@ namespace Realize.Start
             MasterSeed.Build();
             Boot(errors);
             Scenes.RegisterAll();
+            ArenaStart.Begin();
             SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
 
             var changer = ChangeNextScene.Instance;

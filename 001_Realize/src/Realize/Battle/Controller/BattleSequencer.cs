@@ -23,6 +23,8 @@ namespace Realize.Battle.Controller
 		public class Entry
 		{
 			public Type type;
+			/// <summary>The asset of the sequence; BattleSetup.LoadSequence loads it and sets sequencer.</summary>
+			public string assetName;
 			public USSequencer sequencer;
 		}
 

@@ -549,6 +549,9 @@ namespace Realize.Battle.Controller
             var characterCoroutine = battleSetup.CreateCharacterView(parameter, wpns, accs, isOwnPlayer);
             yield return characterCoroutine;
             var charView = (Realize.Battle.View.Character)characterCoroutine.Current;
+            // The active-skill cut-in plays by the rarity of the first equipped weapon.
+            var firstWeapon = member.TArenaTeamMemberHeroEquipWeapons.Select(w => SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MWeapons>(w.MWeaponId)).FirstOrDefault();
+            if (firstWeapon != null) charView.currentWeaponRarity = firstWeapon.MRareId;
 
             LogBuffer.ClockLog("AddCharacter load paramter");
             UpdateLoadingProgress(progressStep, 0.25f);

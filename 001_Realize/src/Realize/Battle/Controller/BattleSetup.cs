@@ -21,6 +21,7 @@ namespace Realize.Battle.Controller
 		public class MapJumpEvent : UnityEvent<int[]> { }
 
 		public string normalBgm;
+		public BattleSequencer sequencer;
 		[NonSerialized] public LevelMap currLevelMap;
 		[NonSerialized] public View.Map currMap;
 		[NonSerialized] public MapJumpEvent onMapJumpEvent = new MapJumpEvent();
@@ -83,9 +84,16 @@ namespace Realize.Battle.Controller
 			}
 		}
 
+		/// <summary>Loads the sequence each entry of the sequencer names (an instance of its asset) and hands its USSequencer to the entry.</summary>
 		public IEnumerator LoadSequence()
 		{
-			yield return null;
+			foreach (var entry in sequencer.sequences)
+			{
+				var load = AssetBundles.ABLoader.instance.LoadAndInstantiateAsset(entry.assetName);
+				yield return load;
+				var go = load.GetAsset<GameObject>();
+				entry.sequencer = go != null ? go.GetComponentInChildren<USSequencer>() : null;
+			}
 			sequenceLoaded = true;
 		}
 
