@@ -31,6 +31,7 @@ namespace Realize.Start
                     case "--frames": frames = int.Parse(args[i + 1]); break;
                     case "--name": name = args[i + 1]; break;
                     case "--quest": QuestStart.Begin(int.Parse(args[i + 1])); break;
+                    case "--arena": ArenaStart.battleId = int.Parse(args[i + 1]); break;
                     default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]"); return 2;
                 }
             }
@@ -48,6 +49,7 @@ namespace Realize.Start
             MasterSeed.Build();
             Boot(errors);
             Scenes.RegisterAll();
+            ArenaStart.Begin();
             SceneManager.LoadScene(ErrorSettings.GO_TO_TITLE_SCENE);
 
             var changer = ChangeNextScene.Instance;

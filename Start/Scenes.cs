@@ -31,6 +31,7 @@ namespace Realize.Start
                 Root<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
             },
             ["GachaTopScene"] = GachaScene.Build,
+            [ArenaScene.Name] = ArenaScene.Build,
             ["GuildScene"] = GuildScene.Build,
             ["LocalBattleScene"] = BattleScene.Build,
             // Loaded by the code (TreasureHuntTop, ArenaController), but their controllers are not in the first commit: empty.
