@@ -40,6 +40,8 @@ namespace Realize.Start
                 EngineHost.PlaceholderDepth = 2;
             },
             // A quest's battle: QuestController.Setup(questId, party) names the quest before the change to this scene.
+            [Bench.menuSceneName] = BenchScene.BuildMenu,
+            ["_BenchTestScene"] = () => { },
             ["LocalBattleScene"] = () =>
             {
                 Root<Realize.Battle.Controller.LocalBattle>();

@@ -1,7 +1,11 @@
+using System;
+
 /// <summary>
-/// Where BenchSpreadSheetReporter sends its mail: an SMTP server on this machine by default.
+/// Where BenchSpreadSheetReporter sends its mail: the SMTP server of the setting REALIZE_BENCH_SMTP (host:port),
+/// by default one on this machine, 127.0.0.1:587.
 /// </summary>
 public static class BenchMailSetting {
-    public static string host = "127.0.0.1";
-    public static int port = 587;
+    static readonly string setting = Environment.GetEnvironmentVariable("REALIZE_BENCH_SMTP") ?? "127.0.0.1:587";
+    public static string host = setting.Substring(0, setting.LastIndexOf(':'));
+    public static int port = int.Parse(setting.Substring(setting.LastIndexOf(':') + 1));
 }

@@ -30,8 +30,8 @@ namespace SmtpReceiver
         public readonly List<ReceivedMail> mails = new List<ReceivedMail>();
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
-        /// <summary>Listens on a free port of 127.0.0.1; unless told not to, trusts its own certificate for this user while it runs.</summary>
-        public SmtpReceiver(bool trust = true)
+        /// <summary>Listens on the port (0: a free one) of 127.0.0.1; unless told not to, trusts its own certificate for this user while it runs.</summary>
+        public SmtpReceiver(bool trust = true, int port = 0)
         {
             using (var key = RSA.Create(2048))
             {
@@ -47,7 +47,7 @@ namespace SmtpReceiver
                     cert = X509CertificateLoader.LoadPkcs12(c.Export(X509ContentType.Pfx), null);
             }
             if (trust) Trust(trusted = X509CertificateLoader.LoadCertificate(cert.RawData), true);
-            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Task.Run(AcceptLoop);
         }
