@@ -169,6 +169,25 @@ namespace Realize.Tests
             }
         }
 
+        // M1+M2 as the program starts them: the menu scene starts its unfinished run, is back once it is measured, and
+        // with every run done mails the report instead of starting one again.
+        [Fact]
+        public void BenchMenu_RunsItsRun_ThenMailsTheReport()
+        {
+            EngineHost.RegisterScene(Bench.menuSceneName, Realize.Start.Scenes.Builders[Bench.menuSceneName]);
+            BenchResult.Instance.GetTimerRawData().Clear();
+            using (var rx = new SmtpReceiver.SmtpReceiver())
+            {
+                BenchMailSetting.port = rx.Port;
+                SceneManager.LoadScene(Bench.menuSceneName);
+                Assert.True(EngineHost.RunUntil(() => rx.mails.Count > 0, 400));
+                Assert.Equal(5, BenchResult.Instance.GetTimerRawData()["grid 5x5"].reportList.Count);
+                Assert.EndsWith("/small", (string)JObject.Parse(Attachment(rx.mails[0].data))["name"]);
+                EngineHost.Run(10);
+                Assert.Equal(Bench.menuSceneName, SceneManager.GetActiveScene().name);
+            }
+        }
+
         static bool Near(Vector3 a, Vector3 b) => (a - b).magnitude < 0.01f;
 
         // M3: the mask glides corner to corner, 2 s a leg, each pick avoiding the last two picks.
