@@ -39,9 +39,9 @@ namespace Realize.Start
                 Root<Assets.Game.Guild.GuildTop>();
                 EngineHost.PlaceholderDepth = 2;
             },
-            // A quest's battle: QuestController.Setup(questId, party) names the quest before the change to this scene.
             [Bench.menuSceneName] = BenchScene.BuildMenu,
             ["_BenchTestScene"] = () => { },
+            // A quest's battle: QuestController.Setup(questId, party) names the quest before the change to this scene.
             ["LocalBattleScene"] = () =>
             {
                 Root<Realize.Battle.Controller.LocalBattle>();
