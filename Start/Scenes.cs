@@ -34,6 +34,8 @@ namespace Realize.Start
             [ArenaScene.Name] = ArenaScene.Build,
             ["GuildScene"] = GuildScene.Build,
             ["LocalBattleScene"] = BattleScene.Build,
+            [Bench.menuSceneName] = BenchScene.BuildMenu,
+            ["_BenchTestScene"] = () => { },
             // Loaded by the code (TreasureHuntTop, ArenaController), but their controllers are not in the first commit: empty.
             ["TreasureHuntResult"] = () => { },
             ["TreasureHuntLog"] = () => { },
