@@ -30,6 +30,7 @@ namespace Realize.Start
                     case "--then": then = args[i + 1]; break;
                     case "--frames": frames = int.Parse(args[i + 1]); break;
                     case "--name": name = args[i + 1]; break;
+                    case "--scenario": then = ScenarioScene.Name; ScenarioStart.ChapterId = args[i + 1]; break;
                     default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]"); return 2;
                 }
             }
@@ -79,6 +80,7 @@ namespace Realize.Start
                     thenDone = true;
                     changer.ChangeNext(then);
                 }
+                ScenarioStart.Frame();
             }
 
             Console.WriteLine("frames run: " + frame);

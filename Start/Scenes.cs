@@ -31,6 +31,7 @@ namespace Realize.Start
                 Root<Assets.Game.TreasureHunt.Common.Helper.TreasureHuntHelper>();
             },
             ["GachaTopScene"] = GachaScene.Build,
+            [ScenarioScene.Name] = ScenarioScene.Build,
             ["GuildScene"] = () =>
             {
                 Root<Assets.Game.Guild.GuildBasicData>();

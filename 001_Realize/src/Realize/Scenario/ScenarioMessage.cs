@@ -123,10 +123,12 @@ namespace Realize.Scenario {
 					string bufStr = mes.Substring(i);
 					int findNum = bufStr.IndexOf(">");
 
-					// On a closing tag, the index jumps past it and nothing more is appended.
+					// On a closing tag, the index moves onto its ">" and the step shows nothing new, so
+					// the loop's i++ lands on the character after the tag (which may open another tag).
 					if( next == "/" ){
 						tagEndStr = string.Empty;
-						i += findNum + 1;
+						i += findNum;
+						continue;
 					} else {
 						if( findNum >= 0 ){
 							int baseIndex = i + findNum;

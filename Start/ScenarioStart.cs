@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Assets.UI.MoveScene;
+using Newtonsoft.Json;
+using Realize.Scenario;
+using Realize.Scenario.Data;
+using Realize.Scenario.Resource;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Realize.Start
+{
+    /// <summary>
+    /// The scenario menu's part (the menu is not in the first commit): once ScenarioScene is set up (opened after the main
+    /// menu, as --then opens a scene), the chapter is read from the data folder, the text asset
+    /// Resources/Scenario/scechap_ID (JSON of ScenarioChapterData; the shipped one is copied there when missing), and
+    /// played with ScenarioManager.Play. Frame also does the player's part and prints it: a tap once a message is typed
+    /// out (its next icon shows), the first choice, the close button of a reward window.
+    /// </summary>
+    public static class ScenarioStart
+    {
+        public static string ChapterId;
+        static bool started;
+        static readonly HashSet<ScenarioMessageSet> read = new HashSet<ScenarioMessageSet>();
+
+        public static string ChapterPath(string id)
+        {
+            return "Scenario/scechap_" + id;
+        }
+
+        /// <summary>Called once per frame by the program.</summary>
+        public static void Frame()
+        {
+            if (ChapterId == null) return;
+            var changer = ChangeNextScene.Instance;
+            if (!started)
+            {
+                if (!changer.IsSetupEnd || changer.CurrentSceneName != ScenarioScene.Name) return;
+                started = true;
+                var manager = SingletonMonoBehaviour<ScenarioManager>.Instance;
+                manager.StartCoroutine(Play(manager));
+                return;
+            }
+            if (changer.CurrentSceneName != ScenarioScene.Name) return;
+
+            var message = SingletonMonoBehaviour<ScenarioResourceMessage>.Instance;
+            foreach (var set in message.balloonRoot.GetComponentsInChildren<ScenarioMessageSet>())
+            {
+                if (read.Contains(set) || !set.transform.Find("nextIcon").gameObject.activeSelf) continue;
+                read.Add(set);
+                Console.WriteLine("message: " + set.GetSpeakerText().text + ": " + set.GetMessageText().text);
+                SingletonMonoBehaviour<ScenarioManager>.Instance.transform.Find("Screen").GetComponent<Button>().OnPointerClick(null);
+            }
+            var choice = message.selectorButtonList.FirstOrDefault(b => b.gameObject.activeInHierarchy);
+            if (choice != null && !message.selectorWindow.IsProcess())
+            {
+                // Pressed before the window takes presses, it stays up; then the press is tried again next frame.
+                choice.GetComponent<Button>().OnPointerClick(null);
+                if (!choice.gameObject.activeSelf) Console.WriteLine("choice: " + choice.GetComponentInChildren<Text>(true).text + " (jump " + choice.jumpId + ")");
+            }
+            foreach (var close in SingletonMonoBehaviour<ScenarioResourceEffect>.Instance.systemEffectRoot.GetComponentsInChildren<Button>())
+            {
+                var window = close.transform.parent;
+                Console.WriteLine("reward: " + window.name + " " + string.Join(" / ", window.GetComponentsInChildren<Text>().Select(t => t.text)));
+                close.OnPointerClick(null);
+            }
+        }
+
+        static IEnumerator Play(ScenarioManager manager)
+        {
+            string path = ChapterPath(ChapterId);
+            string file = Path.Combine(EngineHost.DataPath, "Resources", path + ".json");
+            string shipped = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            if (!File.Exists(file) && File.Exists(shipped))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.Copy(shipped, file);
+            }
+            var asset = Resources.Load<TextAsset>(path);
+            if (asset == null) throw new FileNotFoundException("scenario chapter not found: " + Path.Combine(EngineHost.DataPath, "Resources", path) + ".*");
+            var chapter = JsonConvert.DeserializeObject<ScenarioChapterData>(asset.text);
+            Console.WriteLine("scenario: chapter " + ChapterId + ", " + chapter.messageList.Count + " messages, " + chapter.actionList.Count + " actions");
+            yield return manager.Play(chapter);
+            Console.WriteLine("scenario: chapter " + ChapterId + " played to the end");
+        }
+    }
+}
