@@ -23,7 +23,7 @@ namespace Realize.Start
     public static class ScenarioStart
     {
         public static string ChapterId;
-        static bool started;
+        static ScenarioManager playing;
         static readonly HashSet<ScenarioMessageSet> read = new HashSet<ScenarioMessageSet>();
 
         public static string ChapterPath(string id)
@@ -34,17 +34,15 @@ namespace Realize.Start
         /// <summary>Called once per frame by the program.</summary>
         public static void Frame()
         {
-            if (ChapterId == null) return;
             var changer = ChangeNextScene.Instance;
-            if (!started)
+            if (ChapterId == null || !changer.IsSetupEnd || changer.CurrentSceneName != ScenarioScene.Name) return;
+            var manager = SingletonMonoBehaviour<ScenarioManager>.Instance;
+            if (manager != playing)
             {
-                if (!changer.IsSetupEnd || changer.CurrentSceneName != ScenarioScene.Name) return;
-                started = true;
-                var manager = SingletonMonoBehaviour<ScenarioManager>.Instance;
+                playing = manager;
                 manager.StartCoroutine(Play(manager));
                 return;
             }
-            if (changer.CurrentSceneName != ScenarioScene.Name) return;
 
             var message = SingletonMonoBehaviour<ScenarioResourceMessage>.Instance;
             foreach (var set in message.balloonRoot.GetComponentsInChildren<ScenarioMessageSet>())
@@ -52,7 +50,7 @@ namespace Realize.Start
                 if (read.Contains(set) || !set.transform.Find("nextIcon").gameObject.activeSelf) continue;
                 read.Add(set);
                 Console.WriteLine("message: " + set.GetSpeakerText().text + ": " + set.GetMessageText().text);
-                SingletonMonoBehaviour<ScenarioManager>.Instance.transform.Find("Screen").GetComponent<Button>().OnPointerClick(null);
+                manager.transform.Find("Screen").GetComponent<Button>().OnPointerClick(null);
             }
             var choice = message.selectorButtonList.FirstOrDefault(b => b.gameObject.activeInHierarchy);
             if (choice != null && !message.selectorWindow.IsProcess())

@@ -1,6 +1,7 @@
 using Assets.API.User;
 using Assets.Game.Common;
 using Assets.Game.Mission;
+using Assets.UI.MoveScene;
 using Realize.Effect;
 using Realize.Net.Master;
 using Realize.Net.Model;
@@ -8,6 +9,7 @@ using Realize.Scenario;
 using Realize.Scenario.Common;
 using Realize.Scenario.Data;
 using Realize.Scenario.Resource;
+using Realize.Start;
 using UnityEngine.UI;
 using static Realize.Tests.TestSupport;
 using ActionParam = Realize.Scenario.Data.ScenarioChapterData.ChapterActionParam;
@@ -90,19 +92,50 @@ namespace Realize.Tests {
 			Assert.True( EngineHost.RunUntil( () => !manager.isPlaying, 10 ) );
 		}
 
-		// Typing keeps an open rich-text tag closed at every step; the callback waits for a skip.
+		// J1/J2 as the program runs them: the scenario scene's builder, the shipped chapter copied to a fresh data folder and
+		// played; the player's part taps after each message, closes the reward window and takes the first choice (a jump).
+		[Fact]
+		public void ShippedChapterPlaysInTheScenarioScene(){
+			EngineHost.Reset();
+			string saved = EngineHost.DataPath;
+			var output = new StringWriter();
+			var console = Console.Out;
+			try {
+				EngineHost.DataPath = Path.Combine( Path.GetTempPath(), "scenario-" + Guid.NewGuid().ToString( "N" ) );
+				MasterDb( new MItems { Id = 1, ItemType = 2, IconName = "icon_1" } );
+				EngineHost.RegisterScene( ScenarioScene.Name, ScenarioScene.Build );
+				ChangeNextScene.Instance.ChangeNext( ScenarioScene.Name );
+				ScenarioStart.ChapterId = "1";
+				Console.SetOut( output );
+				Assert.True( EngineHost.RunUntil( () => { ScenarioStart.Frame(); return output.ToString().Contains( "played to the end" ); }, 3000 ) );
+			} finally {
+				Console.SetOut( console );
+				EngineHost.DataPath = saved;
+			}
+			string player = Head + "プレイヤー" + Foot;
+			Assert.Equal( new[] {
+				"message: 案内人: ようこそ、" + player + "さん。",
+				"reward: rewardItemWindow(Clone) 初回クリア報酬 / ×1 / 初回クリア報酬を獲得しました。",
+				"message: 案内人: <b>初回</b><i>報酬</i>をどうぞ。",
+				"choice: 出発する (jump 9)",
+				"message: 案内人: では" + player + "、出発しましょう。",
+			}, output.ToString().Split( '\n' ).Where( l => l.StartsWith( "message:" ) || l.StartsWith( "reward:" ) || l.StartsWith( "choice:" ) ) );
+			Assert.Equal( 0f, S<ScenarioResourceEffect>().fadeImage.color.a );
+		}
+
+		// Typing keeps an open rich-text tag closed at every step, a tag right after a closing tag too; the callback waits for a skip.
 		[Fact]
 		public void TypewriterKeepsTagsClosedAndWaitsForSkip(){
-			Setup( Scene( new[] { "a<b>bc</b>d" } ) );
+			Setup( Scene( new[] { "a<b>bc</b><i>d</i>e" } ) );
 			bool? result = null;
 			var seen = new List<string>();
 			S<ScenarioMessage>().StartCoroutine( S<ScenarioMessage>().ExecuteDispMessage( 1, r => result = r ) );
 			EngineHost.RunUntil( () => {
 				string t = Balloons()[0].GetMessageText().text;
 				if( seen.Count == 0 || seen[seen.Count - 1] != t ) seen.Add( t );
-				return t == "a<b>bc</b>d";
+				return t == "a<b>bc</b><i>d</i>e";
 			} );
-			Assert.Equal( new[] { "", "a<b></b>", "a<b>b</b>", "a<b>bc</b>", "a<b>bc</b>d" }, seen );
+			Assert.Equal( new[] { "", "a<b></b>", "a<b>b</b>", "a<b>bc</b><i></i>", "a<b>bc</b><i>d</i>", "a<b>bc</b><i>d</i>e" }, seen );
 			EngineHost.Run( 5 );
 			Assert.Null( result );
 			S<ScenarioMessage>().SkipAction();
