@@ -26,11 +26,6 @@ namespace Realize.Start
         static ScenarioManager playing;
         static readonly HashSet<ScenarioMessageSet> read = new HashSet<ScenarioMessageSet>();
 
-        public static string ChapterPath(string id)
-        {
-            return "Scenario/scechap_" + id;
-        }
-
         /// <summary>Called once per frame by the program.</summary>
         public static void Frame()
         {
@@ -69,16 +64,17 @@ namespace Realize.Start
 
         static IEnumerator Play(ScenarioManager manager)
         {
-            string path = ChapterPath(ChapterId);
-            string file = Path.Combine(EngineHost.DataPath, "Resources", path + ".json");
+            string path = "Scenario/scechap_" + ChapterId;
+            string file = Path.Combine(EngineHost.DataPath, "Resources", path);
             string shipped = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
-            if (!File.Exists(file) && File.Exists(shipped))
+            var asset = Resources.Load<TextAsset>(path);
+            if (asset == null && File.Exists(shipped))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.Copy(shipped, file);
+                File.Copy(shipped, file + ".json");
+                asset = Resources.Load<TextAsset>(path);
             }
-            var asset = Resources.Load<TextAsset>(path);
-            if (asset == null) throw new FileNotFoundException("scenario chapter not found: " + Path.Combine(EngineHost.DataPath, "Resources", path) + ".*");
+            if (asset == null) throw new FileNotFoundException("scenario chapter not found: " + file + ".*");
             var chapter = JsonConvert.DeserializeObject<ScenarioChapterData>(asset.text);
             Console.WriteLine("scenario: chapter " + ChapterId + ", " + chapter.messageList.Count + " messages, " + chapter.actionList.Count + " actions");
             yield return manager.Play(chapter);
