@@ -14,7 +14,7 @@ namespace Realize.Start
     /// Unity's part of a run: data path, the master DB (built from the seed if missing), the boot scene's persistent
     /// objects, the scene builders, the title scene, then frames until the given frame count (or Application.Quit).
     /// Exits 1 if login failed, the --then scene has no builder or was not set up, or an exception escaped a frame or a coroutine.
-    /// Arguments: [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]
+    /// Arguments: [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER] [--quest ID] [--arena BATTLEID] [--scenario ID]
     /// </summary>
     public static class Program
     {
@@ -32,7 +32,8 @@ namespace Realize.Start
                     case "--name": name = args[i + 1]; break;
                     case "--quest": QuestStart.Begin(int.Parse(args[i + 1])); break;
                     case "--arena": ArenaStart.battleId = int.Parse(args[i + 1]); break;
-                    default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER]"); return 2;
+                    case "--scenario": then = ScenarioScene.Name; ScenarioStart.ChapterId = args[i + 1]; break;
+                    default: Console.Error.WriteLine("usage: Start [--data DIR] [--then SCENE] [--frames N] [--name NEWUSER] [--quest ID] [--arena BATTLEID] [--scenario ID]"); return 2;
                 }
             }
 
@@ -91,6 +92,7 @@ namespace Realize.Start
                     menuDone = true;
                     if (then != null) MainMenu.Open(then);
                 }
+                ScenarioStart.Frame();
             }
             EngineHost.Quit();
 

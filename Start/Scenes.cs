@@ -36,6 +36,7 @@ namespace Realize.Start
             ["LocalBattleScene"] = BattleScene.Build,
             [Bench.menuSceneName] = BenchScene.BuildMenu,
             ["_BenchTestScene"] = () => { },
+            [ScenarioScene.Name] = ScenarioScene.Build,
             // Loaded by the code (TreasureHuntTop, ArenaController), but their controllers are not in the first commit: empty.
             ["TreasureHuntResult"] = () => { },
             ["TreasureHuntLog"] = () => { },
