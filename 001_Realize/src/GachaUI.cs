@@ -133,6 +133,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
 
     private UIButtonController ctrl;
     private GachaDatas.PickUpItem activeItem;
+    private Coroutine limitedTimeCoroutine;
 
 
     private void Start()
@@ -667,7 +668,8 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
     public void UpdateLimitedBtn()
     {
         // Hide first, so the limited area stays hidden when there is no limited gacha, when the
-        // master is null, or when the play limit is reached.
+        // master is null, or when the play limit is reached. The previous group's countdown stops.
+        if (limitedTimeCoroutine != null) StopCoroutine(limitedTimeCoroutine);
         limitedGachaParent.SetActive(false);
 
         if (gachaDatas.isLimitedGacha)
@@ -686,7 +688,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
                 limitedHeroGachaButton.SetActive(true);
                 limitedWeaponGachaButton.SetActive(true);
 
-                StartCoroutine(this.UpdateLimitedTime(limitedGacha));
+                limitedTimeCoroutine = StartCoroutine(this.UpdateLimitedTime(limitedGacha));
             }
         }
     }

@@ -218,7 +218,7 @@ namespace UnityEngine
         public AnimatorOverrideController() { }
         public AnimatorOverrideController(RuntimeAnimatorController controller) { runtimeAnimatorController = controller; }
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public AnimationClip this[string name] { get => overrides.TryGetValue(name, out var c) ? c : null; set => overrides[name] = value; }
+        public AnimationClip this[string name] { get => overrides.TryGetValue(name, out var c) ? c : (runtimeAnimatorController as AnimatorOverrideController)?[name]; set => overrides[name] = value; }
         public AnimationClip this[AnimationClip clip] { get => this[clip.name]; set => this[clip.name] = value; }
     }
     public partial struct AnimatorStateInfo

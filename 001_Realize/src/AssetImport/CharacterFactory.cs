@@ -119,6 +119,10 @@ namespace AssetImport
 				loader.createRoot = createCharRoot;
 				animationsChanged = false;
 				yield return loader.Load(charModelName, animations.ToArray());
+				if (loader.charRoot == null) {
+					// The model is not there (ABLoader logged it): nothing to attach to.
+					yield break;
+				}
 				loader.charRoot.SetActive(false);
 				if (parent != null) {
 					loader.charRoot.transform.SetParent(parent, false);

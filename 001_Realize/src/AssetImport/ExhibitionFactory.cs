@@ -73,7 +73,7 @@ namespace AssetImport
 			}
 			yield return charFactory.Build();
 			charFactory.ShowChar(true).ShowWeapon(0, true);
-			loadedObject = charFactory.loader.charRoot;
+			loadedObject = charFactory.loader != null ? charFactory.loader.charRoot : null;
 		}
 
 		void Forget()

@@ -25,6 +25,13 @@ namespace Assets.UI.Icon
             UpdateIcon(image, item.IconName, 0, onLoaded);
         }
 
+        /// <summary>The icon sprite of the item master row mItemId; null for an unknown id.</summary>
+        public Sprite GetIcon(int? mItemId)
+        {
+            var item = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MItems>(mItemId);
+            return item == null ? null : Resources.Load<Sprite>(IconPath + item.IconName);
+        }
+
         /// <summary>Loads the icon after waitFrames more frames.</summary>
         public void UpdateIcon(Image image, string iconName, int waitFrames = 0, Action onLoaded = null)
         {
