@@ -55,6 +55,7 @@ namespace Realize.Start
             var slots = Enumerable.Range(0, 10).Select(i => Child(capture.transform, "Slot" + i).transform).ToArray();
             capture.activeObjs = slots.Select(slot => Slot(slot, capture)).ToArray();
             capture.maxRareActive = Slot(Child(capture.transform, "MaxRare").transform, null);
+            get.getCutSceneHeroObject.model = Child(capture.cutObjs[2].cutObj.transform, "HeroModel");
             // Each name shows in three banks of ten; the icon sits on its slot's icon target.
             capture.titleMeshs = Enumerable.Range(0, 30).Select(i => Child(slots[i % 10], "Name" + i / 10).AddComponent<TextMesh>()).ToArray();
             capture.iconPosTargetObjs = slots.Select(slot => Child(slot, "IconTarget").transform).ToArray();
@@ -103,9 +104,8 @@ namespace Realize.Start
             };
             if (capture == null) return obj;
             var get = obj.newItemActiveObjects[0].AddComponent<GachaCaptureGetScene>();
+            UnityEngine.Object.DestroyImmediate(get.cont.gameObject);
             get.cont = capture;
-            get.cutObj = Child(get.transform, "GetCut");
-            get.animator = get.cutObj.AddComponent<Animator>();
             get.cutObj.SetActive(false);
             return obj;
         }

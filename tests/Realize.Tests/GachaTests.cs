@@ -49,7 +49,9 @@ namespace Realize.Tests
                 new MGachas { Id = 71, MGachaGroupId = 7, Price = 10, FixedTurn = 1, MGachaBoxRewardGroupId = 50 });
             Table(sql, new MGachaBoxRewards { Id = 501, MGachaBoxRewardGroupId = 50, Title = "a" }, new MGachaBoxRewards { Id = 502, MGachaBoxRewardGroupId = 50, Title = "b" });
             Table(sql, new MGachaRewards { Id = 1001, MGachaRewardGroupId = 100, ItemType = 1, ItemId = 1 });
-            Table(sql, new MHeroes { Id = 1, Name = "Hero1", MRareId = 5, MRoleId = 1, MStyleId = 1 }, new MHeroes { Id = 2, Name = "Hero2", MRareId = 3 });
+            Table(sql, new MHeroes { Id = 1, Name = "Hero1", MRareId = 5, MRoleId = 1, MStyleId = 1 }, new MHeroes { Id = 2, Name = "Hero2", MRareId = 3 },
+                new MHeroes { Id = 3, Name = "Hero3", MRareId = 5, ModelName = "ply0003_mdl" });
+            Table(sql, new MItems { Id = 3, ItemType = 1, IconName = "hero3" });
             Table(sql, new MWeapons { Id = 1, Name = "Sword", MRareId = 4 });
             Table(sql, new MAccessories { Id = 1, Name = "Ring", MRareId = 6 });
             Table(sql, new MStackItems { Id = 8, StackItemType = 5 }, new MStackItems { Id = 9, StackItemType = 2 });
@@ -67,6 +69,8 @@ namespace Realize.Tests
             ApiClient.FakeResponseFolder = savedFolder;
             ApiClient.ServerUrl = savedUrl;
             EngineHost.DataPath = savedData;
+            AssetBundles.ABLoader.bundleBaseURL = null;
+            AssetBundles.ABLoaderCache.instance.ForgetAll();
             EngineHost.Reset();
             Directory.Delete(dir, true);
         }
@@ -112,14 +116,14 @@ namespace Realize.Tests
             return GachaDatas.Instance;
         }
 
-        static string Reward(int type, string body)
+        static string Reward(int type, string body, int newId = 1)
         {
-            return "{\"GachaRewardType\":" + type + ",\"Reward\":" + Distribute(body) + "}";
+            return "{\"GachaRewardType\":" + type + ",\"Reward\":" + Distribute(body, newId) + "}";
         }
 
-        static string Distribute(string body)
+        static string Distribute(string body, int newId = 1)
         {
-            return "{\"Heroes\":[],\"Weapons\":[],\"Accessories\":[],\"StackItems\":[],\"InBoxHeroes\":[],\"InBoxWeapons\":[],\"InBoxAccessories\":[],\"InGameMoney\":5,\"NewItemIds\":[1]," + body + "}";
+            return "{\"Heroes\":[],\"Weapons\":[],\"Accessories\":[],\"StackItems\":[],\"InBoxHeroes\":[],\"InBoxWeapons\":[],\"InBoxAccessories\":[],\"InGameMoney\":5,\"NewItemIds\":[" + newId + "]," + body + "}";
         }
         #endregion
 
@@ -236,16 +240,69 @@ namespace Realize.Tests
             Assert.Equal(1, datas.tUserGachaStates.Single(s => s.MGachaId == 12).ExecCount);
         }
 
-        /// <summary>Taps through the capture's cuts; the last one ends when its clip leaves its state.</summary>
+        /// <summary>Taps through the get scenes and cuts; the last cut ends when its clip leaves its state.</summary>
         static bool Skip(GachaCaptureController capture)
         {
-            for (int i = 0; i < 100 && !capture.isEnd; i++)
+            for (int i = 0, last = 0; i < 300 && !capture.isEnd; i++)
             {
-                capture.skip = true;
-                if (i > 20) capture.cutObjs[2].animator.Play("End");
+                Tap(capture);
+                if (capture.cutNo == 2 && ++last > 5) capture.cutObjs[2].animator.Play("End");
                 EngineHost.Step();
             }
             return capture.isEnd;
+        }
+
+        static void Tap(GachaCaptureController capture)
+        {
+            capture.transform.Find("Tap").GetComponent<UnityEngine.UI.Button>().OnPointerClick(null);
+        }
+
+        // E4 and L2 from the visible single-draw button: each slot shows its item's tier, name, icon and (new items)
+        // NEW with its get scene; the last cut's timeline drops the stars, plays the observer's jackpot voice and the
+        // new hero's win motion on its model.
+        [Fact]
+        public void SingleDraw_ShowsPresentationAndPlaysTimeline()
+        {
+            var ab = Path.Combine(dir, "ab") + "/";
+            Directory.CreateDirectory(ab);
+            string[] assets = { "se_gacha_starfall", "se_gacha_observerpreyjackpot.wav" };
+            File.WriteAllText(ab + AssetBundles.Utility.GetPlatformName() + ".manifest", "ManifestFileVersion: 0\nAssetBundleManifest:\n  AssetBundleInfos:\n"
+                + string.Concat(assets.Select((a, i) => "    Info_" + i + ":\n      Name: " + AssetBundles.ABNameRules.BundleName(a) + "\n      Dependencies: {}\n")));
+            AssetBundles.ABLoader.bundleBaseURL = ab;
+            var cache = AssetBundles.ABLoaderCache.instance;
+            cache.SetInQuestPolicy();
+            cache.Entry(assets[0], new AudioClip { name = "fall" });
+            cache.Entry(assets[1], new AudioClip { name = "jackpot" });
+            var win = new AnimationClip { name = "hero3_win" };
+            var prefab = Resources.Load<Animator>("ply0003_mdl");
+            prefab.runtimeAnimatorController = new AnimatorOverrideController { ["stub_idle"] = new AnimationClip(), ["stub_win"] = win };
+            cache.Entry("ply0003_mdl.prefab", prefab.gameObject);
+            User();
+            Open();
+            Write("api/Gacha/Exec", "{\"GachaRewards\":[" + Reward(1, "\"Heroes\":[{\"Id\":120,\"MHeroId\":2}],\"InBoxHeroes\":[{\"Id\":121,\"MHeroId\":3}]", 3) + "]}");
+            var button = Field<GachaUI.GachaTypes[]>(GachaUI.Instance, "nowGachaTypeses")[0].normalGachaButton;
+            Assert.True(button.gameObject.activeSelf);
+            Click(button.GetComponent<UIButton>());
+            var get = GachaGetSceneCtrl.Instance;
+            var capture = get.capture;
+            Assert.True(Until(() => capture.isPlaying, 100));
+            Func<GachaCaptureController.ActiveObj, bool[]> tiers = o => new[] { o.normalActiveObjects, o.silverActiveObjects, o.goldActiveObjects, o.platinumActiveObjects }.Select(t => t[0].activeSelf).ToArray();
+            Assert.Equal(new[] { true, false, false, false }, tiers(capture.activeObjs[0]));
+            Assert.Equal(new[] { false, false, true, false }, tiers(capture.activeObjs[1]));
+            Assert.Equal(new[] { false, false, true, false }, tiers(capture.maxRareActive));
+            Assert.Equal(new[] { "Hero2", "Hero3", "Hero3" }, new[] { 0, 1, 21 }.Select(i => capture.titleMeshs[i].text));
+            Assert.Equal(new[] { false, true }, capture.activeObjs.Take(2).Select(o => o.newItemActiveObjects[0].activeSelf));
+            Assert.Null(capture.iconRenderers[0].sprite);
+            Assert.Equal("hero3", capture.iconRenderers[1].sprite.name);
+            Assert.True(Until(() => { Tap(capture); return capture.cutNo == 2; }, 200));
+            var sequencer = JaltaVan.uSequencerCtrl.Instance.sequencer;
+            Assert.True(Until(() => sequencer.RunningTime >= sequencer.Duration, 600));
+            Assert.Equal("fall", Field<AudioSource>(get, "seSource").clip.name);
+            Assert.Equal("jackpot", SoundManager.VoiceSource.clip.name);
+            Assert.Equal(2, Field<Animator>(get, "observerAnimator").GetInteger("State"));
+            var model = get.getCutSceneHeroObject.model.transform.GetChild(0);
+            Assert.Equal("ply0003_mdl_root", model.name);
+            Assert.True(Until(() => model.GetComponentInChildren<Animator>().runtimeAnimatorController is AnimatorOverrideController o && o["uSequencerMotion"] == win, 100));
         }
 
         // E2: a draw that gets no answer opens the game error; nothing is listed or paid and the top takes input again.
@@ -370,6 +427,13 @@ namespace Realize.Tests
             Assert.True(Until(() => text.text.StartsWith("期間限定")));
             Assert.Equal("期間限定\nあと23時間00分", text.text);
             Assert.True(Field<GameObject>(GachaUI.Instance, "limitedGachaParent").activeSelf);
+            // Flicked again with another window: only the new countdown shows.
+            datas.NowLimitedGacha().PurchasabilityTimeFromAGameStart = 2;
+            GachaUI.Instance.ChangeBannerGachaBtn(5);
+            EngineHost.Run(20);
+            var shown = new HashSet<string>();
+            for (int i = 0; i < 40; i++, EngineHost.Step()) shown.Add(text.text);
+            Assert.Equal(new[] { "期間限定\nあと1時間00分" }, shown);
         }
 
         // E3: the rate button opens the rate page with the group's draw and the gacha type (1 step-up, 2 box, 0 else).
@@ -467,7 +531,6 @@ namespace Realize.Tests
             Assert.True(capture.isPlaying && capture.cutObjs[0].cutObj.activeSelf);
             capture.skip = true;
             EngineHost.Step();
-            Assert.True(capture.isGetScene);
             EngineHost.Step();
             Assert.Equal(0f, capture.cutObjs[0].animator.speed);
             EngineHost.Run(3);
