@@ -104,6 +104,7 @@ namespace Realize.Start
             };
             if (capture == null) return obj;
             var get = obj.newItemActiveObjects[0].AddComponent<GachaCaptureGetScene>();
+            // The get scene reports to the capture, not to the engine's blank placeholder.
             UnityEngine.Object.DestroyImmediate(get.cont.gameObject);
             get.cont = capture;
             get.cutObj.SetActive(false);

@@ -218,6 +218,7 @@ namespace UnityEngine
         public AnimatorOverrideController() { }
         public AnimatorOverrideController(RuntimeAnimatorController controller) { runtimeAnimatorController = controller; }
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        /// <summary>A clip not overridden here is the one the base override gives.</summary>
         public AnimationClip this[string name] { get => overrides.TryGetValue(name, out var c) ? c : (runtimeAnimatorController as AnimatorOverrideController)?[name]; set => overrides[name] = value; }
         public AnimationClip this[AnimationClip clip] { get => this[clip.name]; set => this[clip.name] = value; }
     }

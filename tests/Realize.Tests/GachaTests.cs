@@ -427,7 +427,8 @@ namespace Realize.Tests
             Assert.True(Until(() => text.text.StartsWith("期間限定")));
             Assert.Equal("期間限定\nあと23時間00分", text.text);
             Assert.True(Field<GameObject>(GachaUI.Instance, "limitedGachaParent").activeSelf);
-            // Flicked again with another window: only the new countdown shows.
+            // Flicked again, off the first countdown's beat, with another window: only the new countdown shows.
+            EngineHost.Run(5);
             datas.NowLimitedGacha().PurchasabilityTimeFromAGameStart = 2;
             GachaUI.Instance.ChangeBannerGachaBtn(5);
             EngineHost.Run(20);
