@@ -64,6 +64,8 @@ public class GachaGetSceneCtrl : SingletonMonoBehaviour<GachaGetSceneCtrl>
 
     public void RefreshData()
     {
+        // The previous draw's models go with it.
+        foreach (var set in gachaSets.Where(s => s.gameObj != null)) Destroy(set.gameObj);
         gachaSets = gachaResultData.dataList.Select(d => new GachaSet
         {
             name = d.name,
