@@ -73,6 +73,7 @@ namespace Realize.Tests
                 BMembers = new List<TArenaTeamMember> { Member("npc2", 0), Member("me", 8) },
             });
             ApiUser.Instance.SetMyHomeResponse(new MyRoomIndexResponse { TPublicInfo = new TPublicInfo { Name = "me" } });
+            Run(ABLoader.Init()); // the title scene's part at boot
             Timeline("seq_arena_start", 2f);
             Scenes.RegisterAll();
             EngineHost.RegisterScene("MyroomScene", () => new GameObject("menu").AddComponent<Menu>());
