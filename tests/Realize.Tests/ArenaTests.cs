@@ -82,7 +82,8 @@ namespace Realize.Tests
             ChangeNextScene.Instance.ChangeNext("MyroomScene");
 
             var changer = ChangeNextScene.Instance;
-            Assert.True(Until(() => changer.IsSetupEnd && changer.CurrentSceneName == ArenaScene.Name));
+            // BattleInit's answer comes over HTTP: each frame leaves it time to arrive.
+            Assert.True(Until(() => { System.Threading.Thread.Sleep(1); return changer.IsSetupEnd && changer.CurrentSceneName == ArenaScene.Name; }));
             var battle = (ArenaBattle)LocalBattle.Instance;
             var ui = BattleUI.Instance;
             Assert.Equal(new[] { Team.A, Team.B, Team.B }, battle.model.players.Select(p => p.team));

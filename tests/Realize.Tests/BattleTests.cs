@@ -1088,7 +1088,8 @@ public class BattleTests : IDisposable
         EngineHost.RegisterScene("LocalBattleScene", Realize.Start.Scenes.Builders["LocalBattleScene"]);
         var changer = Assets.UI.MoveScene.ChangeNextScene.Instance;
         changer.ChangeNext(party.Length > 0 ? "LocalBattleScene" : "MyroomScene");
-        Assert.True(Realize.Tests.TestSupport.Until(() => changer.IsSetupEnd && LocalBattle.IsGamePlaying()));
+        // Quest/Info's answer comes over HTTP: each frame leaves it time to arrive.
+        Assert.True(Realize.Tests.TestSupport.Until(() => { System.Threading.Thread.Sleep(1); return changer.IsSetupEnd && LocalBattle.IsGamePlaying(); }));
         return LocalBattle.Instance;
     }
 
