@@ -375,7 +375,7 @@ namespace Realize.Tests {
 		}
 
 		static void MasterDb( params MItems[] items ){
-			string path = Path.Combine( Path.GetTempPath(), "realize_scenario_master.db" );
+			string path = Path.Combine( Path.GetTempPath(), "realize_scenario_master_" + Environment.ProcessId + ".db" );
 			var db = TestDb.MasterDb( path );
 			db.ExecuteNonQuery( "DROP TABLE IF EXISTS MItems" );
 			TestDb.Table( db, items );
