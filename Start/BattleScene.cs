@@ -7,7 +7,7 @@ namespace Realize.Start
 {
     /// <summary>
     /// What the quest battle scene's data places: the battle, the quest, its setup and scene controller, the party and the
-    /// kill-heal wired to them, the battle HUD with its pause button and the pause menu (retry, retire, option, close).
+    /// kill-heal wired to them, the battle HUD with its pause button and the pause menu (retry, retire, option, close, the condition list the map may hide).
     /// QuestController.Setup(questId, party) names the quest before the change to this scene.
     /// </summary>
     public static class BattleScene
@@ -37,6 +37,7 @@ namespace Realize.Start
             option.SetActive(false);
             option.AddComponent<Assets.Game.Common.Option.OptionPopup>();
             Set(pause, "optionMenuPrefab", option);
+            Set(pause, "conditionUiObjects", new[] { pause.GetComponentInChildren<QuestConditionHUD>().gameObject });
             var close = new GameObject("ButtonClose").AddComponent<Button>();
             close.transform.SetParent(pause.transform, false);
             close.onClick.AddListener(pause.PauseClose);

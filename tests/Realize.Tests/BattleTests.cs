@@ -1154,6 +1154,7 @@ public class BattleTests : IDisposable
         Assert.True(battle.model.time.paused);
         Assert.True(conditions.panel.activeSelf);
         Assert.Equal("- Defeat the boss\n○ [Bonus] Take no damage\n", conditions.conditionText.text);
+        Assert.True(conditions.gameObject.activeSelf);
         var elapsed = battle.model.time.elapsed;
         EngineHost.Run(10);
         Assert.Equal(elapsed, battle.model.time.elapsed);
@@ -1164,7 +1165,15 @@ public class BattleTests : IDisposable
         Assert.False(battle.model.time.paused);
         Assert.False(conditions.panel.activeSelf);
 
+        // A map that hides the mission (the tutorial's): no retry or retire, no condition list.
+        BattleSetup.instance.currLevelMap.functions = LevelMapFunctions.HideMissionPauseRetireRestartButtons;
         pause.onClick.Invoke();
+        Assert.False(Get<Button>(hud, "buttonRetry").interactable || Get<Button>(hud, "buttonRetire").interactable);
+        Assert.False(conditions.gameObject.activeSelf);
+        hud.transform.Find("ButtonClose").GetComponent<Button>().onClick.Invoke();
+        BattleSetup.instance.currLevelMap.functions = 0;
+        pause.onClick.Invoke();
+        Assert.True(conditions.gameObject.activeSelf && Get<Button>(hud, "buttonRetire").interactable);
         Get<Button>(hud, "buttonRetire").onClick.Invoke();
         QuestController.Instance.continueRetireControl.yesButton.onClick.Invoke();
         Assert.Equal(EndReason.QuestFail, QuestController.Instance.result);
