@@ -76,7 +76,10 @@ namespace AssetBundles
 			yield return factory.Build();
 			factory.ShowChar(true);
 
-			monsterView.seEmitter = factory.seEmitter;
+			if(monsterView != null)
+				monsterView.seEmitter = factory.seEmitter;
+			else if(btAiControl != null)
+				btAiControl.EnableAIControl();
 
 			InitMonsterView();
 		}
