@@ -114,7 +114,7 @@ namespace AssetBundles
 					// Only the loaded texture name is lowercased, so orgTexName must already be
 					// lower case. Every material on every renderer is checked, so one name can be
 					// replaced on several materials.
-					if(m.mainTexture.name.ToLower() == orgTexName) {
+					if(m.mainTexture != null && m.mainTexture.name.ToLower() == orgTexName) {
 						m.mainTexture = variationTex;
 					}
 				}
