@@ -371,6 +371,8 @@ namespace Realize.Tests
             Run(ABStageLoader.Load("field01"));
             Assert.Equal("field01", ABStageLoader.lastLoadedEnvName);
             Assert.Equal("field01", SceneManager.GetActiveScene().name);
+            Run(ABStageLoader.Load("field01")); // already open: activated and kept as the last loaded
+            Assert.Equal("field01", ABStageLoader.lastLoadedEnvName);
             var effect = new GameObject("fx").AddComponent<ABStageEffect>();
             Run(ABStageLoader.Unload());
             EngineHost.Step();
@@ -401,7 +403,9 @@ namespace Realize.Tests
         {
             int builds = 0;
             EngineHost.RegisterScene("pvp01", () => { builds++; new GameObject("pvp01_root"); });
-            Init("pvp01.unity");
+            int otherBuilds = 0;
+            EngineHost.RegisterScene("pvp02", () => { otherBuilds++; });
+            Init("pvp01.unity", "pvp02.unity");
             Run(ABStageLoader.Load("pvp01"));
             var root = GameObject.Find("pvp01_root");
             root.SetActive(false);
@@ -409,6 +413,8 @@ namespace Realize.Tests
             Assert.Equal(1, builds);
             Assert.True(root.activeSelf);
             Assert.Equal("pvp01", ABStageLoader.lastLoadedEnvName);
+            Run(ABStageLoader.Load("pvp02")); // another PVP stage while pvp01 is open is loaded
+            Assert.Equal((1, "pvp02"), (otherBuilds, ABStageLoader.lastLoadedEnvName));
         }
 
         // K6

@@ -164,9 +164,9 @@ namespace AssetBundles
 			// pvp環境は２回めからは再ロードをスキップ
 			for (int i = 0; i < SceneManager.sceneCount; i++) {
 				var scn = SceneManager.GetSceneAt(i);
-				// Once any PVP scene is loaded, the envName scene only has its root objects
+				// Once the envName PVP scene is loaded, it only has its root objects
 				// reactivated. The minimap setup waits until BattleUI exists.
-				if(AssetImport.AssetNameRules.IsPvpSceneName(scn.name))
+				if(AssetImport.AssetNameRules.IsPvpSceneName(scn.name) && scn.name == envName)
 				{
 					var map = SceneManager.GetSceneByName(envName);
 					var rootGos = map.GetRootGameObjects();
@@ -216,6 +216,7 @@ namespace AssetBundles
 				var s = SceneManager.GetSceneAt(i);
 				if(s.name == sceneName) {
 					ActivateScene(sceneName);
+					lastLoadedEnvName = sceneName;
 					yield break;
 				}
 			}
