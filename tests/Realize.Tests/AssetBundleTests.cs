@@ -278,6 +278,9 @@ namespace Realize.Tests
             Assert.Equal(2, s.allData["ply"].count);
             Assert.Equal(2, s.allAssetData.Count);
             Assert.Equal(2f, s.allData["ply"].GetTime(1));
+            s.Add("npc0001_mdl", new[] { 1f, 2f }, new[] { 1, 1 });
+            s.Add("npc0002_mdl", new[] { 1f, 1f }, new[] { 1, 1 });
+            Assert.Equal(new[] { 1f, 2f }, s.allAssetData["npc0001_mdl"].time); // the group's sum is not the first asset's
         }
 
         // K4

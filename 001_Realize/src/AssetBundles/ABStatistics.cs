@@ -88,7 +88,7 @@ namespace AssetBundles
 				info.Add(times);
 			}
 			else {
-				allData[name] = new Info(name, times, frameTimes);
+				allData[name] = new Info(name, (float[])times.Clone(), frameTimes);
 			}
 
 			var assetName = AssetImport.AssetPathUtil.FileNameWithoutExtension(bundleOrAssetName);
