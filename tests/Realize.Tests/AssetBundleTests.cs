@@ -122,9 +122,9 @@ namespace Realize.Tests
         }
 
         [Theory]
-        [InlineData("", 0)]
+        [InlineData("", 2)]
         [InlineData("_old", 1)]
-        public void InternalAssetSettingEmptyExcludeMatchesEverything(string exclude, int count)
+        public void InternalAssetSettingEmptyExcludeExcludesNothing(string exclude, int count)
         {
             File.WriteAllText(dir + "ui_a.png", "");
             File.WriteAllText(dir + "ui_a_old.png", "");

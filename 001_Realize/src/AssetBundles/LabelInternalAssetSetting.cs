@@ -91,9 +91,8 @@ namespace AssetBundles
 			}
 			// includeとexcludeの正規表現のインスタンスを作る
 			Regex inPtn = GetIncludePattern();
-			// Rebuilt on every call. An empty exclude pattern matches every path, leaving no
-			// files.
-			Regex exPtn = new Regex(excludePattern);
+			// Rebuilt on every call. An empty exclude pattern excludes nothing.
+			Regex exPtn = string.IsNullOrEmpty(excludePattern) ? null : new Regex(excludePattern);
 
 			// .meta files are dropped before normalising; both patterns then test the normalised
 			// path.
@@ -101,7 +100,7 @@ namespace AssetBundles
 				Directory.GetFiles(folderPath, "*.*", SearchOption.AllDirectories)
 				.Where(path => !path.EndsWith(".meta"))
 				.Select(AssetPathUtil.Normalize)
-				.Where(path => inPtn.IsMatch(path) && !exPtn.IsMatch(path))
+				.Where(path => inPtn.IsMatch(path) && (exPtn == null || !exPtn.IsMatch(path)))
 				.ToArray();
 		}
 	}
