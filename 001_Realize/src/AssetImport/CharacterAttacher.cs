@@ -71,7 +71,10 @@ namespace AssetImport
         {
             foreach (var w in UnequipWeapon())
             {
-                UnityEngine.Object.Destroy(w.gameObject);
+                if (w != null)
+                {
+                    UnityEngine.Object.Destroy(w.gameObject);
+                }
             }
         }
 
