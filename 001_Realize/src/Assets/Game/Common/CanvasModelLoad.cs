@@ -221,6 +221,7 @@ namespace Assets.Game.Common
 			if(this.heroFactory != null)
 			{
 				this.heroFactory.Dispose();
+				this.heroFactory = null;
 			}
 			// FactoryとRootを別に管理してるので、大元を破棄
 			if(this.modelParent != null)
