@@ -349,11 +349,14 @@ namespace Realize.Tests
             Assert.Same(Field<Material>(popup, "grayMaterial"), exec.image.material);
 
             name.text = " Knights ";
-            Field<InputField>(popup, "detailText").text = "hi ";
+            var detail = Field<InputField>(popup, "detailText");
+            detail.text = " hi ";
+            Assert.Equal("hi ", detail.text); // a typed space stays for the next word
+            detail.text = "hi all ";
             Assert.True(exec.enabled);
             Click(exec);
             Press(GuildStringConstants.POPUP_GUILD_MAKE_TITLE);
-            Assert.Equal(new[] { "/api/Guild/Create {\"Name\":\"Knights\",\"Comment\":\"hi\",\"IsManualApproval\":false}" }, Sent());
+            Assert.Equal(new[] { "/api/Guild/Create {\"Name\":\"Knights\",\"Comment\":\"hi all\",\"IsManualApproval\":false}" }, Sent());
             Assert.True(Until(() => loaded.Contains("GuildScene")));
         }
 

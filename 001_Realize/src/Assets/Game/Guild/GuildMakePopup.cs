@@ -82,7 +82,7 @@ namespace Assets.Game.Guild
 
         private void OnValueChangedComment(string text)
         {
-            text = text.Trim();
+            text = text.TrimStart();
             detailText.text = text;
         }
 
@@ -123,7 +123,7 @@ namespace Assets.Game.Guild
         {
             var req = new GuildCreateRequest();
             req.Name = guildNameText.text;
-            req.Comment = detailText.text;
+            req.Comment = detailText.text.Trim();
             req.IsManualApproval = approvalToggle.isOn;
 
             var api = GuildApi.GuildCreate(req);
