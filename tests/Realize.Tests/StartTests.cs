@@ -253,6 +253,28 @@ namespace Realize.Tests
             Assert.True(Uuid.hasUuid);
         }
 
+        // A tap on create while the retried entry is on its way starts no second entry (no second account).
+        [Fact]
+        public void UserCreate_TapDuringRetry_SendsOneEntry()
+        {
+            using var server = new TestServer(start: false);
+            ApiClient.Settings.UserEntry = Connection.Server;
+            var form = new GameObject("form").AddComponent<UserCreate>();
+            form.Setup();
+            form.Create();
+            Assert.True(Until(() => Dialogs.isShowDialog));
+            server.Answer("api/User/Entry", File.ReadAllText(Path.Combine(fake, "api/User/Entry.json")));
+            server.Start();
+            Click(Dialogs.CurrentDialog.okButton);
+            form.Create();
+
+            Assert.True(Until(() => { System.Threading.Thread.Sleep(1); return form.isDone; }));
+            EngineHost.Run(20);
+            var entries = server.Requests.FindAll(r => r.Path == "/api/User/Entry");
+            Assert.Single(entries);
+            Assert.Contains(PlayerPrefs.GetString("UUIDTEST"), entries[0].Body);
+        }
+
         // A game error on entry: the error dialog; the tutorial ends, and closing goes to the title, unless MErrors.Type is 1.
         [Theory]
         [InlineData(1, false)]

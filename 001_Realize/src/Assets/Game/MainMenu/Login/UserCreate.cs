@@ -173,12 +173,12 @@ namespace Assets.Game.MainMenu.Login
                 (advertisingId, trackingEnabled, errorMsg) =>
                 {
                     UserCreate.advertisingId = advertisingId;
+                    isAdvertisingIdChecked = true;
                 }
             );
             if (result)
             {
                 Debug.Log("Application.RequestAdvertisingIdentifierAsync success");
-                isAdvertisingIdChecked = true;
             }
             //既に1回呼ばれていたら、falseが返ってくる
             //設定削除するしか呼び出し方手段なさそう？
@@ -218,7 +218,8 @@ namespace Assets.Game.MainMenu.Login
                     null, (_obj) =>
                     {
                         // Retry sends the same uuid and name again.
-                        this.StartCoroutine(this.StartUserEntryApiProc(uuid));
+                        this.creatingRoutine = this.StartUserEntryApiProc(uuid);
+                        this.StartCoroutine(this.creatingRoutine);
                     },
                     (cancel) =>
                     {
