@@ -175,16 +175,17 @@ namespace Realize.Tests
             Assert.Empty(Bodies("/api/TreasureHunt/ExecStart"));
         }
 
-        [Theory] // G1: return goes to the result scene even when the server refuses it
+        [Theory] // G1: return goes to the result scene; a return the server refuses stays on the top
         [InlineData("{}", true)]
         [InlineData("{\"ErrorCode\":\"X\"}", false)]
-        public void TreasureHuntTop_ReturnGoesToTheResult(string answer, bool stored)
+        public void TreasureHuntTop_ReturnGoesToTheResultOnlyWhenAccepted(string answer, bool stored)
         {
             OpenTop();
             server.Answer("/api/TreasureHunt/ExecReturn", answer);
             Click(TeamPanel(3).returnButton);
-            Assert.True(Until(() => SceneReady("TreasureHuntResult")));
+            Assert.True(Until(() => Bodies("/api/TreasureHunt/ExecReturn").Count == 1));
             Assert.Equal(new[] { "{\"TeamNo\":4}" }, Bodies("/api/TreasureHunt/ExecReturn"));
+            Assert.Equal(stored, Until(() => SceneReady("TreasureHuntResult")));
             Assert.Equal(14, TreasureHuntData.Instance.teamId);
             Assert.Equal(stored, TreasureHuntData.Instance.responseReturn != null);
         }

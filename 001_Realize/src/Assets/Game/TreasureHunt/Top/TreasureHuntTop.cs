@@ -373,9 +373,13 @@ namespace Assets.Game.TreasureHunt.Top
 			// teamId is set before the scene change so the result scene can read it.
 			dataMan.teamId = teamId;
 			int? teamNo = dataMan.GetTeamNo(teamId);
-			// This continues to the sign and the result scene even when the return call fails. In
-			// that case only responseReturn stays unset.
+			// This stops before the sign and the result scene when the return call fails, which
+			// leaves responseReturn unset.
+			dataMan.responseReturn = null;
 			yield return TreasureHunReturn(teamNo);
+			if (dataMan.responseReturn == null) {
+				yield break;
+			}
 			yield return PlayEndSign();
 			ChangeNextScene.Instance.ChangeNext("TreasureHuntResult", false, FADE_TYPE.Default, FADE_TYPE.Default);
 		}
