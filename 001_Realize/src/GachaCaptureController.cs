@@ -610,7 +610,7 @@ public class GachaCaptureController : MonoBehaviour {
 					// Walks the stops upward from this value and stops at the first later stop
 					// whose item is new, or else at the last stop. From 2.5 with set 4 new, it
 					// moves through 3, 4, 5 and stops at 6. With no new items it ends at 12.
-					float		nt = info.normalizedTime/info.length;
+					float		nt = info.normalizedTime*info.length;
 					for ( i=0; i<cut3SkipTime.Length; i++ ) {
 						if ( nt < cut3SkipTime[i] ) {
 							nt = cut3SkipTime[i];

@@ -119,7 +119,7 @@ public class GachaGetSceneCtrl : SingletonMonoBehaviour<GachaGetSceneCtrl>
         var animator = capture.cutObjs[capture.cutNo].animator;
         if (animator == null) return;
         var info = animator.GetCurrentAnimatorStateInfo(0);
-        float t = info.normalizedTime / info.length;
+        float t = info.normalizedTime * info.length;
         starNum = Mathf.Max(0, Mathf.Min(capture.cut3SkipTime.Count(stop => stop <= t), gachaSets.Length - 1));
         // The get cut scene shows the model of the star now falling (its first child is what the get motion plays on).
         var model = gachaSets.Length == 0 ? null : gachaSets[starNum].gameObj;
