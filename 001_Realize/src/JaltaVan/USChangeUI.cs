@@ -16,10 +16,10 @@ namespace JaltaVan
                 return;
             }
 
-            // Destroy takes effect at frame end, so the old object's localPosition can still be
+            // Destroy takes effect at frame end, so the old object's position can still be
             // read for the spawn point below.
             Destroy(thisTimeline.AffectedObject.gameObject);
-            GameObject c = (GameObject)Object.Instantiate(changeUi, thisTimeline.AffectedObject.localPosition, Quaternion.identity);
+            GameObject c = (GameObject)Object.Instantiate(changeUi, thisTimeline.AffectedObject.position, Quaternion.identity);
             thisTimeline.AffectedObject = c.transform;
             thisTimeline.AffectedObject.SetParent(transform);
         }
