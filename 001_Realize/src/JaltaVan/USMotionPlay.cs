@@ -66,6 +66,7 @@ namespace JaltaVan
                 animatorRootMotion = animator.applyRootMotion;
                 animator.applyRootMotion = true;
                 animCtrl = animator.runtimeAnimatorController;
+                choiceClip = null;
 
                 var orga = animator.runtimeAnimatorController as AnimatorOverrideController;
                 if (orga != null)
@@ -115,7 +116,13 @@ namespace JaltaVan
 
         IEnumerator ReplaceAC()
         {
+            Animator animator = this.animator;
+            AnimationClip choiceClip = this.choiceClip;
+            AnimationClip animClip = this.animClip;
+            bool animatorRootMotion = this.animatorRootMotion;
+            RuntimeAnimatorController animCtrl = this.animCtrl;
             yield return ABLoadLoopClip(choiceClip.name);
+            AnimationClip choiceLoopClip = this.choiceLoopClip;
             AnimatorOverrideController overrideAnimatorController = new AnimatorOverrideController();
             overrideAnimatorController.runtimeAnimatorController = uanimCtrl;
             overrideAnimatorController["uSequencerMotion"] = choiceClip;
