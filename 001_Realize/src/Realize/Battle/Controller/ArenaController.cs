@@ -221,8 +221,9 @@ namespace Realize.Battle.Controller
 
       yield return SequencerPlay(type);
 
-      // The scene change waits for event 50 with no timeout.
-      yield return new WaitUntil(() => isNominateReceived);
+      // The scene change waits for event 50 for at most connectionAliveTime seconds.
+      var waitStart = Time.realtimeSinceStartup;
+      yield return new WaitUntil(() => isNominateReceived || Time.realtimeSinceStartup - waitStart >= connectionAliveTime);
 
       TryArenaEnd();
     }
