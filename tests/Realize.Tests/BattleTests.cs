@@ -758,7 +758,8 @@ public class BattleTests : IDisposable
         AssetBundles.ABLoaderCache.instance.Entry("cage_ally", new GameObject("cage_ally"));
         AssetBundles.ABLoaderCache.instance.Entry("cage_enemy", new GameObject("cage_enemy"));
         var info = new BattleInfo { MapId = 2, AMembers = new List<TArenaTeamMember> { Member("a1", 1), Member("a2", 2) }, BMembers = new List<TArenaTeamMember> { Member("b1", 3) } };
-        info.AMembers[1].TArenaTeamMemberHeroEquipWeapons.Add(new TArenaTeamMemberHeroEquipWeapon { MWeaponId = 20, MPassiveSkillId = 70, PassiveSkillLevel = 3 });
+        // An active skill id without a level counts as no active skill.
+        info.AMembers[1].TArenaTeamMemberHeroEquipWeapons.Add(new TArenaTeamMemberHeroEquipWeapon { MWeaponId = 20, MPassiveSkillId = 70, PassiveSkillLevel = 3, MWeaponActiveSkillId = 5 });
         ArenaBattleSetup.Setup(info, 2, "127.0.0.1", 5055, "room", "plugin", "ticket", 9, info.AMembers);
         Resource("Battle/Map/" + AssetImport.AssetNameRules.PvpMapDataName(2), "{aTeam:{position:{x:5,y:1}}, bTeam:{position:{x:-5,y:1}}}");
 

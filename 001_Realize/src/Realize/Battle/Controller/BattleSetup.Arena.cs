@@ -510,7 +510,7 @@ namespace Realize.Battle.Controller
                 }
                 // A weapon with no active skill still gets a null slot and level 0. This keeps
                 // weaponSkills lined up with the weapon order.
-                if (w.MWeaponActiveSkillId == null || w.ActiveSkillLevel.Value == 0) {
+                if (w.MWeaponActiveSkillId == null || (w.ActiveSkillLevel ?? 0) == 0) {
                     weaponSkills.Add(null);
                     weaponLevels.Add(0);
                     continue;
