@@ -173,6 +173,9 @@ public class BattleTests : IDisposable
         Assert.True(terms.IsQuestClear());
         terms.InsertCondition(new QuestConditionDetealTemplates[0]);
         Assert.False(terms.IsQuestClear());
+        terms.InsertCondition(new[] { Tpl(QuestConditionType.Period, 100), Tpl(QuestConditionType.NoDamage, 0, true) });
+        terms.conditions[1].detealList[0].failFlag = true;
+        Assert.False(terms.IsQuestFail());
         Assert.True(new QuestCondition().IsAchieve());
         Assert.True(Cond((QuestConditionType)99).IsAchieve());
     }

@@ -77,7 +77,6 @@ namespace Realize.Battle.Controller
                     conditions[i] = new QuestCondition();
                     conditions[i].isBonusCondition = testDeteals[i].isBonus;
                     conditions[i].description = "条件" + i;
-                    conditions[i] = new QuestCondition();
                     conditions[i].Init(testDeteals[i].templateDeteal);
                 }
             }
@@ -98,7 +97,6 @@ namespace Realize.Battle.Controller
                     conditions[i] = new QuestCondition();
                     conditions[i].isBonusCondition = testDeteals[i].isBonus;
                     conditions[i].description = "条件" + i;
-                    conditions[i] = new QuestCondition();
                     conditions[i].Init(testDeteals[i].templateDeteal);
                 }
                 // Test conditions replace the master ones entirely.
