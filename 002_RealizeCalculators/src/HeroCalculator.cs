@@ -277,6 +277,13 @@ namespace Realize.Calculators
 				this.SetPassiveSkillParameter(hero.HeroAndMotifAccessoryAllSetMPassiveSkillId_2, mPassiveSkillAllDatas, passiveSkillParameters, 1);
 				this.SetPassiveSkillParameter(hero.HeroAndMotifAccessoryAllSetMPassiveSkillId_3, mPassiveSkillAllDatas, passiveSkillParameters, 1);
 				this.SetPassiveSkillParameter(hero.MotifAccessoryAllSetMPassiveSkillId, mPassiveSkillAllDatas, passiveSkillParameters, 1);
+
+				foreach (var accessory in accessorys)
+				{
+					this.SetPassiveSkillParameter(accessory.MPassiveSkillId_1, mPassiveSkillAllDatas, passiveSkillParameters, accessory.PassiveSkillLevel_1);
+					this.SetPassiveSkillParameter(accessory.MPassiveSkillId_2, mPassiveSkillAllDatas, passiveSkillParameters, accessory.PassiveSkillLevel_2);
+					this.SetPassiveSkillParameter(accessory.MPassiveSkillId_3, mPassiveSkillAllDatas, passiveSkillParameters, accessory.PassiveSkillLevel_3);
+				}
 			}
 			else
 			{

@@ -77,17 +77,19 @@ namespace Realize.Tests
             Assert.Equal(117, r.Hp); // 100 * 1.1 + 7
         }
 
-        [Fact] // accessory set: the hero's three motifs equipped give the hero's set skills; weapon passives only when IsPassiveSkill
+        [Fact] // accessory set: the hero's three motifs equipped give the hero's set skills beside the accessories' own; weapon passives only when IsPassiveSkill
         public void Accessory_set_effect_and_weapon_passive()
         {
-            var all = new[] { HpAll(7, 0, 1000), HpAll(8, 0, 3), HpAll(9, 0, 4) };
+            var all = new[] { HpAll(7, 0, 1000), HpAll(8, 0, 3), HpAll(9, 0, 4), HpAll(10, 0, 20) };
             var acc = new[] { 501, 502, 503 }.Select(id => new AccessoryParameter { MAccessoryId = id }).ToArray();
+            acc[0].MPassiveSkillId_1 = 10;
+            acc[0].PassiveSkillLevel_1 = 1;
             var calc = new HeroCalculator();
             var r = calc.GetBattleParameterWithAccessorySetEffect(Hero(), all, new MHeroMotifAllData[0], new[] { Weapon() }, acc, null, 1);
-            Assert.Equal(157, r.Hp); // 150 + 3 + 4
+            Assert.Equal(177, r.Hp); // 150 + 3 + 4 + own 20
             r = calc.GetBattleParameterWithAccessorySetEffectAndGuildFacilitys(Hero(), all, new MHeroMotifAllData[0], new[] { Weapon(passive: true) }, acc.Take(2), null, 1,
                 new[] { new GuildFacilitySkillParameter { SkillConditionType = 1, SkillEffectType = 3, EffectValue = 2 } });
-            Assert.Equal(1152, r.Hp); // 150 + weapon passive 1000 + facility 2
+            Assert.Equal(1172, r.Hp); // 150 + weapon passive 1000 + own 20 + facility 2
         }
 
         [Fact] // another hero's motif set gives its set skill; luck tiers at or below the luck apply; own slots otherwise
