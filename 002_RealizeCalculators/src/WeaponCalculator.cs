@@ -178,9 +178,9 @@ namespace Realize.Calculators
 
         internal int GetRequestCost(int baseCost, double nowSkillLvSum, double maxSkillLvSum, double costUpCurve)
         {
-            // If both max levels are 1 the denominator is 0, and double division yields NaN or
-            // infinity before the int cast.
-            return (int)(baseCost + (nowSkillLvSum / maxSkillLvSum) * costUpCurve);
+            // If both max levels are 1 the denominator is 0, so it is replaced by 1 to keep the
+            // ratio finite before the int cast.
+            return (int)(baseCost + (nowSkillLvSum / (maxSkillLvSum == 0 ? 1 : maxSkillLvSum)) * costUpCurve);
         }
 
 

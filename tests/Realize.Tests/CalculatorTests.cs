@@ -186,6 +186,9 @@ namespace Realize.Tests
             { ActiveSkillLevel = 0, ActiveSkillMaxLevel = 5, PassiveSkillLevel = 0, PassiveSkillMaxLevel = 4, MWeaponSkillLvUpBaseCost = 10, MWeaponSkillLvUpBaseCostUpCurve = 8 }));
             Assert.Equal(9, calc.GetRequestCost(new WeaponRequestCostParameter
             { ActiveSkillLevel = null, ActiveSkillMaxLevel = 5, PassiveSkillLevel = 0, PassiveSkillMaxLevel = 4, MWeaponSkillLvUpBaseCost = 10, MWeaponSkillLvUpBaseCostUpCurve = 8 }));
+            // both present skills at max level 1: 0 of 0 levels, so the base cost
+            Assert.Equal(10, calc.GetRequestCost(new WeaponRequestCostParameter
+            { ActiveSkillLevel = 1, ActiveSkillMaxLevel = 1, PassiveSkillLevel = 1, PassiveSkillMaxLevel = 1, MWeaponSkillLvUpBaseCost = 10, MWeaponSkillLvUpBaseCostUpCurve = 8 }));
             Assert.Equal(10 + 5 + 5, calc.GetMaterialCost(new WeaponMaterialCostParameter
             { NowLv = 5, MaxLevel = 10, ActiveSkillLevel = 3, ActiveSkillMaxLevel = 5, MWeaponSkillLvUpMaterialBaseCost = 10, MWeaponSkillLvUpMaterialBaseCostUpCurve = 10 }));
             Assert.Equal(10 + 5, calc.GetMaterialCost(new WeaponMaterialCostParameter
