@@ -5,7 +5,7 @@ using Realize.Net.Protocol;
 
 namespace Realize.Tests
 {
-    /// <summary>The Api wrappers through ApiClient and the game server stand-in (jobs B1-B8).</summary>
+    /// <summary>The Api wrappers through ApiClient and the game server stand-in.</summary>
     [Collection("Engine")]
     public class ApiTests : IDisposable
     {
@@ -32,7 +32,7 @@ namespace Realize.Tests
             return (r.Verb, r.Path + r.Query, r.Body);
         }
 
-        [Fact] // B1
+        [Fact]
         public void A_connection_error_is_retried_by_the_harness_until_the_server_is_up()
         {
             new GameObject("api test").AddComponent<TEST._API_TEST>();
@@ -51,7 +51,7 @@ namespace Realize.Tests
             Assert.NotNull(api.response);
         }
 
-        [Fact] // B1
+        [Fact]
         public void An_error_answer_gives_its_ErrorCode_and_raises_serverError()
         {
             server.Start();
@@ -72,7 +72,7 @@ namespace Realize.Tests
             Assert.Null(api.response);
         }
 
-        [Fact] // B2
+        [Fact]
         public void Account_calls_post_their_body_and_carry_the_token_they_got()
         {
             server.Start();
@@ -90,7 +90,7 @@ namespace Realize.Tests
             Assert.Equal((7, 50, true), (chara.Id, chara.MaxLevel, chara.isMonster));
         }
 
-        [Fact] // B2: the player's typed name and comment reach the server
+        [Fact] // The player's typed name and comment reach the server
         public void Name_and_comment_changes_send_what_the_player_typed()
         {
             server.Start();
@@ -101,7 +101,7 @@ namespace Realize.Tests
             Assert.Equal(("POST", "/api/User/ChangeUserNameAndComment", "{\"Name\":\"Ann\",\"Comment\":\"hi\"}"), Arrived(1));
         }
 
-        [Fact] // B3
+        [Fact]
         public void GvE_parties_answer_with_arena_teams_and_their_members()
         {
             server.Start();
@@ -115,7 +115,7 @@ namespace Realize.Tests
             Assert.Equal(("R1", "A", 3, 12), (team.RoomNumber, member.Name, member.TArenaTeamMemberHero.MHeroId, member.TArenaTeamMemberHero.Level));
         }
 
-        [Fact] // B4
+        [Fact]
         public void Guild_expel_sends_the_public_id_and_reads_the_members_left()
         {
             server.Start();
@@ -128,7 +128,7 @@ namespace Realize.Tests
             Assert.Equal((9, 2, new DateTime(2026, 3, 4, 5, 6, 7), "Ann"), (m.TGuildId, m.GuildPositionType, m.JoinDate, m.TPublicInfo.Name));
         }
 
-        [Fact] // B5
+        [Fact]
         public void MyRoom_sends_the_device_token_and_reads_the_home_data()
         {
             server.Start();
@@ -141,7 +141,7 @@ namespace Realize.Tests
             Assert.Equal((new DateTime(2026, 1, 2), "P1", 4, 30), (r.TUser.UserCreateDate, r.TPublicInfo.PublicId, r.TPublicInfo.TPublicArenaInfo.MHeroId, r.ManaJewel));
         }
 
-        [Fact] // B6
+        [Fact]
         public void Treasure_hunt_team_organization_sends_the_heroes_and_reads_the_team()
         {
             server.Start();
@@ -155,7 +155,7 @@ namespace Realize.Tests
             Assert.Equal(new int?[] { 5, 6 }, team.TTreasureHuntTeamHeros.Select(h => h.THeroId));
         }
 
-        [Fact] // B7
+        [Fact]
         public void Debug_time_calls_use_GET_with_the_query_and_DELETE_without_a_body()
         {
             server.Start();
@@ -173,7 +173,7 @@ namespace Realize.Tests
             Assert.False(all.IsError || clear.IsError);
         }
 
-        [Fact] // B1: FakeResponse answers the login chain from the client's own files, without the server
+        [Fact] // FakeResponse answers the login chain from the client's own files, without the server
         public void FakeResponse_answers_the_login_chain_from_the_shipped_files()
         {
             server.Start();
@@ -199,7 +199,7 @@ namespace Realize.Tests
             }
         }
 
-        [Fact] // B8
+        [Fact]
         public void Models_print_their_fields_a_nested_model_as_its_own_block()
         {
             var request = new UserCreateTokenRequest { UUID = "u-1", Device = 2 };
@@ -212,7 +212,7 @@ namespace Realize.Tests
             Assert.Contains("\n  LoginBonusRewards: System.Collections.Generic.List`1[Realize.Net.Model.LoginBonusReward]\n", text);
         }
 
-        [Fact] // B8: every model that prints itself names each field it holds
+        [Fact] // Every model that prints itself names each field it holds
         public void Every_model_prints_each_of_its_fields()
         {
             var silent = typeof(RequestModel).Assembly.GetTypes()

@@ -11,7 +11,7 @@ using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs I7-I9, L1 as Start joins them: a match from BattleInit (--arena), its scene, opening, countdown, loaded timelines.</summary>
+    /// <summary>As Start joins them: a match from BattleInit (--arena), its scene, opening, countdown, loaded timelines.</summary>
     [Collection("Engine")]
     public class ArenaTests : IDisposable
     {

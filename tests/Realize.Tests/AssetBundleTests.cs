@@ -8,7 +8,7 @@ using static Realize.Tests.TestSupport;
 namespace Realize.Tests
 {
     /// <summary>
-    /// Jobs K1-K7. The bundles are those a text manifest in a temporary folder (ABLoader.bundleBaseURL) lists; their assets
+    /// The bundles are those a text manifest in a temporary folder (ABLoader.bundleBaseURL) lists; their assets
     /// are the stand-in's blank ones. A model with import data is a prefab asset put in the loader cache beforehand.
     /// </summary>
     [Collection("Engine")]
@@ -74,7 +74,6 @@ namespace Realize.Tests
 
         const string Char = "ply0001_a00_body00_mdl.prefab";
 
-        // K1
         [Theory]
         [InlineData("ply0001_a00_body00_mdl.prefab", "ply/ply0001_a00_body00_mdl.assetbundle.linux")]
         [InlineData("mot_a.wav", "mot/mot_a.assetbundle.linux")]
@@ -146,7 +145,6 @@ namespace Realize.Tests
             Assert.Equal(type, AssetNameRules.GetWeaponHoldType(name));
         }
 
-        // K2
         [Fact]
         public void CacheEvictsTheLeastRecentlyFetched()
         {
@@ -194,7 +192,6 @@ namespace Realize.Tests
             Assert.False(BannerCache.instance.HasCache("banner"));
         }
 
-        // K3
         [Fact]
         public void LoadInstantiatesFromTheBundleFolder()
         {
@@ -283,7 +280,6 @@ namespace Realize.Tests
             Assert.Equal(new[] { 1f, 2f }, s.allAssetData["npc0001_mdl"].time); // the group's sum is not the first asset's
         }
 
-        // K4
         [Fact]
         public void WeaponLoaderCopiesTwoSwordsAndLoadsTheGloveLeftHand()
         {
@@ -365,7 +361,6 @@ namespace Realize.Tests
             Assert.True(go.GetComponent<Realize.Battle.View.BehaviourTreeAIControl>().isAIEnabled);
         }
 
-        // K5
         [Fact]
         public void StageLoadsASceneAndUnloadRemovesItsEffects()
         {
@@ -420,7 +415,6 @@ namespace Realize.Tests
             Assert.Equal((1, "pvp02"), (otherBuilds, ABStageLoader.lastLoadedEnvName));
         }
 
-        // K6
         static ImportDataWeapon Weapon(WeaponHoldType type = WeaponHoldType.Single)
         {
             var w = new GameObject("w").AddComponent<ImportDataWeapon>();
@@ -505,7 +499,6 @@ namespace Realize.Tests
             Assert.True(animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f);
         }
 
-        // K7
         [Fact]
         public void LoadExamplePlacesTheModelAtItsPosition()
         {

@@ -108,7 +108,7 @@ public class BattleTests : IDisposable
     }
     #endregion
 
-    // I1: the condition set of a quest from the MQuest* masters, through QuestController's quest scene.
+    // The condition set of a quest from the MQuest* masters, through QuestController's quest scene.
     void QuestMaster(int questId = 5)
     {
         var db = Db();
@@ -180,7 +180,7 @@ public class BattleTests : IDisposable
         Assert.True(Cond((QuestConditionType)99).IsAchieve());
     }
 
-    // I2: kill conditions.
+    // Kill conditions.
     [Theory]
     [InlineData(QuestConditionType.KillBoss)]
     [InlineData(QuestConditionType.KillCertainId)]
@@ -265,7 +265,7 @@ public class BattleTests : IDisposable
         Assert.False(c.IsAchieve());
     }
 
-    // I3: survival and restriction conditions.
+    // Survival and restriction conditions.
     [Theory]
     [InlineData(QuestConditionType.NoDamage, 0)]
     [InlineData(QuestConditionType.UnderCertainCountDamaged, 2)]
@@ -355,7 +355,7 @@ public class BattleTests : IDisposable
         Assert.True(terms.conditions[2].IsFail());
     }
 
-    // I4: party, item, reach, tower and duel conditions.
+    // Party, item, reach, tower and duel conditions.
     [Theory]
     [InlineData(QuestConditionType.AttackerInParty, 1, true)]
     [InlineData(QuestConditionType.AttackerInParty, 3, false)]
@@ -463,7 +463,7 @@ public class BattleTests : IDisposable
         Assert.Equal(allyWins, QuestTerms.Instance.conditions[0].IsAchieve());
     }
 
-    // I5: kill-heal amounts.
+    // Kill-heal amounts.
     QuestKillingHeal KillingHeal(LocalBattle battle, float killingHp, float killingMp)
     {
         Table(Db(), new MBattleCharacters { Id = 50, Name = "slime", CharacterType = 1, KillingHp = killingHp, KillingMp = killingMp });
@@ -531,7 +531,7 @@ public class BattleTests : IDisposable
         Assert.Equal(21f, own.health.mp);
     }
 
-    // I6: the pause menu.
+    // The pause menu.
     QuestPauseControlHUD Pause(LocalBattle battle, LevelMapFunctions functions = 0)
     {
         new GameObject("quest").AddComponent<QuestController>();
@@ -618,7 +618,7 @@ public class BattleTests : IDisposable
     }
 
 
-    // I7: the arena flow and ArenaClock.
+    // The arena flow and ArenaClock.
     [Fact]
     public void Arena_CountsDownInTheCageThenEndsOnEvent50()
     {
@@ -736,7 +736,7 @@ public class BattleTests : IDisposable
         Assert.InRange(arena.systemTime.adjustment, -0.2f, -0.01f);
     }
 
-    // I8: arena loading and the fighter build.
+    // Arena loading and the fighter build.
     static TArenaTeamMember Member(string name, int heroId)
     {
         return new TArenaTeamMember
@@ -835,7 +835,7 @@ public class BattleTests : IDisposable
         Assert.Throws<ApplicationException>(() => Run(new BattleCharBuildInfo().FromBattleCharMaster(new MBattleCharacter { Id = 61, MaxLevel = 1, CharacterType = 0 }, 1, 1, 0, 0)));
     }
 
-    // I9: HUD widgets.
+    // HUD widgets.
     [Fact]
     public void TeleportCooldown_FillsAndCountsDown()
     {
@@ -955,7 +955,7 @@ public class BattleTests : IDisposable
         Assert.Equal(new[] { "capturable True", "cancel A", "neutral B", "captured A True" }, log);
     }
 
-    // I10: AI.
+    // AI.
     [Theory]
     [InlineData(100, true, 1, 90f, 100f)]
     [InlineData(0, true, 0, 60f, 90f)]
@@ -983,7 +983,7 @@ public class BattleTests : IDisposable
         Assert.Equal(TaskStatus.Success, task.OnUpdate());
     }
 
-    // L1: battle timeline events.
+    // Battle timeline events.
     [Fact]
     public void TimelineEvents_VoiceTitleAnimatorAndTargets()
     {

@@ -27,7 +27,7 @@ namespace Realize.Tests
         static List<Vector3> Placed() =>
             UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "BenchCube(Clone)").Select(t => t.position).ToList();
 
-        // M1: the grid is built, the countdown runs 2 s, measureCount reports are collected, then the menu scene.
+        // The grid is built, the countdown runs 2 s, measureCount reports are collected, then the menu scene.
         [Fact]
         public void BenchRun_BuildsGrid_CountsDown_CollectsReports_AndGoesBackToMenu()
         {
@@ -80,7 +80,7 @@ namespace Realize.Tests
             Assert.Single(BenchResult.Instance.GetTimerRawData()["nogrid"].reportList);
         }
 
-        // M2: population variance and the report line.
+        // Population variance and the report line.
         [Fact]
         public void Statistics_PopulationVariance_AndReportLine()
         {
@@ -109,7 +109,7 @@ namespace Realize.Tests
             return Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value.Replace("\r\n", "")));
         }
 
-        // M2: the JSON report (name, the three tables, skipped reports) arrives by STARTTLS mail at the receiver.
+        // The JSON report (name, the three tables, skipped reports) arrives by STARTTLS mail at the receiver.
         [Fact]
         public void Report_MailsJsonTables_ToTheReceiver()
         {
@@ -169,7 +169,7 @@ namespace Realize.Tests
             }
         }
 
-        // M1+M2 as the program starts them: the menu scene starts its unfinished run, is back once it is measured, and
+        // As the program starts them: the menu scene starts its unfinished run, is back once it is measured, and
         // with every run done mails the report instead of starting one again.
         [Fact]
         public void BenchMenu_RunsItsRun_ThenMailsTheReport()
@@ -190,7 +190,7 @@ namespace Realize.Tests
 
         static bool Near(Vector3 a, Vector3 b) => (a - b).magnitude < 0.01f;
 
-        // M3: the mask glides corner to corner, 2 s a leg, each pick avoiding the last two picks.
+        // The mask glides corner to corner, 2 s a leg, each pick avoiding the last two picks.
         [Fact]
         public void MaskMove_GlidesToCorners_AvoidingTheLastTwoPicks()
         {
@@ -209,7 +209,7 @@ namespace Realize.Tests
             for (int i = 3; i < hits.Count; i++) Assert.DoesNotContain(hits[i], new[] { hits[i - 1], hits[i - 2] });
         }
 
-        // M3: the mask's position (local or world), size and shader switches.
+        // The mask's position (local or world), size and shader switches.
         [Fact]
         public void MaskObj_PlacesSizesAndSwitchesNineSlice()
         {
@@ -233,7 +233,7 @@ namespace Realize.Tests
             Assert.Equal(new Vector2(64f, 32f), mask.GetTextruSrcSize());
         }
 
-        // M3: a coroutine waits while the layer keeps its state and the state has not run to its end (1 s here).
+        // A coroutine waits while the layer keeps its state and the state has not run to its end (1 s here).
         [Theory]
         [InlineData(5f, 1f)]
         [InlineData(0.3f, 0.3f)]
@@ -250,7 +250,7 @@ namespace Realize.Tests
             Assert.InRange(done, endsAt, endsAt + 0.1f);
         }
 
-        // M3: the icon follows its target on the screen, in its parent's space, scaled down with the target's depth.
+        // The icon follows its target on the screen, in its parent's space, scaled down with the target's depth.
         [Fact]
         public void IconName_FollowsTarget_ScaledByDepth()
         {
@@ -274,7 +274,7 @@ namespace Realize.Tests
             Assert.True(Near(Vector3.one * 0.85f, icon.transform.localScale));
         }
 
-        // M3: the header object is reached through the accessor's single instance.
+        // The header object is reached through the accessor's single instance.
         [Fact]
         public void HeaderAccessor_GivesTheSceneHeader()
         {

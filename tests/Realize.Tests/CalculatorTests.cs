@@ -29,7 +29,7 @@ namespace Realize.Tests
         static MPassiveSkillAllData HpAll(int id, double mult, double plus) => new MPassiveSkillAllData
         { MPassiveSkillId = id, SkillType = 1, MaxLevel = 1, MinEffectValue = mult, MaxEffectValue = mult, MinEffectSubValue = plus, MaxEffectSubValue = plus, MPassiveSkillConditionId = 1 };
 
-        [Theory] // C1
+        [Theory]
         [InlineData(10, 0, 90, 4, 1, 30)]
         [InlineData(10, 0, 90, 0, 1, 0)]     // levels below 1 count as 1
         [InlineData(1, 5, 90, 1, 1, 5)]      // a max level of 1 divides by 1
@@ -39,7 +39,7 @@ namespace Realize.Tests
             Assert.Equal(expected, new CommonCalculator().GetValueByLevel(maxLevel, min, max, level, exp));
         }
 
-        [Fact] // C2: base 100+50, x1.2, +10, +5 slot = 195; HpRegene uses its own curve; capture uses the hero alone
+        [Fact] // Base 100+50, x1.2, +10, +5 slot = 195; HpRegene uses its own curve; capture uses the hero alone
         public void GetBattleParameters_combines_hero_weapons_skills_and_slot()
         {
             var r = new HeroCalculator().GetBattleParameters(Hero(), new[] { Weapon() }, new[] { Hp(1, 0) },
@@ -120,7 +120,7 @@ namespace Realize.Tests
                 Hero(), new MPassiveSkillAllData[0], new MHeroMotifAllData[0], new WeaponParameter[0], acc, null, 1));
         }
 
-        [Fact] // C3
+        [Fact]
         public void Hero_growth_costs()
         {
             var calc = new HeroCalculator();
@@ -151,7 +151,7 @@ namespace Realize.Tests
             Assert.Equal(expected, new UserCalculator().GetCampaignConsumedAP(ap, campaign));
         }
 
-        [Fact] // C4
+        [Fact]
         public void Weapon_exp_level_and_gold()
         {
             var calc = new WeaponCalculator();
@@ -165,7 +165,7 @@ namespace Realize.Tests
             { MaxLv = 11, NowLv = 3, LvUpNum = 1, NowExp = 200, MWeaponMaxExp = 4000, MWeaponExpCurve = 1, GameParameterWeaponExpToInGameMoney = 2, CampaignEffectValue = 30 }));
         }
 
-        [Fact] // C5
+        [Fact]
         public void Weapon_skill_inheritance_and_level_up()
         {
             var calc = new WeaponCalculator();
@@ -195,7 +195,7 @@ namespace Realize.Tests
             { NowLv = 5, MaxLevel = 10, MWeaponSkillLvUpMaterialBaseCost = 10, MWeaponSkillLvUpMaterialBaseCostUpCurve = 10 }));
         }
 
-        [Fact] // C6
+        [Fact]
         public void Support_slots_and_guild_facilities()
         {
             var slots = new SupportSlotCalculator();

@@ -16,7 +16,7 @@ using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs E1-E4 and L2: the gacha scene from its builder, master rows in a temp DB, answers from FakeResponse files.</summary>
+    /// <summary>The gacha scene from its builder, master rows in a temp DB, answers from FakeResponse files.</summary>
     [Collection("Engine")]
     public class GachaTests : IDisposable
     {
@@ -127,7 +127,7 @@ namespace Realize.Tests
         }
         #endregion
 
-        // E1: the scene's setup fetches the info and builds the catalogue from the open groups, on the hero tab.
+        // The scene's setup fetches the info and builds the catalogue from the open groups, on the hero tab.
         [Fact]
         public void GachaScene_Setup_BuildsCatalogue()
         {
@@ -141,7 +141,7 @@ namespace Realize.Tests
             Assert.Equal("Hero1", datas.NowPickUpItem().name);
         }
 
-        // E1 pruning: limited groups once the account is older than the window, step-up groups once every step is
+        // Pruning: limited groups once the account is older than the window, step-up groups once every step is
         // drawn, box groups once every reward is out.
         [Theory]
         [InlineData(false)]
@@ -167,7 +167,7 @@ namespace Realize.Tests
             Assert.False(datas.isPlayLimitOver(51));
         }
 
-        // E1: the default tab is read once, then cleared; 0 or an undefined value opens the hero tab.
+        // The default tab is read once, then cleared; 0 or an undefined value opens the hero tab.
         [Theory]
         [InlineData(2, 2)]
         [InlineData(7, 1)]
@@ -179,7 +179,7 @@ namespace Realize.Tests
             Assert.Equal(0, ApiUser.Instance.gachaTypeDefault);
         }
 
-        // E1: a connection error opens dialog 24; its retry asks again, its cancel goes to the title without success.
+        // A connection error opens dialog 24; its retry asks again, its cancel goes to the title without success.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -205,7 +205,7 @@ namespace Realize.Tests
             }
         }
 
-        // E2 (with E3's draw button): the ten-draw's normal and guaranteed rewards become result rows (direct, then
+        // With the draw button: the ten-draw's normal and guaranteed rewards become result rows (direct, then
         // in-box) and reach ApiUser; add-on rewards do not; the presentation plays and the top comes back.
         [Fact]
         public void TenDraw_FillsResultsAndUser()
@@ -257,7 +257,7 @@ namespace Realize.Tests
             capture.transform.Find("Tap").GetComponent<UnityEngine.UI.Button>().OnPointerClick(null);
         }
 
-        // E4 and L2 from the visible single-draw button: each slot shows its item's tier, name, icon and (new items)
+        // From the visible single-draw button: each slot shows its item's tier, name, icon and (new items)
         // NEW with its get scene; the last cut's timeline drops the stars, plays the observer's jackpot voice and the
         // new hero's win motion on its model.
         [Fact]
@@ -305,7 +305,7 @@ namespace Realize.Tests
             Assert.True(Until(() => model.GetComponentInChildren<Animator>().runtimeAnimatorController is AnimatorOverrideController o && o["uSequencerMotion"] == win, 100));
         }
 
-        // E2: a draw that gets no answer opens the game error; nothing is listed or paid and the top takes input again.
+        // A draw that gets no answer opens the game error; nothing is listed or paid and the top takes input again.
         [Fact]
         public void Draw_ConnectionError_OpensGameError()
         {
@@ -321,7 +321,7 @@ namespace Realize.Tests
             Assert.Equal(1000, user.GetManaJewel());
         }
 
-        // E3: the hero pickup panel shows each slot's active skill at level 1 from the hero's battle data.
+        // The hero pickup panel shows each slot's active skill at level 1 from the hero's battle data.
         [Fact]
         public void HeroPickup_ShowsActiveSkillFromBattleData()
         {
@@ -336,7 +336,7 @@ namespace Realize.Tests
             Assert.Equal("Deals 100 damage", panel.description.text);
         }
 
-        // E2: during the tutorial the draw goes to TutorialFixing and its single reward is listed without type filter.
+        // During the tutorial the draw goes to TutorialFixing and its single reward is listed without type filter.
         [Fact]
         public void TutorialDraw_UsesTutorialFixing()
         {
@@ -350,7 +350,7 @@ namespace Realize.Tests
             Assert.Equal(5, user.GetInGameMoney());
         }
 
-        // E3: without the price the draw opens PaymentLessConfirmPopup: OK goes to the shop (whose store answers
+        // Without the price the draw opens PaymentLessConfirmPopup: OK goes to the shop (whose store answers
         // unpaid), NG only closes; both destroy the popup.
         [Theory]
         [InlineData(true)]
@@ -374,7 +374,7 @@ namespace Realize.Tests
             Assert.True(DialogControler.Instance.isShowDialog);
         }
 
-        // E3: a tab switches the emission type and group, disables itself and shows that type's draw buttons.
+        // A tab switches the emission type and group, disables itself and shows that type's draw buttons.
         [Fact]
         public void WeaponTab_ShowsWeaponGroup()
         {
@@ -393,7 +393,7 @@ namespace Realize.Tests
             Assert.Equal("100", Field<UnityEngine.UI.Text>(types[1].tenGachaButton, "useNumText").text);
         }
 
-        // E3: step-up and box groups draw through their info panels ("STEP n/m", box "left/total"); a stack-item
+        // Step-up and box groups draw through their info panels ("STEP n/m", box "left/total"); a stack-item
         // draw shows that item's quantity instead of the price.
         [Fact]
         public void InfoPanels_StepUpBoxAndStackItemCost()
@@ -416,7 +416,7 @@ namespace Realize.Tests
             Assert.True(Field<UnityEngine.UI.Image>(button, "stackItemIcon").gameObject.activeSelf);
         }
 
-        // E3: a limited group counts down from the account's creation, minutes rounded up.
+        // A limited group counts down from the account's creation, minutes rounded up.
         [Fact]
         public void LimitedGroup_CountsDown()
         {
@@ -437,7 +437,7 @@ namespace Realize.Tests
             Assert.Equal(new[] { "期間限定\nあと1時間00分" }, shown);
         }
 
-        // E3: the rate button opens the rate page with the group's draw and the gacha type (1 step-up, 2 box, 0 else).
+        // The rate button opens the rate page with the group's draw and the gacha type (1 step-up, 2 box, 0 else).
         [Theory]
         [InlineData(1, "normal_id=12&normal_ft=9&normal_fbc=1&gacha_type=0")]
         [InlineData(6, "normal_id=61&normal_ft=1&normal_fbc=0&gacha_type=1")]
@@ -464,7 +464,7 @@ namespace Realize.Tests
             Assert.Equal(removed, ui.RemoveBetweenString("[", "]", s));
         }
 
-        // E4: rarity tiers below 4 normal, 4 silver, 5 gold, 6+ platinum.
+        // Rarity tiers below 4 normal, 4 silver, 5 gold, 6+ platinum.
         [Theory]
         [InlineData(3, 0)]
         [InlineData(4, 1)]
@@ -481,7 +481,7 @@ namespace Realize.Tests
             Assert.Equal(Enumerable.Range(0, 4).Select(i => i == tier), groups.Select(g => g[0].activeSelf));
         }
 
-        // E4: icon layouts by draw count (first and last slot); 0 or more than 10 use the ten-slot layout.
+        // Icon layouts by draw count (first and last slot); 0 or more than 10 use the ten-slot layout.
         [Theory]
         [InlineData(1, 0f, 1f, 1f, 0f, 1f, 1f)]
         [InlineData(3, -0.8f, 2.2f, 2.5f, 0f, 0.5f, 2.5f)]
@@ -514,7 +514,7 @@ namespace Realize.Tests
             return capture;
         }
 
-        // E4: skips are dropped while a cut settles; a skip then ends the cut; on the last cut it seeks to the next
+        // Skips are dropped while a cut settles; a skip then ends the cut; on the last cut it seeks to the next
         // new item's stop instead; a changed state ends the last cut; a get scene pauses it and locks skips.
         [Fact]
         public void CutStateMachine_SkipSeekAndGetScene()
@@ -558,7 +558,7 @@ namespace Realize.Tests
             Assert.True(capture.isEnd);
         }
 
-        // E4: NEW shows only on the first entry with a given name.
+        // NEW shows only on the first entry with a given name.
         [Theory]
         [InlineData(0, true)]
         [InlineData(1, false)]
@@ -572,7 +572,7 @@ namespace Realize.Tests
             Assert.Equal(shown, isNew.newImage.enabled);
         }
 
-        // L2: StarFall sounds only while stars remain; ObserverBow has its own voice, the others the jackpot one above
+        // StarFall sounds only while stars remain; ObserverBow has its own voice, the others the jackpot one above
         // rarity 3, else the win one; the observer's state follows the timeline.
         [Theory]
         [InlineData(0, 3, "fall", USSEData.SEType.StarFall, "win")]
@@ -609,7 +609,7 @@ namespace Realize.Tests
             Assert.Equal(3, Field<Animator>(get, "observerAnimator").GetInteger("State"));
         }
 
-        // L2: the star now falling (starNum) counts the item stops the last cut has passed.
+        // The star now falling (starNum) counts the item stops the last cut has passed.
         [Fact]
         public void StarNum_FollowsLastCut()
         {
@@ -630,7 +630,7 @@ namespace Realize.Tests
             Assert.Equal(2, get.starNum);
         }
 
-        // L2: the get motion plays the drawn hero's stub_win clip through an override of the timeline's controller.
+        // The get motion plays the drawn hero's stub_win clip through an override of the timeline's controller.
         [Fact]
         public void GachaGetMotion_PlaysDrawnHerosWinClip()
         {

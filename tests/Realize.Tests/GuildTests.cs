@@ -16,7 +16,7 @@ using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs F1-F5: the guild room, founding, members and roles, other guilds, display helpers (game server stand-in, a master DB).</summary>
+    /// <summary>The guild room, founding, members and roles, other guilds, display helpers (game server stand-in, a master DB).</summary>
     [Collection("Engine")]
     public class GuildTests : IDisposable
     {
@@ -175,7 +175,7 @@ namespace Realize.Tests
             Assert.False(other.gameObject.activeSelf);
         }
 
-        // ---- F1: the guild room ----
+        // ---- the guild room ----
 
         GuildConnect Connected()
         {
@@ -298,7 +298,7 @@ namespace Realize.Tests
             Assert.True(connect.IsRoomMaster);
         }
 
-        // ---- F2: founding and the non-member top ----
+        // ---- founding and the non-member top ----
 
         GuildNonJoinTop NonJoinTop()
         {
@@ -425,7 +425,7 @@ namespace Realize.Tests
             Assert.True(Until(() => popup == null && loaded.Contains("GuildScene")));
         }
 
-        // ---- F3: members and roles ----
+        // ---- members and roles ----
 
         GuildMember Members(params TGuildMember[] members)
         {
@@ -535,7 +535,7 @@ namespace Realize.Tests
             Assert.Equal(shown, string.Join(",", names.Where(n => Field<UIButton>(item, n + "Button").gameObject.activeSelf)));
         }
 
-        // ---- F4: another guild ----
+        // ---- another guild ----
 
         GuildOtherTop OtherTop(TGuild guild)
         {
@@ -594,7 +594,7 @@ namespace Realize.Tests
             Assert.False(Field<UIButtonSwitch>(OtherTop(guild), "inviteButton").gameObject.activeSelf);
         }
 
-        // ---- F5: display helpers ----
+        // ---- display helpers ----
 
         [Fact]
         public void CoinGroup_ShowsOnlyRedCoins_NeedFlooredAtZero_PersonalCoinsLessInvestments()

@@ -27,7 +27,7 @@ using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs G1 and H1-H5: treasure hunt top, weapon row and panel, skill popups, icon lists, model preview.</summary>
+    /// <summary>Treasure hunt top, weapon row and panel, skill popups, icon lists, model preview.</summary>
     [Collection("Engine")]
     public class HeroTests : IDisposable
     {
@@ -100,7 +100,7 @@ namespace Realize.Tests
             return c.CurrentSceneName == name && c.IsSetupEnd && !c.IsChanging;
         }
 
-        // ---- G1 ----
+        // ---- treasure hunt top ----
 
         static string Team(int id, int no, string heroes, string hunting = null)
         {
@@ -135,7 +135,7 @@ namespace Realize.Tests
             return root.Cast<Transform>().Select(t => t.GetComponent<TreasureHuntPanel>()).First(p => p.label.text.StartsWith(label)).button;
         }
 
-        [Fact] // G1: area -> spot -> party -> start; the team panels show each team's state
+        [Fact] // Area -> spot -> party -> start; the team panels show each team's state
         public void TreasureHuntTop_StartsAHuntFromASpotAndReloads()
         {
             OpenTop();
@@ -162,7 +162,7 @@ namespace Realize.Tests
             Assert.Equal(new[] { "{\"MTreasureHuntAreaSpotId\":6,\"TeamNo\":1,\"PublicId\":\"P9\"}" }, Bodies("/api/TreasureHunt/ExecStart"));
         }
 
-        [Fact] // G1: a team without heroes does not start
+        [Fact] // A team without heroes does not start
         public void TreasureHuntTop_StartWithAnEmptyTeamOpensDialog22()
         {
             OpenTop();
@@ -175,7 +175,7 @@ namespace Realize.Tests
             Assert.Empty(Bodies("/api/TreasureHunt/ExecStart"));
         }
 
-        [Theory] // G1: return goes to the result scene; a return the server refuses stays on the top
+        [Theory] // Return goes to the result scene; a return the server refuses stays on the top
         [InlineData("{}", true)]
         [InlineData("{\"ErrorCode\":\"X\"}", false)]
         public void TreasureHuntTop_ReturnGoesToTheResultOnlyWhenAccepted(string answer, bool stored)
@@ -190,7 +190,7 @@ namespace Realize.Tests
             Assert.Equal(stored, TreasureHuntData.Instance.responseReturn != null);
         }
 
-        [Theory] // G1: the team panel's log button, or the spot a team is searching, opens that team's log
+        [Theory] // The team panel's log button, or the spot a team is searching, opens that team's log
         [InlineData(false)]
         [InlineData(true)]
         public void TreasureHuntTop_LogOpensTheTeamsLog(bool fromSpot)
@@ -207,7 +207,7 @@ namespace Realize.Tests
             Assert.Equal(13, TreasureHuntData.Instance.teamId);
         }
 
-        [Theory] // G1: immediate return costs a block's price per whole block left, at least one
+        [Theory] // Immediate return costs a block's price per whole block left, at least one
         [InlineData(95.5, "30")]
         [InlineData(10, "10")]
         [InlineData(-5, "10")]
@@ -226,7 +226,7 @@ namespace Realize.Tests
             Assert.Equal(77, ApiUser.Instance.GetManaJewel());
         }
 
-        [Theory] // G1: the price dialog's cancel only closes it; with fewer jewels than the price its OK opens the shop instead
+        [Theory] // The price dialog's cancel only closes it; with fewer jewels than the price its OK opens the shop instead
         [InlineData(false)]
         [InlineData(true)]
         public void TreasureHuntTop_ImmediateReturnCanBeDeclinedAndAShortPurseGoesToTheShop(bool ok)
@@ -243,7 +243,7 @@ namespace Realize.Tests
             Assert.Empty(Bodies("/api/TreasureHunt/ExecImmediateReturn"));
         }
 
-        [Theory] // G1: a formed team takes its heroes from the other teams; an unknown team is added
+        [Theory] // A formed team takes its heroes from the other teams; an unknown team is added
         [InlineData(2, "1:1,2:1,3:1,4:1")]
         [InlineData(9, "1:1,2:0,3:1,4:1,9:1")]
         public void TreasureHuntTop_FormationMovesHeroesBetweenTeams(int answeredNo, string counts)
@@ -267,7 +267,7 @@ namespace Realize.Tests
             Assert.Equal(counts, string.Join(",", teams.Select(t => t.TeamNo + ":" + t.TTreasureHuntTeamHeros.Count)));
             Assert.Equal("1", TeamPanel(0).memberText.text);
         }
-        // ---- H1 ----
+        // ---- weapon row ----
 
         static TWeapon Weapon(int id, int level, double exp, bool favorite = false)
         {
@@ -283,7 +283,7 @@ namespace Realize.Tests
             return item;
         }
 
-        [Theory] // H1: exp bar and exp still needed from the calculator's thresholds (lv n: 100*(n-1)); full at max level
+        [Theory] // Exp bar and exp still needed from the calculator's thresholds (lv n: 100*(n-1)); full at max level
         [InlineData(5, 450, 0.5f, "50")]
         [InlineData(5, 500, 0f, "100")]
         [InlineData(10, 900, 1f, "0")]
@@ -299,7 +299,7 @@ namespace Realize.Tests
             Assert.Equal(0, item.GetTWeaponId());
         }
 
-        [Theory] // H1: the preview of stats at a level, from the growth positions, clamped to the max level
+        [Theory] // The preview of stats at a level, from the growth positions, clamped to the max level
         [InlineData(4, "25<color=#FEB7B8FF> → 40</color>", "21<color=#FEB7B8FF> → 80</color>")]
         [InlineData(99, "25<color=#FEB7B8FF> → 100</color>", "21<color=#FEB7B8FF> → 200</color>")]
         public void WeaponDetailItem_PreviewsStatsAtALevel(int level, string atk, string vit)
@@ -309,7 +309,7 @@ namespace Realize.Tests
             Assert.Equal((atk, vit), (F<Text>(item, "atkText").text, F<Text>(item, "physicalText").text));
         }
 
-        [Theory] // H1: favourite flips at once and sends every favourite's id; the buttons come back only on success
+        [Theory] // Favourite flips at once and sends every favourite's id; the buttons come back only on success
         [InlineData("{}", true)]
         [InlineData("{\"ErrorCode\":\"X\"}", false)]
         public void WeaponDetailItem_FavoriteGoesThroughTheApi(string answer, bool ok)
@@ -329,9 +329,9 @@ namespace Realize.Tests
             Assert.Equal(ok, fav.enabled);
             Assert.Equal(ok, F<UIButton>(item, "removefavButton").gameObject.activeSelf);
         }
-        // ---- H2 ----
+        // ---- weapon panel ----
 
-        [Fact] // H2: the panel's sections from an owned weapon; favourite pushes reach the chained panel, SetFavo does not
+        [Fact] // The panel's sections from an owned weapon; favourite pushes reach the chained panel, SetFavo does not
         public void WeaponInfo_FillsItsSectionsAndTheChainedPanel()
         {
             ApiUser.Instance.UpdateTWeapons(new List<TWeapon> { Weapon(1, 5, 450) });
@@ -367,7 +367,7 @@ namespace Realize.Tests
             Assert.True(F<GameObject>(F<ItemInfoFavorite>(info, "infoFavorite"), "onMark").activeSelf);
             Assert.False(F<GameObject>(F<ItemInfoFavorite>(more, "infoFavorite"), "onMark").activeSelf);
         }
-        // ---- H3 ----
+        // ---- skill popups ----
 
         static GameObject Prefab<T>() where T : Component
         {
@@ -376,7 +376,7 @@ namespace Realize.Tests
             return go;
         }
 
-        [Theory] // H3: tabs built when first shown: the hero, up to 2 weapons (the first main), up to 3 accessories and the motif set's name
+        [Theory] // Tabs built when first shown: the hero, up to 2 weapons (the first main), up to 3 accessories and the motif set's name
         [InlineData(3, "Motif set")]
         [InlineData(4, "")]
         public void SkillInfoPopup_BuildsItsTabs(int thirdAccessory, string setEffect)
@@ -410,7 +410,7 @@ namespace Realize.Tests
             Assert.True(F<GameObject>(popup, "acceSetEffect").activeSelf);
         }
 
-        [Fact] // H3: skill popup title "Name(LV.n)", cost and cooldown required, placed half the object's height below worldPosY
+        [Fact] // Skill popup title "Name(LV.n)", cost and cooldown required, placed half the object's height below worldPosY
         public void SkillDetailPopup_ShowsTheSkillBelowTheTappedObject()
         {
             var popup = new GameObject("popup").AddComponent<SkillDetailPopup>();
@@ -422,7 +422,7 @@ namespace Realize.Tests
             Assert.Throws<KeyNotFoundException>(() => popup.SetupWeapon(skill, 3, new Dictionary<string, float> { ["cooldown"] = 4 }, 0, 0));
         }
 
-        [Theory] // H3: star number = index of the highest threshold reached
+        [Theory] // Star number = index of the highest threshold reached
         [InlineData(true, 84, 2)]
         [InlineData(true, 77, 0)]
         [InlineData(true, 95, 4)]
@@ -432,14 +432,14 @@ namespace Realize.Tests
         {
             Assert.Equal(star, moving ? UIHeroSpeedSetting.MovingSpeed.StarNo(value) : UIHeroSpeedSetting.Capture.StarNo(value));
         }
-        // ---- H4 ----
+        // ---- icon lists ----
 
         static int[] Active(Transform boxRoot)
         {
             return boxRoot.Cast<Transform>().Select(b => b.GetChild(0).Cast<Transform>().Count(i => i.gameObject.activeSelf)).ToArray();
         }
 
-        [Theory] // H4: 32 heroes in boxes of 15 (3 pages); sort and filter deal the icons again into the boxes, counting shown ones only
+        [Theory] // 32 heroes in boxes of 15 (3 pages); sort and filter deal the icons again into the boxes, counting shown ones only
         [InlineData(false)]
         [InlineData(true)]
         public void HeroLists_PageTheIconsInBoxesOf15(bool formation)
@@ -476,7 +476,7 @@ namespace Realize.Tests
             Assert.Equal(new[] { 15, 1, 0 }, Active(boxRoot));
         }
 
-        [Fact] // H4: each sort key orders by the value it names: the hero's, its master's, or its calculated stats (own and weapon base along the master's curves)
+        [Fact] // Each sort key orders by the value it names: the hero's, its master's, or its calculated stats (own and weapon base along the master's curves)
         public void HeroLists_SortByTheValueEachKeyNames()
         {
             var heroes = new List<THero> {
@@ -500,7 +500,7 @@ namespace Realize.Tests
             Assert.Equal(new[] { "123", "132", "213", "213", "132", "312", "132", "312", "213", "213", "132", "312", "231", "123", "321", "213", "213", "213", "213" }, order);
         }
 
-        [Fact] // H4: badges up to the limit, numbered in order and renumbered on removal
+        [Fact] // Badges up to the limit, numbered in order and renumbered on removal
         public void BaseIconBadge_ControllerKeepsTheLimitAndRenumbers()
         {
             var ctrl = new BaseIconBadge.Controller();
@@ -512,7 +512,7 @@ namespace Realize.Tests
             Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, ctrl.List.Select(b => b.text.text));
         }
 
-        [Fact] // H4: a greyed icon drops its callbacks but long press; Enable restores them
+        [Fact] // A greyed icon drops its callbacks but long press; Enable restores them
         public void BaseIcon_DisableKeepsLongPressAndEnableRestores()
         {
             var icon = new GameObject("icon").AddComponent<BaseIcon>();
@@ -534,7 +534,7 @@ namespace Realize.Tests
             Assert.Equal(("", "0"), (F<Text>(parameter, "paramNameText").text, F<Text>(quantity, "quantityText").text));
         }
 
-        [Theory] // H4: where a weapon is equipped, as a label; support weapons greyed out; favourites marked
+        [Theory] // Where a weapon is equipped, as a label; support weapons greyed out; favourites marked
         [InlineData(1, "クエスト", false)]
         [InlineData(2, "アリーナ", false)]
         [InlineData(3, "装備中", false)]
@@ -557,11 +557,11 @@ namespace Realize.Tests
             Assert.Equal(weaponId == 1 ? 2 : 1, marks.Count);
             Assert.Equal(disabled ? Color.gray : Color.white, icon.IconImage.color);
         }
-        // ---- H5 ----
+        // ---- model preview ----
 
         class Host : MonoBehaviour { }
 
-        [Fact] // H5: an accessory's model (from the bundle cache) placed in the preview at its position and scale; a new load clears it
+        [Fact] // An accessory's model (from the bundle cache) placed in the preview at its position and scale; a new load clears it
         public void CanvasModelLoad_ShowsAModelByName()
         {
             AssetBundles.ABLoader.bundleBaseURL = server.Folder + "/";

@@ -42,7 +42,6 @@ public class MasterDataTests : IDisposable {
             EffectType = effect, EffectMinValue_1 = 10, EffectMaxValue_1 = 100, EffectMinValue_3 = 5, EffectMaxValue_3 = 5 };
     }
 
-    // D1
     [Fact]
     public void DescriptionGenerator_GivesEachKindsText() {
         var passive = Passive((int)PassiveConditionType.HealthUnder, (int)PassiveEffectType.AttackUp, "HP{下限値(%)}%未満で攻撃{倍率(%)}%UP({効果時間}秒)");
@@ -71,7 +70,6 @@ public class MasterDataTests : IDisposable {
         Assert.Equal(expected, Passive((int)condition, (int)effect, text).GenerateDescription(1));
     }
 
-    // D2
     [Fact]
     public void EasySQLiteManager_RunsItsCallsOnAFile() {
         var db = Open("t.db");

@@ -64,7 +64,7 @@ namespace Realize.Tests {
 			return S<ScenarioResourceMessage>().balloonRoot.GetComponentsInChildren<ScenarioMessageSet>( true ).ToList();
 		}
 
-		// J1: the manager shows two messages; the first balloon moves up by the margin, the scroll field grows, clicks advance.
+		// The manager shows two messages; the first balloon moves up by the margin, the scroll field grows, clicks advance.
 		[Fact]
 		public void MessagesShowInBalloonsAndOlderOnesMove(){
 			var chapter = Scene( new[] { "Hi", "Yo" }, Act( 1, Type_.Message, a => a.messageId = 1 ), Act( 2, Type_.Message, a => a.messageId = 2 ) );
@@ -92,7 +92,7 @@ namespace Realize.Tests {
 			Assert.True( EngineHost.RunUntil( () => !manager.isPlaying, 10 ) );
 		}
 
-		// J1/J2 as the program runs them: the scenario scene's builder, the shipped chapter copied to a fresh data folder and
+		// As the program runs them: the scenario scene's builder, the shipped chapter copied to a fresh data folder and
 		// played; the player's part taps after each message, closes the reward window and takes the first choice (a jump).
 		[Fact]
 		public void ShippedChapterPlaysInTheScenarioScene(){
@@ -198,7 +198,7 @@ namespace Realize.Tests {
 			Assert.Equal( Head + shown + Foot + "と" + Head + shown + Foot, mes );
 		}
 
-		// J2: fades go from the current alpha to 1 (out) or 0 (in) in the type's color over the given seconds, on a sine curve.
+		// Fades go from the current alpha to 1 (out) or 0 (in) in the type's color over the given seconds, on a sine curve.
 		[Theory]
 		[InlineData( 1, 0f, 1f, false )]
 		[InlineData( 2, 1f, 0f, false )]

@@ -14,7 +14,7 @@ using static Realize.Tests.TestSupport;
 
 namespace Realize.Tests
 {
-    /// <summary>Jobs A1-A3: the title's login chain, a new user, scene control (FakeResponse files in a temp folder).</summary>
+    /// <summary>The title's login chain, a new user, scene control (FakeResponse files in a temp folder).</summary>
     [Collection("Engine")]
     public class StartTests : IDisposable
     {
@@ -89,7 +89,7 @@ namespace Realize.Tests
             return c.transform.Find(name).GetComponent<T>();
         }
 
-        // A1 + A3: saved UUID -> keys, token, login, my room -> MyroomScene set up with its back stack cleared.
+        // Saved UUID -> keys, token, login, my room -> MyroomScene set up with its back stack cleared.
         [Fact]
         public void Title_LogsIn_AndOpensMyroomScene()
         {
@@ -181,7 +181,7 @@ namespace Realize.Tests
             if (!oauth) Assert.Equal(ErrorSettings.ERROR_TITLE, Dialogs.CurrentDialog.titleText.text);
         }
 
-        // A2: no saved UUID -> the entry form; a created user's UUID is kept and used for the login.
+        // No saved UUID -> the entry form; a created user's UUID is kept and used for the login.
         [Fact]
         public void Title_NewUser_CreatesAccount_ThenLogsIn()
         {
@@ -345,7 +345,7 @@ namespace Realize.Tests
             Assert.Equal(1, clicks);
         }
 
-        // A3: a main menu button hands its eBtnList id to the menu, which changes to that scene and stacks the one it leaves.
+        // A main menu button hands its eBtnList id to the menu, which changes to that scene and stacks the one it leaves.
         [Fact]
         public void MainMenu_Button_OpensTheSceneOfItsId()
         {
