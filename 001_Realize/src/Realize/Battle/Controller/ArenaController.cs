@@ -62,7 +62,7 @@ namespace Realize.Battle.Controller
     {
       // Event 50 only sets the flag EndSeqencerPlay waits on before leaving the scene; other codes
       // are ignored.
-      if (eventCode == 50)
+      if (eventCode == BattleConnect.MvpEventCode)
       {
         isNominateReceived = true;
       }
