@@ -93,9 +93,9 @@ namespace Assets.Game.Common
 
 			// Empty equipment slots (null Id) are skipped, so the lists can be shorter than the
 			// slot count.
-			var weaponIds = hero.THeroEquipWeapons.Where(w => w.Id != null).Select(w => w.TWeapon).ToList();
+			var weapons = hero.THeroEquipWeapons.Where(w => w.Id != null).Select(w => w.TWeapon).ToList();
 			var accessoryIds = hero.THeroEquipAccessorys.Where(a => a.Id != null).Select(a => a.TAccessory.MAccessoryId.Value).ToList();
-			this.lastLoadModelStamp = LoadSceneAsset.Instance.CreateCharaFactoryAsynchronise(hero.MHeroId.Value, ref weaponIds, ref accessoryIds, (obj) =>
+			this.lastLoadModelStamp = LoadSceneAsset.Instance.CreateCharaFactoryAsynchronise(hero.MHeroId.Value, ref weapons, ref accessoryIds, (obj) =>
 			{
 				// Cleared first so the next load does not try to cancel a request that has already
 				// finished.

@@ -114,15 +114,15 @@ namespace Assets.Game.Guild
 		}
 
 		//投資情報からの取得
-		public void SetGuildCoinsData(List<TGuildMemberInvestment> nowInvestmentTStakItemInfos)
+		public void SetGuildCoinsData(List<TGuildMemberInvestment> memberInvestments)
 		{
 			List<Data> datas = new List<Data>();
 			// A null list resets the display to 0.
-			if (nowInvestmentTStakItemInfos != null)
+			if (memberInvestments != null)
 			{
-				foreach (TGuildMemberInvestment nowInvestmentTStakItemInfo in nowInvestmentTStakItemInfos)
+				foreach (TGuildMemberInvestment memberInvestment in memberInvestments)
 				{
-					datas.Add(new Data() { mStackItemId = nowInvestmentTStakItemInfo.InvestmentMStakItemId.Value, quantity = nowInvestmentTStakItemInfo.InvestmentQuantity.Value });
+					datas.Add(new Data() { mStackItemId = memberInvestment.InvestmentMStakItemId.Value, quantity = memberInvestment.InvestmentQuantity.Value });
 				}
 			}
 			SetGuildCoinsData(datas);

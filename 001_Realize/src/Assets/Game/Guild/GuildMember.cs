@@ -3,6 +3,7 @@ using Assets.UI.Button;
 using Assets.UI.Dialog;
 using Assets.UI.Icon;
 using Assets.UI.MoveScene;
+using Realize.Api.Models.Enums;
 using Realize.Net.Api;
 using Realize.Net.Master;
 using Realize.Net.Model;
@@ -93,19 +94,19 @@ namespace Assets.Game.Guild
 			listItems.Clear();
 			if (tGuildMember.Count > 1)
 			{
-				List<TGuildMember> list = tGuildMember.FindAll((TGuildMember x) => x.GuildPositionType.Value == 2);
+				List<TGuildMember> subMasters = tGuildMember.FindAll((TGuildMember x) => x.GuildPositionType.Value == (int)GuildPositionType.SubMaster);
 				// Counted before any reordering. Rows receive this count to decide whether
 				// appointment is still possible.
-				subMastarCount = list.Count;
-				TGuildMember item = new TGuildMember();
-				foreach (TGuildMember tGuildMember2 in tGuildMember)
+				subMastarCount = subMasters.Count;
+				TGuildMember master = new TGuildMember();
+				foreach (TGuildMember member in tGuildMember)
 				{
-					if (tGuildMember2.GuildPositionType.Value == 1)
+					if (member.GuildPositionType.Value == (int)GuildPositionType.Master)
 					{
-						item = tGuildMember2;
+						master = member;
 						// The break straight after Remove is required. Continuing the foreach over
 						// a modified list would throw.
-						tGuildMember.Remove(tGuildMember2);
+						tGuildMember.Remove(member);
 						break;
 					}
 				}
@@ -115,37 +116,37 @@ namespace Assets.Game.Guild
 				// [1,2,0,0].
 				tGuildMember.Sort(delegate(TGuildMember a, TGuildMember b)
 				{
-					int num = b.GuildPositionType.Value - a.GuildPositionType.Value;
-					return (num != 0) ? num : a.JoinDate.Value.CompareTo(b.JoinDate.Value);
+					int byPosition = b.GuildPositionType.Value - a.GuildPositionType.Value;
+					return (byPosition != 0) ? byPosition : a.JoinDate.Value.CompareTo(b.JoinDate.Value);
 				});
-				tGuildMember.Insert(0, item);
+				tGuildMember.Insert(0, master);
 			}
 			int count = tGuildMember.Count;
 			for (int i = 0; i < count; i++)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(guildMemberListItem);
+				GameObject rowObj = UnityEngine.Object.Instantiate(guildMemberListItem);
 				// SetParent keeps the world transform by default, so scale and position are reset
 				// to match the content container.
-				gameObject.transform.SetParent(scroll.content);
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.transform.localPosition = Vector3.zero;
-				GuildMemberListItem component = gameObject.GetComponent<GuildMemberListItem>();
-				component.Setup(tGuildMember[i], subMastarCount, otherGuild);
+				rowObj.transform.SetParent(scroll.content);
+				rowObj.transform.localScale = Vector3.one;
+				rowObj.transform.localPosition = Vector3.zero;
+				GuildMemberListItem row = rowObj.GetComponent<GuildMemberListItem>();
+				row.Setup(tGuildMember[i], subMastarCount, otherGuild);
 				// Subscriptions need no removal because the row objects are destroyed on the next
 				// rebuild.
-				component.onAppointmentEvent += ClickAppointmentButton;
-				component.onReleaseEvent += ClickReleaseButton;
-				component.onMasterChangeEvent += ClickMasterChangeButton;
-				component.onExpelEvent += ClickExpelButton;
-				component.onDetailEvent += ClickDetailButton;
-				listItems.Add(component);
+				row.onAppointmentEvent += ClickAppointmentButton;
+				row.onReleaseEvent += ClickReleaseButton;
+				row.onMasterChangeEvent += ClickMasterChangeButton;
+				row.onExpelEvent += ClickExpelButton;
+				row.onDetailEvent += ClickDetailButton;
+				listItems.Add(row);
 			}
 		}
 
 		private void ClickMasterChangeButton(TGuildMember targetMember)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(confirmPrefab);
-			GuildConfirmPopup popupEntity = gameObject.GetComponent<GuildConfirmPopup>();
+			GameObject popupObj = UnityEngine.Object.Instantiate(confirmPrefab);
+			GuildConfirmPopup popupEntity = popupObj.GetComponent<GuildConfirmPopup>();
 			popupEntity.Setup(true, targetMember, delegate
 			{
 				GuildMasterChange(popupEntity, targetMember);
@@ -154,8 +155,8 @@ namespace Assets.Game.Guild
 
 		private void ClickAppointmentButton(TGuildMember targetMember, int subMastarCount)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(confirmPrefab);
-			GuildConfirmPopup popupEntity = gameObject.GetComponent<GuildConfirmPopup>();
+			GameObject popupObj = UnityEngine.Object.Instantiate(confirmPrefab);
+			GuildConfirmPopup popupEntity = popupObj.GetComponent<GuildConfirmPopup>();
 			popupEntity.Setup(false, targetMember, delegate
 			{
 				GuildUpdateSubMaster(popupEntity, targetMember, true);
@@ -164,8 +165,8 @@ namespace Assets.Game.Guild
 
 		private void ClickReleaseButton(TGuildMember targetMember, int subMastarCount)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(confirmPrefab);
-			GuildConfirmPopup popupEntity = gameObject.GetComponent<GuildConfirmPopup>();
+			GameObject popupObj = UnityEngine.Object.Instantiate(confirmPrefab);
+			GuildConfirmPopup popupEntity = popupObj.GetComponent<GuildConfirmPopup>();
 			popupEntity.Setup(false, targetMember, delegate
 			{
 				GuildUpdateSubMaster(popupEntity, targetMember, false);
@@ -189,9 +190,9 @@ namespace Assets.Game.Guild
 
 		private void ClickDetailButton(string publicId)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(userProfilePrefab);
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.GetComponent<UserProfilePopup>().Setup(publicId);
+			GameObject profileObj = UnityEngine.Object.Instantiate(userProfilePrefab);
+			profileObj.transform.localScale = Vector3.one;
+			profileObj.GetComponent<UserProfilePopup>().Setup(publicId);
 		}
 
 		private void ChangeItemView()

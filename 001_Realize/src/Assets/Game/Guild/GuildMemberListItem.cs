@@ -3,6 +3,7 @@ using Assets.UI.Button;
 using Assets.UI.Dialog;
 using Assets.UI.Icon;
 using Assets.UI.MoveScene;
+using Realize.Api.Models.Enums;
 using Realize.Net.Master;
 using Realize.Net.Model;
 using Realize.UI.MainMenu.PlayerStatus;
@@ -110,13 +111,13 @@ namespace Assets.Game.Guild
 		{
 			this.tGuildMember = tGuildMember;
 			this.subMastarCount = subMastarCount;
-			UIButtonController instance = SingletonMonoBehaviour<UIButtonController>.Instance;
-			instance.SetupButton(mainButton, ClickDetailButton);
-			instance.SetupButton(masterChangeButton, ClickMasterChangeButton);
-			instance.SetupButton(appointmentButton, ClickAppointmentButton);
-			instance.SetupButton(releaseButton, ClickReleaseButton);
-			instance.SetupButton(expelButton, ClickExpelButton);
-			instance.SetupButton(detailButton, ClickDetailButton);
+			UIButtonController buttonCtrl = SingletonMonoBehaviour<UIButtonController>.Instance;
+			buttonCtrl.SetupButton(mainButton, ClickDetailButton);
+			buttonCtrl.SetupButton(masterChangeButton, ClickMasterChangeButton);
+			buttonCtrl.SetupButton(appointmentButton, ClickAppointmentButton);
+			buttonCtrl.SetupButton(releaseButton, ClickReleaseButton);
+			buttonCtrl.SetupButton(expelButton, ClickExpelButton);
+			buttonCtrl.SetupButton(detailButton, ClickDetailButton);
 			UpdateButtonActive();
 			TPublicInfo tPublicInfo = tGuildMember.TPublicInfo;
 			heroIcon.enabled = false;
@@ -225,11 +226,11 @@ namespace Assets.Game.Guild
 		{
 			switch (tGuildPotisionType.Value)
 			{
-			case 0:
+			case (int)GuildPositionType.None:
 				return "メンバー";
-			case 2:
+			case (int)GuildPositionType.SubMaster:
 				return "サブマスター";
-			case 1:
+			case (int)GuildPositionType.Master:
 				return "マスター";
 			default:
 				return "エラー";
@@ -252,21 +253,21 @@ namespace Assets.Game.Guild
 			// Short-circuiting matters here: the tGuild null test must come before tGuild.Id is
 			// read. All actions are hidden when no guild is loaded, the row is from another guild,
 			// the viewer is a plain member, the row is the viewer, or the row is the leader.
-			if (tGuild == null || tGuild.Id.Value != this.tGuildMember.TGuildId.Value || tGuildMember.GuildPositionType == 0 || SingletonMonoBehaviour<ApiUser>.Instance.GetPublicId() == this.tGuildMember.TPublicInfo.PublicId || this.tGuildMember.GuildPositionType == 1)
+			if (tGuild == null || tGuild.Id.Value != this.tGuildMember.TGuildId.Value || tGuildMember.GuildPositionType == (int)GuildPositionType.None || SingletonMonoBehaviour<ApiUser>.Instance.GetPublicId() == this.tGuildMember.TPublicInfo.PublicId || this.tGuildMember.GuildPositionType == (int)GuildPositionType.Master)
 			{
 				masterChangeButton.gameObject.SetActive(false);
 				appointmentButton.gameObject.SetActive(false);
 				expelButton.gameObject.SetActive(false);
 				releaseButton.gameObject.SetActive(false);
 			}
-			else if (tGuildMember.GuildPositionType == 2)
+			else if (tGuildMember.GuildPositionType == (int)GuildPositionType.SubMaster)
 			{
 				appointmentButton.gameObject.SetActive(false);
 				masterChangeButton.gameObject.SetActive(false);
 				releaseButton.gameObject.SetActive(false);
 				expelButton.gameObject.SetActive(false);
 			}
-			else if (this.tGuildMember.GuildPositionType == 2)
+			else if (this.tGuildMember.GuildPositionType == (int)GuildPositionType.SubMaster)
 			{
 				appointmentButton.gameObject.SetActive(false);
 				expelButton.gameObject.SetActive(true);
@@ -278,7 +279,7 @@ namespace Assets.Game.Guild
 				masterChangeButton.gameObject.SetActive(false);
 				releaseButton.gameObject.SetActive(false);
 				// A row with an unknown position code gets no actions.
-				if (this.tGuildMember.GuildPositionType == 0)
+				if (this.tGuildMember.GuildPositionType == (int)GuildPositionType.None)
 				{
 					CheckSubMastarMaxNum(subMastarCount);
 					expelButton.gameObject.SetActive(true);
@@ -291,14 +292,14 @@ namespace Assets.Game.Guild
 		}
 
 		/// <summary>
-		/// The cap is the Param of the game parameter with type 73. With Param 3, a count of 3
+		/// The cap is the Param of the game parameter GuildSubMasterNum (type 73). With Param 3, a count of 3
 		/// deputies hides the button and a count of 2 shows it. The count is the one taken when the
 		/// list was built.
 		/// </summary>
 		private void CheckSubMastarMaxNum(int subMastarCount)
 		{
 			List<MGameParameters> list = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MGameParameters>();
-			MGameParameters mGameParameters = list.Find((MGameParameters x) => x.GameParameterType == 73);
+			MGameParameters mGameParameters = list.Find((MGameParameters x) => x.GameParameterType == (int)GameParameterType.GuildSubMasterNum);
 			if (subMastarCount >= mGameParameters.Param)
 			{
 				appointmentButton.gameObject.SetActive(false);
@@ -328,8 +329,8 @@ namespace Assets.Game.Guild
 			// shows 20 and 55 minutes shows "60分前".
 			if (timeSpan.Minutes > 10)
 			{
-				int num = Mathf.RoundToInt((float)timeSpan.Minutes / 10f) * 10;
-				return num + "分前";
+				int minutes = Mathf.RoundToInt((float)timeSpan.Minutes / 10f) * 10;
+				return minutes + "分前";
 			}
 			return "ログイン中";
 		}

@@ -61,11 +61,11 @@ namespace Assets.Game.Guild
         private void ClickMakeButton()
         {
             //ギルドの作成を可能とするアリーナランクを取得
-            int getNum = Mathf.FloorToInt(SingletonMonoBehaviour<MasterDataCache>.Instance.GetMGameParameterValue(GameParameterType.GuildCreateArenaRank));
+            int requiredRank = Mathf.FloorToInt(SingletonMonoBehaviour<MasterDataCache>.Instance.GetMGameParameterValue(GameParameterType.GuildCreateArenaRank));
             //自身のアリーナランク
-            int getRank = SingletonMonoBehaviour<ApiUser>.Instance.GetRank().GetValueOrDefault();
+            int ownRank = SingletonMonoBehaviour<ApiUser>.Instance.GetRank().GetValueOrDefault();
 
-            if (getRank >= getNum)
+            if (ownRank >= requiredRank)
             {
                 GameObject obj = Instantiate(guildMakePopup);
                 obj.GetComponent<GuildMakePopup>().Setup();

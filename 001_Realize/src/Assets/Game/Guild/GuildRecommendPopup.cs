@@ -51,7 +51,7 @@ namespace Assets.Game.Guild
             var guildMissionId = (int)SingletonMonoBehaviour<MasterDataCache>.Instance.GetMGameParameterValue(GameParameterType.HomeGuildBadgeMissionId);
             subText.text = MSG_MISSION_CLEAR;
             //ミッションが１件でもあったら処理対象
-            if (guildMissionId > (int)0)
+            if (guildMissionId > 0)
             {
                 // Both mission lists must be non-null. A null MMissionId counts as 0, which never
                 // matches the positive guildMissionId.

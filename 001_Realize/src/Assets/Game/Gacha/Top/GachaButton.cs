@@ -1,3 +1,4 @@
+using Realize.Api.Models.Enums;
 using Realize.Models;
 using Realize.Net.Master;
 using UnityEngine;
@@ -22,13 +23,13 @@ namespace Assets.Game.Gacha.Top {
         public void SetGachaData(MGachas mGacha, int nowStep = 0, int maxStep = 0) {
             // Total draw count, clamped to at least 1 so the sprite lookups never get zero or a
             // negative count; e.g. 0 + 0 gives 1.
-            int totalDrawMsecond = mGacha.FixedTurn + mGacha.FixedBorderCount;
-            if(totalDrawMsecond <= 0) totalDrawMsecond = 1;
+            int drawCount = mGacha.FixedTurn + mGacha.FixedBorderCount;
+            if(drawCount <= 0) drawCount = 1;
 
             //StepUp
             if(nowStep != 0 && maxStep != 0) {
                 uiGachaButtonIcon.SetStepButtonSprite(btnImg, nowStep, maxStep);
-                uiGachaButtonIcon.SetStepSummonSprite(summonImg, nowStep, maxStep, totalDrawMsecond);
+                uiGachaButtonIcon.SetStepSummonSprite(summonImg, nowStep, maxStep, drawCount);
                 if (hintText != null) hintText.gameObject.SetActive(false);
                 if(stepText != null) {
                     stepText.gameObject.SetActive(true);
@@ -37,8 +38,8 @@ namespace Assets.Game.Gacha.Top {
             }
             //Normal
             else {
-                uiGachaButtonIcon.SetNormalButtonSprite(btnImg, totalDrawMsecond);
-                uiGachaButtonIcon.SetNormalSummonSprite(summonImg, totalDrawMsecond);
+                uiGachaButtonIcon.SetNormalButtonSprite(btnImg, drawCount);
+                uiGachaButtonIcon.SetNormalSummonSprite(summonImg, drawCount);
 
                 if (stepText != null) stepText.gameObject.SetActive(false);
                 if (hintText != null) {
@@ -46,8 +47,8 @@ namespace Assets.Game.Gacha.Top {
                     hintText.text = mGacha.HintText;
                 }
             }
-            // Type 2 pays with a stack item; every other type shows the jewel icon.
-            bool isStackItem = (mGacha.GachaUsedItemType == 2);
+            // StackItem pays with a stack item; every other type shows the jewel icon.
+            bool isStackItem = (mGacha.GachaUsedItemType == (int)GachaUsedItemType.StackItem);
             stackItemIcon.gameObject.SetActive(isStackItem);
 
             jewelIcon.gameObject.SetActive(!isStackItem);

@@ -198,7 +198,7 @@ namespace Assets.Game.TreasureHunt.Top
 		{
 			// Bit i turns on entry i of the list in UpdateInfoActiveSelf, so these values and that
 			// list order must change together.
-			const int Stateful = 1 << 0;
+			const int Area = 1 << 0;
 			const int Spot = 1 << 1;
 			const int Party = 1 << 2;
 			const int Formation = 1 << 3;
@@ -208,7 +208,7 @@ namespace Assets.Game.TreasureHunt.Top
 
 			switch (next) {
 			case State.Area:
-				flg +=  Stateful;
+				flg +=  Area;
 				UpdateInfoActiveSelf(flg);
 				break;
 			case State.Spot:
@@ -244,9 +244,9 @@ namespace Assets.Game.TreasureHunt.Top
 		/// </summary>
 		void UpdateInfoActiveSelf(int flg)
 		{
-			// Order must match the bit constants: index 0 is bit Stateful, index 4 is bit Helper.
+			// Order must match the bit constants: index 0 is bit Area, index 4 is bit Helper.
 			List<GameObject> allInfo = new List<GameObject> () {
-				areaMan.gameObject,// Stateful
+				areaMan.gameObject,// Area
 				spotMan.gameObject,// Spot
 				partyMan.gameObject,// Party
 				formationMan.gameObject,// Formation
@@ -310,12 +310,12 @@ namespace Assets.Game.TreasureHunt.Top
 			// Integer division drops the leftover seconds, so 299 s counts as 4 minutes.
 			int remainingTime = GetRemainingTime(returnTime) / 60;
 			// GameparameterByTreasureHunt
-			float gameParameterJewel = MasterDataCache.Instance.GetMGameParameterValue (GameParameterType.TreasureHuntImmediateMinute);
-			float requireJewel = MasterDataCache.Instance.GetMGameParameterValue (GameParameterType.TreasureHuntImmediateJewelNum);
+			float blockMinutes = MasterDataCache.Instance.GetMGameParameterValue (GameParameterType.TreasureHuntImmediateMinute);
+			float jewelsPerBlock = MasterDataCache.Instance.GetMGameParameterValue (GameParameterType.TreasureHuntImmediateJewelNum);
 			// The cost per block is charged only for whole blocks, with a floor of one block's
 			// price. With 95 minutes, a block of 30 and a price of 10, this gives 3 × 10 = 30.
 			// With 10 minutes it gives max(10, 0) = 10.
-			int jewel = (int)Mathf.Max (requireJewel, ((int)(remainingTime / gameParameterJewel) * requireJewel));
+			int jewel = (int)Mathf.Max (jewelsPerBlock, ((int)(remainingTime / blockMinutes) * jewelsPerBlock));
 			return jewel;
 		}
 
@@ -441,8 +441,7 @@ namespace Assets.Game.TreasureHunt.Top
 			// お宝発見の場合はログに飛ばす
 			if (isSeach) {
 				// 次シーンにデータを渡す
-				int? temId = data.teamId;
-				dataMan.teamId = temId;
+				dataMan.teamId = data.teamId;
 				ChangeNextScene.Instance.ChangeNext("TreasureHuntLog", false, FADE_TYPE.Default, FADE_TYPE.Default);
 			} else {
 				// 部隊編成
@@ -568,13 +567,13 @@ namespace Assets.Game.TreasureHunt.Top
 
 		IEnumerator ExcuteTreasureHuntStart(int? spotId, int? teamNo, string publicId)
 		{
-			var startRespone = TreasureHuntApi.TreasureHuntExecStart(new TreasureHuntExecStartRequest() {
+			var api = TreasureHuntApi.TreasureHuntExecStart(new TreasureHuntExecStartRequest() {
 				MTreasureHuntAreaSpotId = spotId,
 				TeamNo = teamNo,
 				PublicId = publicId,
 			});
-			yield return startRespone.WaitForDone();
-			if (startRespone.IsError)
+			yield return api.WaitForDone();
+			if (api.IsError)
 			{
 				yield break;
 			}
@@ -638,9 +637,9 @@ namespace Assets.Game.TreasureHunt.Top
 		/// </summary>
 		void OnClickDisideFormation(object obj)
 		{
-			int index = (int)obj;
+			int teamNo = (int)obj;
 			List<int?> tHeroIds = formationMan.GetHeroIds;
-			StartCoroutine(ExcuteDisideFormation(index, tHeroIds));
+			StartCoroutine(ExcuteDisideFormation(teamNo, tHeroIds));
 		}
 
 
