@@ -71,7 +71,7 @@ namespace Realize.Battle
             }
         }
 
-        private void OnCancelActiveSkill(Model.Character arg0)
+        private void OnCancelActiveSkill(Model.Character character)
         {
             Stop();
         }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Game.Common;
 using Assets.Game.Mission;
+using Realize.Api.Models.Enums;
 using Realize.Effect;
 using Realize.Net.Master;
 using Realize.Net.Model;
@@ -247,9 +248,9 @@ namespace Realize.Scenario {
 		public IEnumerator RewardWindowView( int itemId, int itemCount, WindowController skipWindow = null ) {
 			var itemData = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MItems>( itemId );
 			if( itemData != null ) {
-				// Item type 1 shows the hero-get animation. All other types show the reward
+				// A hero item shows the hero-get animation. All other types show the reward
 				// window.
-				if( itemData.ItemType == 1 ) {
+				if( itemData.ItemType == (int)ItemType.Hero ) {
 					HeroGetSpine heroGetSpineprefab = SingletonMonoBehaviour<ScenarioResourceCommon>.Instance.heroGetSpine;
 					if( heroGetSpineprefab == null ) {
 						// With no prefab, the reward is skipped and nothing waits.

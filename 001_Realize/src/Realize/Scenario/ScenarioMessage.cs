@@ -70,9 +70,9 @@ namespace Realize.Scenario {
 
 			// 個別ウィンドウの移動
 			for( float j = Time.deltaTime; j <= settings.balloonMoveSeconds; j += Time.deltaTime ){
-				float tradian = ( j / settings.balloonMoveSeconds );
+				float progress = ( j / settings.balloonMoveSeconds );
 				// Ease-in-out on half a cosine: 0 at the start, 0.5 midway, 1 at the end.
-				float tcurve  = ( tradian > 0f ) ? ( 1f - Mathf.Cos( tradian * Mathf.PI ) ) / 2f : 0f;
+				float tcurve  = ( progress > 0f ) ? ( 1f - Mathf.Cos( progress * Mathf.PI ) ) / 2f : 0f;
 
 				SetWindowPosition( tcurve, defPositionList );
 
@@ -171,9 +171,9 @@ namespace Realize.Scenario {
 			foreach( var value in messageSetList ){
 				// While the backlog is being read, every balloon keeps the normal color. Otherwise
 				// only the current one does.
-				Boolean flag = isLogReading || value == currentMessageSet;
+				Boolean isCurrentColor = isLogReading || value == currentMessageSet;
 
-				value.SetIsCurrentColor( flag );
+				value.SetIsCurrentColor( isCurrentColor );
 				value.SwitchVisibleNextIcon( !isLogReading );
 			}
 		}

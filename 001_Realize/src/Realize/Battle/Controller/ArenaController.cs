@@ -183,16 +183,16 @@ namespace Realize.Battle.Controller
       }
     }
 
-    void BattlePreparingCall(int tm)
+    void BattlePreparingCall(int count)
     {
       // Zero or less shows the go sign instead of a number.
-      if (tm > 0)
-        MessageShow.Instance.TimeCount(tm);
+      if (count > 0)
+        MessageShow.Instance.TimeCount(count);
       else
         MessageShow.Instance.GoSign();
 
       if (announcer != null)
-        announcer.BattlePreparingCall(tm);
+        announcer.BattlePreparingCall(count);
     }
 
     /// <summary>

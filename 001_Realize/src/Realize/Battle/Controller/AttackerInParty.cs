@@ -1,3 +1,4 @@
+using Realize.Api.Models.Enums;
 using Realize.Battle.Monitors;
 
 namespace Realize.Battle.Controller
@@ -33,7 +34,7 @@ namespace Realize.Battle.Controller
             }
             // Counts heroes whose MRoleId is 1 (Attacker). With CertainCount 2, two or more such allies clear
             // it, and a CertainCount of 0 always clears.
-            if (mHerosInBattle.FindAll(c => c.MRoleId == 1).Count >= deteal.CertainCount)
+            if (mHerosInBattle.FindAll(c => c.MRoleId == (int)RoleType.Attacker).Count >= deteal.CertainCount)
                 clearFlag = true;
         }
     }

@@ -60,8 +60,8 @@ namespace Realize.Battle.Controller
         t.localScale = Vector3.one;
 
         var unit = t.GetComponent<CharacterParameterHudUi>();
-        var utrs = t.GetComponent<RectTransform>();
-        return new HudControl(type, unit, this.screenOffset, utrs);
+        var unitTransform = t.GetComponent<RectTransform>();
+        return new HudControl(type, unit, this.screenOffset, unitTransform);
       }
     }
 
@@ -91,7 +91,7 @@ namespace Realize.Battle.Controller
     /// Debug label: "&lt;null&gt;", the view object plus id, or the master id plus id when there is
     /// no view.
     /// </summary>
-    static string chrs(Character character)
+    static string DebugLabel(Character character)
     {
       if (character == null)
         return "<null>";
@@ -320,12 +320,12 @@ namespace Realize.Battle.Controller
       public Character targetChar;
       public UnitType unitType;
 
-      internal HudControl(UnitType type, CharacterParameterHudUi unit, Vector2 screenOffset, RectTransform utrs)
+      internal HudControl(UnitType type, CharacterParameterHudUi unit, Vector2 screenOffset, RectTransform unitTransform)
       {
         this.unitType = type;
         this.hudUnit = unit;
         this.offset = screenOffset;
-        this.unitTransform = utrs;
+        this.unitTransform = unitTransform;
         // A no-op on a fresh instance, since active already starts false.
         this.Activate(false);
       }
@@ -346,7 +346,7 @@ namespace Realize.Battle.Controller
       internal void Update(RectTransform parentCanvas)
       {
         // 対象の座標の位置からスクリーン上での位置を算出
-        var hud_active =
+        var isTargetVisible =
           this.targetChar != null &&
           this.targetChar.view != null &&
           this.targetChar.view.willRendered &&
@@ -354,7 +354,7 @@ namespace Realize.Battle.Controller
 
         // Shown only while bound and while the target's view is rendered and visible. The position
         // is the head's screen point plus the per-side offset.
-        bool shouldBeShow = this.active && hud_active;
+        bool shouldBeShow = this.active && isTargetVisible;
 
         Show(shouldBeShow);
 

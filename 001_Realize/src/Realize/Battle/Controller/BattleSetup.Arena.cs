@@ -668,8 +668,7 @@ namespace Realize.Battle.Controller
 
         void UpdateLoadingProgress(float progress, float scale = 1f)
         {
-            float now = progress * scale;
-            currentProgress += now;
+            currentProgress += progress * scale;
             // Capped at 0.99 so the full value is only ever sent by EndLoadingProgress at game
             // start.
             currentProgress = Mathf.Min(currentProgress, 0.99f);

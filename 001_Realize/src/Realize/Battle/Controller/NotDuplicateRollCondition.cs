@@ -18,28 +18,28 @@ namespace Realize.Battle.Controller
             SetConditionData(deteal);
             clearFlag = true;
             //マスターデータから味方キャラクターのロール、スタイルIDを格納
-            var mfe = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MHeroes>();
-            var mList = new List<MHeroes>();
+            var heroes = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MHeroes>();
+            var partyHeroes = new List<MHeroes>();
 
 
             for (int i = 0; i < game.GetAllyTeamMember().Count; i++)
             {
                 // First throws if an ally's MasterId has no MHeroes entry.
-                mList.Add(mfe.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
+                partyHeroes.Add(heroes.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
             }
 
             #region
 
             //二つ以上ロールがかさならないかを確認
-            for (int i = 0; i < mList.Count; i++)
+            for (int i = 0; i < partyHeroes.Count; i++)
             {
                 // Checking each pair once with j starting after i compares every two allies
                 // without comparing one with itself.
-                for (int j = i + 1; j < mList.Count; j++)
+                for (int j = i + 1; j < partyHeroes.Count; j++)
                 {
                     // Any one matching pair is enough to fail; party changes after Init are not
                     // rechecked.
-                    if (mList[i].MRoleId == mList[j].MRoleId)
+                    if (partyHeroes[i].MRoleId == partyHeroes[j].MRoleId)
                     {
                         failFlag = true;
 

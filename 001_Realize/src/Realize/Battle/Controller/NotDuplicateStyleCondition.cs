@@ -17,26 +17,26 @@ namespace Realize.Battle.Controller
             game = SingletonMonoBehaviour<LocalBattle>.Instance;
             SetConditionData(deteal);
             clearFlag = true;
-            var mfe = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MHeroes>();
-            var mList = new List<MHeroes>();
+            var heroes = SingletonMonoBehaviour<MasterDataCache>.Instance.Get<MHeroes>();
+            var partyHeroes = new List<MHeroes>();
 
 
             for (int i = 0; i < game.GetAllyTeamMember().Count; i++)
             {
                 // Each ally is looked up in MHeroes by its view's local master ID; First throws
                 // when none matches.
-                mList.Add(mfe.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
+                partyHeroes.Add(heroes.First(h => h.Id == game.GetAllyTeamMember()[i].view.localParam.MasterId));
             }
 
             #region
             //スタイルがかぶっていないかを確認
-            for (int i = 0; i < mList.Count; i++)
+            for (int i = 0; i < partyHeroes.Count; i++)
             {
                 // Starting j after i checks every unordered pair once.
-                for (int j = i + 1; j < mList.Count; j++)
+                for (int j = i + 1; j < partyHeroes.Count; j++)
                 {
                     // A party of zero or one member can never fail here.
-                    if (mList[i].MStyleId == mList[j].MStyleId)
+                    if (partyHeroes[i].MStyleId == partyHeroes[j].MStyleId)
                     {
                         failFlag = true;
 

@@ -128,10 +128,9 @@ namespace Realize.Battle.Controller
 		private void EmitKillingHealMagicEffect(Character attacker, Character corpse, float healingPoint)
 		{
 			var eff = BattleEffectPool.Emit(BattleEffectType.KillingHealMagicPoint, attacker.view.transform.position);
-			var type = HealWork.Type.MagicPoint;
 			// The MP feedback effect passes enableHeal false, so it only plays visuals on the
 			// healed member and creates no new work.
-			InitEffect(type, eff, attacker, attacker, false);
+			InitEffect(HealWork.Type.MagicPoint, eff, attacker, attacker, false);
 		}
 
 		public void SetupEffectMp(Character corpse, BattleEffect eff)

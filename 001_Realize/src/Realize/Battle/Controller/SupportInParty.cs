@@ -1,3 +1,4 @@
+using Realize.Api.Models.Enums;
 using Realize.Battle.Model;
 using Realize.Net.Master;
 using System.Collections.Generic;
@@ -27,7 +28,7 @@ namespace Realize.Battle.Controller
             }
             // Counts allies whose role id is 2 (Support), so a CertainCount of 2 needs two such allies. This
             // is checked once, at Init.
-            if (parties.FindAll(c => c.MRoleId == 2).Count >= deteal.CertainCount)
+            if (parties.FindAll(c => c.MRoleId == (int)RoleType.Support).Count >= deteal.CertainCount)
             {
                 clearFlag = true;
             }

@@ -1,3 +1,4 @@
+using Realize.Api.Models.Enums;
 using Realize.Battle.Model;
 using Realize.Net.Master;
 using System.Collections.Generic;
@@ -27,7 +28,7 @@ namespace Realize.Battle.Controller
             }
             // Counts allies whose role id is 3, so a CertainCount of 2 needs two such allies. This
             // is checked once, at Init.
-            if (parties.FindAll(c => c.MRoleId == 3).Count >= deteal.CertainCount)
+            if (parties.FindAll(c => c.MRoleId == (int)RoleType.Tank).Count >= deteal.CertainCount)
             {
                 clearFlag = true;
             }

@@ -24,7 +24,7 @@ namespace Realize.Battle.Model
 		public bool IsActiveSkill_1;
 		public bool IsActiveSkill_2;
 		public bool IsActiveSkill_3;
-		public SkillAttackData[] heroSkills = new SkillAttackData[3];
+		public SkillAttackData[] heroSkills = new SkillAttackData[ActiveSkill.HeroSkillNum];
 		public List<PassiveSkillData> SelfPassives;
 		public CharacterSpecialFunctions specialFunctions;
 

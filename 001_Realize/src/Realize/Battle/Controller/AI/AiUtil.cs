@@ -27,13 +27,13 @@ namespace Realize.Battle.Controller.AI {
 		/// list means candidates 0, 1 and 2.
 		/// </summary>
 		internal static int GetSkillIndex (View.Character self, int[] skillIndices = null) {
-			int[] skillIndices_ = skillIndices != null && skillIndices.Length > 0
+			int[] usableIndices = skillIndices != null && skillIndices.Length > 0
 				? System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(skillIndices, i => CanSkillInvoke(self, i)))
-				: (System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 3), i => CanSkillInvoke(self, i))));
-			if (skillIndices_ != null && skillIndices_.Length > 0) {
+				: (System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, ActiveSkill.HeroSkillNum), i => CanSkillInvoke(self, i))));
+			if (usableIndices != null && usableIndices.Length > 0) {
 				// Random.Range with int bounds excludes the max, so with 3 usable indices it picks
 				// 0, 1 or 2.
-				return skillIndices_[UnityEngine.Random.Range(0, skillIndices_.Length)];
+				return usableIndices[UnityEngine.Random.Range(0, usableIndices.Length)];
 			}
 			return -1;
 		}
@@ -78,9 +78,7 @@ namespace Realize.Battle.Controller.AI {
 		/// The position argument is not used; the search is around the model of self.
 		/// </summary>
 		internal static View.Character SearchEnemy (UnityEngine.Vector3 position, float range, View.Character self) {
-			float radius = range;
-			Character enemy = null;
-			enemy = FindUtil.FindNearEnemy(SingletonMonoBehaviour<LocalBattle>.Instance.model, self.model, radius);
+			Character enemy = FindUtil.FindNearEnemy(SingletonMonoBehaviour<LocalBattle>.Instance.model, self.model, range);
 			return enemy == null ? null : enemy.view;
 		}
 
