@@ -202,7 +202,7 @@ public class BenchSpreadSheetReporter {
 
         // Port 587 with EnableSsl upgrades the connection through STARTTLS.
         client.Port = BenchMailSetting.port;
-        client.Credentials = new NetworkCredential(gmailAcount, "<SMTP_PASSWORD>") as ICredentialsByHost;
+        client.Credentials = new NetworkCredential(gmailAcount, "<SMTP_PASSWORD>");
         client.EnableSsl = true;
         // The callback is set process-wide. It accepts a certificate only when there are no policy
         // errors.

@@ -297,8 +297,7 @@ public class EasySQLiteManager : MonoBehaviour {
     public bool ExistTable<T>() where T : new() {
         string check = "Select count(*) AS mycount From sqlite_master WHERE type='table' AND name='" + typeof(T).Name + "'";
         List<MyCount> count = Select<MyCount>(check);
-        bool isExist = count[0].mycount == 1 ? true : false;
-        return isExist;
+        return count[0].mycount == 1;
     }
 
     public List<int> ExecuteSelectInt(string query)
@@ -339,8 +338,8 @@ public class EasySQLiteManager : MonoBehaviour {
 
         while (sqlite3_step(stmHandle) == SQLITE_ROW)
         {
-            string intValue = Marshal.PtrToStringAnsi(sqlite3_column_text(stmHandle, 0)); ;
-            result.Add(intValue);
+            string stringValue = Marshal.PtrToStringAnsi(sqlite3_column_text(stmHandle, 0)); ;
+            result.Add(stringValue);
         }
 
         Finalize(stmHandle);

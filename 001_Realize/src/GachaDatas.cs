@@ -379,9 +379,9 @@ public class GachaDatas : SingletonMonoBehaviour<GachaDatas>
 
     public void UpdateBoxGachaGroup()
     {
-        List<MGachaGroups> limitedGachaList = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.Normal);
+        List<MGachaGroups> normalGachaGroups = gachaGroupList.FindAll((MGachaGroups data) => data.GachaType == (int)Realize.Api.Models.Enums.GachaType.Normal);
         List<int> deleteGroupIdList = new List<int>();
-        foreach (var mGachaGroup in limitedGachaList)
+        foreach (var mGachaGroup in normalGachaGroups)
         {
             MGachas mGacha = gachaList.Find(data => data.MGachaGroupId == mGachaGroup.Id && data.MGachaBoxRewardGroupId > 0);
             if (mGacha == null)

@@ -158,7 +158,7 @@ public class GachaGacha : SingletonMonoBehaviour<GachaGacha>
 	/// Tutorial draw: a single reward, no type filter, and no AfterTStackItem or mana jewel
 	/// handling.
 	/// </summary>
-	public void TutorialGacha(ApiRequest<GachaTutorialFixingResponse> gachaExecResponse) 
+	public void TutorialGacha(ApiRequest<GachaTutorialFixingResponse> tutorialResponse) 
 	{
 		List<TAccessory> accessories = new List<TAccessory>();
 		List<TWeapon> weapons = new List<TWeapon>();
@@ -169,7 +169,7 @@ public class GachaGacha : SingletonMonoBehaviour<GachaGacha>
 		GachaResultData gachaResultData = SingletonMonoBehaviour<GachaGetSceneCtrl>.Instance.gachaResultData;
 		gachaResultData.Refresh ();
 
-		DistributeResult reward = gachaExecResponse.response.Reward;
+		DistributeResult reward = tutorialResponse.response.Reward;
 		AcceResult(accessories,reward, gachaResultData);
 		WeaponResult(weapons, reward, gachaResultData);
 		HeroResult(heroes, reward, gachaResultData);

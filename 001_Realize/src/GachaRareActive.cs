@@ -73,7 +73,7 @@ public class GachaRareActive : MonoBehaviour {
 			GameObject.Destroy (child.gameObject);
 		}
 
-		GameObject spine = (GameObject)GameObject.Instantiate (heroSpinePrefab);
+		GameObject spine = GameObject.Instantiate (heroSpinePrefab);
 		spine.transform.SetParent (spineRoot.transform);
 		spine.transform.localScale = Vector3.one;
 		spine.transform.localPosition = new Vector3(0, 110, 0);
@@ -94,7 +94,7 @@ public class GachaRareActive : MonoBehaviour {
 			GameObject.Destroy (child.gameObject);
 		}
 
-		GameObject spine = (GameObject)GameObject.Instantiate (heroSpinePrefab);
+		GameObject spine = GameObject.Instantiate (heroSpinePrefab);
 		// Kept under loadingParent at zero scale so it stays hidden while loading. It moves into
 		// spineRoot only in the callback, so the clearing above does not reach a spine still
 		// loading.

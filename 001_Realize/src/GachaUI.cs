@@ -478,7 +478,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
         this.ChangeNowButton(emissionType);
     }
 
-    private void ChangeNowButton(int gachaType)
+    private void ChangeNowButton(int emissionType)
     {
         // Hide every pull button and info panel first, so only the branch below turns its own
         // controls back on.
@@ -524,7 +524,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
         {
             // First throws if nowGachaTypeses has no entry for this emission type. Every type in
             // use needs an entry.
-            var gacha = nowGachaTypeses.First(p => (int)p.emissionItemType == gachaType).normalGachaButton;
+            var gacha = nowGachaTypeses.First(p => (int)p.emissionItemType == emissionType).normalGachaButton;
             gacha.SetActive(true);
             gacha.SetGachaData(nowSingleGacha, 0, 0);
         }
@@ -532,7 +532,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
         MGachas nowTenGacha = gachaDatas.NowTenGacha();
         if (nowTenGacha != null)
         {
-            var gacha = nowGachaTypeses.First(p => (int)p.emissionItemType == gachaType).tenGachaButton;
+            var gacha = nowGachaTypeses.First(p => (int)p.emissionItemType == emissionType).tenGachaButton;
             gacha.SetActive(true);
             gacha.SetGachaData(nowTenGacha, 0, 0);
         }
@@ -820,7 +820,7 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
     {
         // With one argument, paid stays an all-default GachaRate. Only the normal fields go into
         // the query below.
-        GachaRateJson jsonStr = null;
+        GachaRateJson rate = null;
 
         if (gachaDatas.isNormalGacha)
         {
@@ -828,27 +828,27 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
             // (see GachaRateJson).
             if (gachaDatas.NowTenGacha() != null)
             {
-                jsonStr = new GachaRateJson(gachaDatas.NowTenGacha());
+                rate = new GachaRateJson(gachaDatas.NowTenGacha());
             }
             else
             {
-                jsonStr = new GachaRateJson(gachaDatas.NowSingleGacha());
+                rate = new GachaRateJson(gachaDatas.NowSingleGacha());
             }
         }
         else if (gachaDatas.isBoxGacha)
         {
-            jsonStr = new GachaRateJson(gachaDatas.NowBoxGacha());
+            rate = new GachaRateJson(gachaDatas.NowBoxGacha());
         }
         else if (gachaDatas.isStepUpGacha)
         {
-            jsonStr = new GachaRateJson(gachaDatas.NowStepupGacha());
+            rate = new GachaRateJson(gachaDatas.NowStepupGacha());
         }
         else if (gachaDatas.isLimitedGacha)
         {
-            jsonStr = new GachaRateJson(gachaDatas.NowLimitedGacha());
+            rate = new GachaRateJson(gachaDatas.NowLimitedGacha());
         }
 
-        if (jsonStr == null) return;
+        if (rate == null) return;
 
         int mGachaTypeId = 0;
         if (gachaDatas.isStepUpGacha)
@@ -866,9 +866,9 @@ public class GachaUI : SingletonMonoBehaviour<GachaUI>
 
 
         var baseAppendParam = string.Format("?normal_id={0}&normal_ft={1}&normal_fbc={2}&gacha_type={3}&version={4}",
-            jsonStr.normal.id,
-            jsonStr.normal.fixedTurn,
-            jsonStr.normal.fixedBorderCount,
+            rate.normal.id,
+            rate.normal.fixedTurn,
+            rate.normal.fixedBorderCount,
             mGachaTypeId,
             ApiClient.Instance.GetVersion());
 

@@ -25,8 +25,7 @@ public class LoadMaskModelExample : MonoBehaviour
 		var facialLoader = new ABMaskModelLoader();
 
 		// Masks are loaded by the character's own asset name.
-		var rr = facialLoader.LoadAllMask(characterAssetName);
-		yield return rr;
+		yield return facialLoader.LoadAllMask(characterAssetName);
 		
 		Debug.Assert(facialLoader.isDone);
 		// Masks are parented to the character's facial base bone, so the character must load

@@ -10,7 +10,7 @@ public class MaskObjMove : MonoBehaviour
 	private float time;
 	private float timeRange = 2;
 
-	private int[] randtemp = {-1, -1};
+	private int[] recentPicks = {-1, -1};
 
 	void Start()
 	{
@@ -42,14 +42,14 @@ public class MaskObjMove : MonoBehaviour
 	{
 		var target = Random.Range (0, posList.Count);
 
-		// randtemp holds the last two picks, starting at -1, so each pick avoids both. With four
+		// recentPicks holds the last two picks, starting at -1, so each pick avoids both. With four
 		// corners, two choices remain.
-		while (randtemp[0] == target || randtemp[1] == target) {
+		while (recentPicks[0] == target || recentPicks[1] == target) {
 			target = Random.Range (0, posList.Count);
 		}
 
-		randtemp [0] = randtemp [1];
-		randtemp [1] = target;
+		recentPicks [0] = recentPicks [1];
+		recentPicks [1] = target;
 
 		return posList[target];
 	}

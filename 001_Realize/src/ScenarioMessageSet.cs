@@ -118,14 +118,13 @@ public class ScenarioMessageSet : MonoBehaviour {
 
 	// 透明度の機能の都合上わざわざ設定し直す
 	public void SetSinCurveAlpha( float num, float max ){
-		float radian = num / max;
+		float progress = num / max;
 		float alpha;
 		
-		if( radian > 0 ){
+		if( progress > 0 ){
 			// Quarter sine ease-out: at half of max, alpha is about 0.71. Progress of zero or less
 			// gives 0.
-			float calcNum = Mathf.Sin( radian * Mathf.PI * 0.5f );
-			alpha = calcNum;
+			alpha = Mathf.Sin( progress * Mathf.PI * 0.5f );
 		}
 		else {
 			alpha = 0f;

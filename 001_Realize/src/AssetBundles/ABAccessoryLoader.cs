@@ -41,12 +41,12 @@ namespace AssetBundles
 		public IEnumerator Load(string[] assetNames)
 		{
 			// assetNames[] は prefab name
-			System.Func<string, string> csn = AssetNameRules.PrefabricateName; // C# コンパイラ 5.0 整合
+			System.Func<string, string> toPrefabName = AssetNameRules.PrefabricateName; // C# コンパイラ 5.0 整合
 			
 			// Every request starts before any is awaited, so the loads run together.
 			var reqs =
 				assetNames
-					.Select(csn)
+					.Select(toPrefabName)
 					.Select(an => LoadAndInstantiateAsset(an, new Vector3(30000.0f, 30000.0f, 0), new Quaternion()))// instantiate before application loading
 					.ToArray();
 			

@@ -122,10 +122,10 @@ namespace AssetBundles {
 		}
 
 		public override string ToString() {
-			bool bondp = baseOperation != null ? baseOperation.IsDone() : false;
-			string bondm = baseOperation != null ? baseOperation.ErrorMessage() : "<null>";
-			bool notn = baseOperation != null;
-			return string.Format("ABOperationLoadAsset {0} {1}/{2}/{3} /err:{4}", assetPath, notn, finalized, bondp, bondm);
+			bool baseDone = baseOperation != null ? baseOperation.IsDone() : false;
+			string baseError = baseOperation != null ? baseOperation.ErrorMessage() : "<null>";
+			bool hasBaseOperation = baseOperation != null;
+			return string.Format("ABOperationLoadAsset {0} {1}/{2}/{3} /err:{4}", assetPath, hasBaseOperation, finalized, baseDone, baseError);
 		}
 		public override string GetAssetName() {
 			return Path.GetFileName(assetPath);

@@ -19,7 +19,7 @@ namespace JaltaVan
             // Destroy takes effect at frame end, so the old object's position can still be
             // read for the spawn point below.
             Destroy(thisTimeline.AffectedObject.gameObject);
-            GameObject c = (GameObject)Object.Instantiate(changeUi, thisTimeline.AffectedObject.position, Quaternion.identity);
+            GameObject c = Object.Instantiate(changeUi, thisTimeline.AffectedObject.position, Quaternion.identity);
             thisTimeline.AffectedObject = c.transform;
             thisTimeline.AffectedObject.SetParent(transform);
         }

@@ -57,10 +57,10 @@ namespace JaltaVan
 
             // The current idle clip is kept only when the controller is an override; otherwise
             // animClip keeps its earlier value.
-            var orga = animCtrlBuf as AnimatorOverrideController;
-            if (orga != null)
+            var overrideController = animCtrlBuf as AnimatorOverrideController;
+            if (overrideController != null)
             {
-                animClip = orga["stub_idle"];
+                animClip = overrideController["stub_idle"];
             }
             InsertClip("win");
             if (choiceClip != null)

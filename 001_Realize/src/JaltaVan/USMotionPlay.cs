@@ -68,10 +68,10 @@ namespace JaltaVan
                 animCtrl = animator.runtimeAnimatorController;
                 choiceClip = null;
 
-                var orga = animator.runtimeAnimatorController as AnimatorOverrideController;
-                if (orga != null)
+                var overrideController = animator.runtimeAnimatorController as AnimatorOverrideController;
+                if (overrideController != null)
                 {
-                    animClip = orga["stub_idle"];
+                    animClip = overrideController["stub_idle"];
                 }
                 // On a boss timeline, Win and Lose both fall back to the stub_start clip. Only a
                 // non-boss win sets isWin, which later ties the Loop flag to endMotion.
