@@ -7,8 +7,8 @@ namespace Realize.Calculators
             // The discount is capped at 99 percent. E.g. 50 AP with a sum of 20 gives 40, with
             // fractions dropped.
             campaignEffectValueSum = campaignEffectValueSum < 99 ? campaignEffectValueSum : 99;
-            var cExp = (int)((double)consumedAP * (100 - campaignEffectValueSum) / 100.0);
-            return cExp >= 0 ? cExp : 0;
+            var campaignConsumedAP = (int)((double)consumedAP * (100 - campaignEffectValueSum) / 100.0);
+            return campaignConsumedAP >= 0 ? campaignConsumedAP : 0;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Realize.Calculators
             // 1000 missing exp, rate 2, campaign 30 gives 2000 * 70 / 100 = 1400.
             return
                 (long)(
-                    (double)((this.GetNecessaryExp(
+                    ((this.GetNecessaryExp(
                             new WeaponNecessaryExpParameter { MaxLv = para.MaxLv, MWeaponExpCurve = para.MWeaponExpCurve, MWeaponMaxExp = para.MWeaponMaxExp, NowLv = para.NowLv + para.LvUpNum }) - para.NowExp)
                     *
                       para.GameParameterWeaponExpToInGameMoney)

@@ -67,8 +67,7 @@ namespace SmtpReceiver
             bool tls = false;
             var r = new StreamReader(s, Encoding.ASCII);
             ReceivedMail mail = null;
-            Action<string> say = null;
-            say = line => { var b = Encoding.ASCII.GetBytes(line + "\r\n"); s.Write(b, 0, b.Length); s.Flush(); };
+            Action<string> say = line => { var b = Encoding.ASCII.GetBytes(line + "\r\n"); s.Write(b, 0, b.Length); s.Flush(); };
             say("220 localhost ESMTP receiver");
             string cmd;
             while ((cmd = r.ReadLine()) != null)

@@ -172,6 +172,8 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
+        /// <summary>The viewport rectangle (the menu character's camera sets it).</summary>
+        public Rect rect { get; set; }
         /// <summary>A plain pinhole projection onto a Screen-sized view (z is the distance along the view axis).</summary>
         public Vector3 WorldToScreenPoint(Vector3 p)
         {

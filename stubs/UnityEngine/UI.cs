@@ -161,7 +161,3 @@ namespace UnityEngine.UI
 
     public partial class Mask : UIBehaviour { }
 }
-
-namespace UnityEngine
-{
-}
