@@ -44,7 +44,7 @@ namespace Realize.Start
         IEnumerator Start()
         {
             var changer = ChangeNextScene.Instance;
-            yield return new WaitUntil(() => changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene");
+            yield return new WaitUntil(() => MainMenu.IsSetUp);
             var api = ArenaApi.ArenaBattleInit(new ArenaBattleInitRequest { BattleId = battleId });
             yield return api.WaitForDone();
             var info = api.response;

@@ -12,6 +12,16 @@ namespace Realize.Start
     /// </summary>
     public static class MainMenu
     {
+        /// <summary>The main menu after login is set up (the starts that follow it wait for this).</summary>
+        public static bool IsSetUp
+        {
+            get
+            {
+                var changer = ChangeNextScene.Instance;
+                return changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene";
+            }
+        }
+
         public static void Open(string scene)
         {
             int id = Array.IndexOf(UnityEngine.Object.FindObjectOfType<MainMenuControler>().sceneNames, scene);

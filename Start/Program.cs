@@ -87,7 +87,7 @@ namespace Realize.Start
                     form.transform.Find("Button").GetComponent<Assets.UI.Button.UIButton>().OnPointerClick(null);
                 }
                 // After login, once the main menu is set up: the start asked for.
-                if (!menuDone && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
+                if (!menuDone && MainMenu.IsSetUp)
                 {
                     menuDone = true;
                     if (then != null) MainMenu.Open(then);

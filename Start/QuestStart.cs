@@ -33,8 +33,7 @@ namespace Realize.Start
 
         void Update()
         {
-            var changer = ChangeNextScene.Instance;
-            if (!started && changer.IsSetupEnd && !changer.IsChanging && changer.CurrentSceneName == "MyroomScene")
+            if (!started && MainMenu.IsSetUp)
             {
                 started = true;
                 StartCoroutine(Run());
