@@ -185,7 +185,7 @@ public class BenchSpreadSheetReporter {
 
     static void SendEMail(string sendTo, string subject, string attachJSON) {
         Debug.Log("BenchSpreadSheetReporter.SendEMail start");
-        var gmailAcount = "bench-report@mail.example";
+        var gmailAcount = BenchMailSetting.account;
         var smtpSrv = BenchMailSetting.host;
         var mailBody = "Realize Bench Report\n";
 
@@ -202,7 +202,7 @@ public class BenchSpreadSheetReporter {
 
         // Port 587 with EnableSsl upgrades the connection through STARTTLS.
         client.Port = BenchMailSetting.port;
-        client.Credentials = new NetworkCredential(gmailAcount, "<SMTP_PASSWORD>");
+        client.Credentials = new NetworkCredential(gmailAcount, BenchMailSetting.password);
         client.EnableSsl = true;
         // The callback is set process-wide. It accepts a certificate only when there are no policy
         // errors.

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.IO;
 using System.Reflection;
+using System.Globalization;
 /// <summary>
 /// 로컬에 영구저장하고 있는 DB에 접근하기위한 매니!
 /// 기존에 C#의 sql.을 활용하였지만 유니티상에서 지원x를 문제로 플러그인 구현(by 네이티브 코드)
@@ -207,7 +208,7 @@ public class EasySQLiteManager : MonoBehaviour {
                 default:
                     {
 
-                        valueSb.Append(fi[i].GetValue(model));
+                        valueSb.Append(Convert.ToString(fi[i].GetValue(model), CultureInfo.InvariantCulture));
                         valueSb.Append(",");
                     }
                     break;
@@ -260,7 +261,7 @@ public class EasySQLiteManager : MonoBehaviour {
                 default:
                     {
 
-                        valueSb.Append(fi[i].Name.Substring(1,fi[i].Name.IndexOf(">")-1) + " = " + fi[i].GetValue(model) + ",");
+                        valueSb.Append(fi[i].Name.Substring(1,fi[i].Name.IndexOf(">")-1) + " = " + Convert.ToString(fi[i].GetValue(model), CultureInfo.InvariantCulture) + ",");
                         if (primary!=null) {
                             primaryKey = " where " + fi[i].Name.Substring(1, fi[i].Name.IndexOf(">") - 1) + " = " + fi[i].GetValue(model);
                         }
@@ -271,6 +272,10 @@ public class EasySQLiteManager : MonoBehaviour {
 
         }
         valueSb = valueSb.Remove(valueSb.Length - 1, 1);
+        if (primaryKey == string.Empty) {
+            Debug.LogError("UpdateRecord needs a PrimaryKey:" + model.GetType().Name);
+            return;
+        }
 
         string insertSql =
             "update " + model.GetType().Name + " set " + valueSb.ToString() + primaryKey + ";";
@@ -285,8 +290,12 @@ public class EasySQLiteManager : MonoBehaviour {
         for (int i = 0; i < fi.Length; i++) {
             var primary = Attribute.GetCustomAttribute(model.GetType().GetProperty(fi[i].Name.Substring(1, fi[i].Name.IndexOf(">") - 1)), typeof(PrimaryKey)) as PrimaryKey;
             if (primary!=null) {
-                primaryKey = " where " + fi[i].Name.Substring(1, fi[i].Name.IndexOf(">") - 1) + " = " + fi[i].GetValue(model);
+                primaryKey = " where " + fi[i].Name.Substring(1, fi[i].Name.IndexOf(">") - 1) + " = " + (fi[i].FieldType == typeof(string) ? "'" + Convert.ToString(fi[i].GetValue(model)).Replace("'", "''") + "'" : fi[i].GetValue(model));
             }
+        }
+        if (primaryKey == string.Empty) {
+            Debug.LogError("Delete needs a PrimaryKey:" + model.GetType().Name);
+            return;
         }
         string deleteSql =
             "DELETE FROM " + model.GetType().Name + primaryKey;
@@ -418,7 +427,7 @@ public class EasySQLiteManager : MonoBehaviour {
                     default:
                         {
 
-                            valueSb.Append(fi[i].GetValue(model));
+                            valueSb.Append(Convert.ToString(fi[i].GetValue(model), CultureInfo.InvariantCulture));
                             valueSb.Append(",");
                         }
                         break;
@@ -433,7 +442,9 @@ public class EasySQLiteManager : MonoBehaviour {
             valuesSb = valuesSb.Remove(valuesSb.Length - 1, 1);
 
 
-            ExecuteWithoutClose("INSERT INTO " + list[0].GetType().Name + "(" + fieldSb.ToString() + ") values " + valuesSb.ToString() + ";");
+            if (!ExecuteWithoutClose("INSERT INTO " + list[0].GetType().Name + "(" + fieldSb.ToString() + ") values " + valuesSb.ToString() + ";")) {
+                return;
+            }
             valuesSb = new StringBuilder();
         }
         
@@ -592,7 +603,7 @@ public class EasySQLiteManager : MonoBehaviour {
 
                     case TypeCode.Int64:
                         {
-                            long value =long.Parse( Marshal.PtrToStringAnsi (sqlite3_column_text (stmHandle, i)));
+                            long value = Convert.ToInt64(Marshal.PtrToStringAnsi (sqlite3_column_text (stmHandle, i)));
                             myDic [columnNames [i]].SetValue (modelObj, value);
                     }
                     break;
@@ -751,6 +762,8 @@ public class EasySQLiteManager : MonoBehaviour {
                 Debug.LogError("pathError");
                 return null;
         }
+#else
+        return masterPath;
 #endif
         
     }

@@ -617,7 +617,7 @@ namespace Realize.Tests
         }
 
         [Fact]
-        public void CameraDrag_SwapsAxes_DecaysAndClampsTheYaw()
+        public void CameraDrag_SwapsAxes_DecaysAndClampsTheYawAndPitch()
         {
             var drag = Make<GuildCameraDrag>();
             var cam = Field<Camera>(drag, "dragCamera");
@@ -630,6 +630,10 @@ namespace Realize.Tests
             EngineHost.Run(40);
             Assert.Equal(-1.52f + 15f, cam.transform.localEulerAngles.y, 3);
             Assert.Equal(Vector2.zero, Field<Vector2>(drag, "velocity"));
+            // A vertical drag pitches, within 15 degrees of the default pitch.
+            drag.OnDrag(new PointerEventData(null) { delta = new Vector2(0, 3000) });
+            EngineHost.Run(40);
+            Assert.Equal(20f + 15f, cam.transform.localEulerAngles.x, 3);
         }
 
         [Theory]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Realize.Api.Models.Enums;
 using Realize.Battle.Model.Passive;
 using Realize.Net.Master;
@@ -20,6 +21,10 @@ public class MasterDataTests : IDisposable {
         [EasySQLiteManager.PrimaryKey]
         public string Code { get; set; }
         public int Num { get; set; }
+    }
+
+    public class SqlNoKey {
+        public int Id { get; set; }
     }
 
     readonly string dir = Path.Combine(Path.GetTempPath(), "masterdata-" + Guid.NewGuid().ToString("N"));
@@ -102,12 +107,44 @@ public class MasterDataTests : IDisposable {
         db.Put(new SqlCode { Code = "b", Num = 20 });
         db.Put(new SqlCode { Code = "o'k", Num = 30 });
         Assert.Equal(new[] { "b 20 ", "it's 10 ", "o'k 30 " }, db.ExecuteQueryString("SELECT Code, Num FROM SqlCode ORDER BY Code").Skip(1));
+        db.Delete(new SqlCode { Code = "it's" });
+        Assert.Equal(new[] { "b", "o'k" }, db.ExecuteSelectString("SELECT Code FROM SqlCode ORDER BY Code"));
+
+        // Without a key, Delete and UpdateRecord touch no row.
+        Table(db, new SqlNoKey { Id = 1 }, new SqlNoKey { Id = 2 });
+        db.Delete(new SqlNoKey { Id = 1 });
+        db.UpdateRecord(new SqlNoKey { Id = 5 });
+        Assert.Equal(new[] { 1, 2 }, db.ExecuteSelectInt("SELECT Id FROM SqlNoKey ORDER BY Id"));
 
         Table(db, new SqlRow { Id = 1, Flag = true }, new SqlRow { Id = 2 });
         db.UpdateRecord(new SqlRow { Id = 2, Flag = true });
         db.Put(new SqlRow { Id = 1, Flag = false });
         Assert.Equal(new[] { 0, 1 }, db.ExecuteSelectInt("SELECT Flag FROM SqlRow ORDER BY Id"));
         Assert.Equal(new[] { false, true }, db.Select<SqlRow>("SELECT * FROM SqlRow ORDER BY Id").Select(r => r.Flag));
+    }
+
+    [Fact]
+    public void EasySQLiteManager_WritesNumbersInvariantly_ReadsNullBigAs0_AndAFailedBatchInsertsNothing() {
+        var db = Open("t.db");
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try {
+            Table(db, new SqlRow { Id = 1, F = 1.5f, D = 2.25 });
+            db.Insert(new SqlRow { Id = 2, F = 0.5f });
+            db.UpdateRecord(new SqlRow { Id = 1, F = 1.5f, D = 3.75 });
+        } finally {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(new[] { (1.5f, 3.75), (0.5f, 0d) }, db.Select<SqlRow>("SELECT * FROM SqlRow ORDER BY Id").Select(r => (r.F, r.D)));
+
+        Assert.True(db.ExecuteNonQuery("INSERT INTO SqlRow (Id) VALUES (3)"));
+        Assert.Equal(0L, db.Select<SqlRow>("SELECT * FROM SqlRow WHERE Id = 3").Single().Big);
+
+        Assert.True(db.ExecuteNonQuery("CREATE TABLE SqlCode (Code PRIMARY KEY, Num)"));
+        db.InsertAll(new List<SqlCode> { new SqlCode { Code = "a" }, new SqlCode { Code = "a" }, new SqlCode { Code = "c" } });
+        Assert.Equal(0, db.Count<SqlCode>());
+        db.InsertAll(new List<SqlCode> { new SqlCode { Code = "d" } });
+        Assert.Equal(1, db.Count<SqlCode>());
     }
 
     [Fact]

@@ -17,7 +17,7 @@ namespace Assets.Game.Guild
 		private float defaultFieldOfView = 50;
 
 		private float maxRadY = 15f;
-		private float maxRadX;
+		private float maxRadX = 15f;
 		private Vector2 velocity = Vector2.zero;
 
 		[SerializeField]

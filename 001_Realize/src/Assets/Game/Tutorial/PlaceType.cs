@@ -23,6 +23,6 @@ namespace Assets.Game.Tutorial
 
         GachaTutorial = 2000,
         DeckTutorial = 2010,
-        FinishTutorial = 2010,
+        FinishTutorial = 2020,
     }
 }
